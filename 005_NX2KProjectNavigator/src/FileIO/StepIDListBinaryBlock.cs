@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+
+namespace NX2K_Project_Navigator.FileIO
+{
+	/// <summary>
+	/// ステップのIDのリスト
+	/// </summary>
+	public class StepIDListBinaryBlock : BinaryBlockBase
+	{
+		/// <summary>
+		/// ヘッダー
+		/// </summary>
+		public override List<byte> HeaderData
+		{
+			get
+			{
+				List<byte> _headerData = new List<byte>();
+
+				//データ全体のサイズ
+				_headerData.AddRange(DataSizeToByteArray);
+
+				//要素数
+				_headerData.AddRange(Int16To2Byte(ElementCount));
+
+				//方針幅を揃えるためのダミー
+				_headerData.AddRange(Int16To2Byte(-1));
+
+				//各要素へのポインタとサイズ
+				int ptr;
+				// One start offset and size pair per element, in ByteData order, after the total
+				// size, element count and -1 filler.
+				foreach (BaseBinaryDataModel v in ByteData)
+				{
+					ptr = GetStartPosition(v);
+
+					_headerData.AddRange(Int32To4Byte(ptr));
+					_headerData.AddRange(Int32To4Byte(v.DataSize));
+				}
+				return _headerData;
+			}
+		}
+	}
+}

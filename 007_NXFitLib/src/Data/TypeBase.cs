@@ -1,0 +1,191 @@
+namespace NX_Fit_Lib.Data
+{
+    /// <summary>
+    /// Editable form of an operand, which resolves ParamName into a numeric DataNo.
+    /// </summary>
+    public class TypeBase
+    {
+        /// <summary>
+        /// データ種類
+        /// </summary>
+        private byte m_dataKind;
+        /// <summary>
+        /// ユニットID
+        /// </summary>
+        private byte m_unitID;
+        /// <summary>
+        /// ボードID
+        /// </summary>
+        private byte m_boardID;
+        /// <summary>
+        /// 文字列長（残り文字数）
+        /// </summary>
+        private byte m_strLeaveCount;
+        /// <summary>
+        /// バリューデータ（64ビット浮動小数点）
+        /// </summary>
+        private double m_dataNo;
+        /// <summary>
+        /// バリューデータ（文字列）
+        /// </summary>
+        private string m_dataName = null;
+        private string m_dataVal = null;
+        /// <summary>
+        /// パラメータ名
+        /// </summary>
+        private string m_paramName = null;
+
+        public enum DATA_KIND
+        {
+            IMM = 0,				// 即値
+            SET = 1,				// 変数設定	
+            GET = 2,				// 変数取得	
+            MEM_GET = 3,			// メンバ変数取得
+            IN_SET = 4,				// 間接変数設定
+            IN_GET = 5,				// 間接変数取得
+            IN_MEM_GET = 6,			// 間接メンバ変数取得
+            IMM_STR = 16,			// 即値(文字列)
+            SET_STR = 17,			// 変数設定(文字列)
+            GET_STR = 18,			// 変数取得(文字列)
+            IN_SET_STR = 19,		// 間接変数設定(文字列)
+            IN_GET_STR = 20,		// 間接変数取得(文字列)
+            MEM_GET_STR = 21,		// メンバ変数取得(文字列)
+            IN_MEM_GET_STR = 22,	// 間接メンバ変数取得(文字列)
+            OPERAND = 32,
+            NONE = 33
+        };
+        public enum COMP_KIND
+        {			// 条件演算子-値を返す
+            EQ = 0,
+            NEQ,
+            LES,
+            LEQ,
+            GRT,
+            GEQ,
+        };
+        public enum AXIS_MOVE_MODE
+        {
+            /// <summary>
+            /// The numbering here differs from StepSt.AXIS_MOVE_MODE, where INCH is 0 and JOG is 2.
+            /// </summary>
+            JOG = 0,            // 微動使い分け
+            INCH,               // インチ送り移動中
+            ABS,                // 絶対移動中
+        };
+        /// <summary>
+        /// データ種類
+        /// </summary>
+        public byte DataKind
+        {
+            get { return m_dataKind; }
+            set { m_dataKind = value; }
+        }
+        /// <summary>
+        /// ユニットID
+        /// </summary>
+        public byte UnitID
+        {
+            get { return m_unitID; }
+            set { m_unitID = value; }
+        }
+        /// <summary>
+        /// ボードID
+        /// </summary>
+        public byte BoardID
+        {
+            get { return m_boardID; }
+            set { m_boardID = value; }
+        }
+        /// <summary>
+        /// 文字列長（残り文字数）
+        /// </summary>
+        public byte StrLeaveCount
+        {
+            get { return m_strLeaveCount; }
+            set { m_strLeaveCount = value; }
+        }
+        /// <summary>
+        /// バリューデータ（64ビット浮動小数点）
+        /// </summary>
+        public double DataNo
+        {
+            get { return m_dataNo; }
+            set { m_dataNo = value; }
+        }
+        /// <summary>
+        /// バリューデータ（文字列）
+        /// </summary>
+        public string DataName
+        {
+            get { return m_dataName; }
+            set { m_dataName = value; }
+        }
+        /// <summary>
+        /// バリューデータ（文字列）
+        /// </summary>
+        public string DataVal
+        {
+            get { return m_dataVal; }
+            set { m_dataVal = value; }
+        }
+        /// <summary>
+        /// パラメータ名
+        /// </summary>
+        public string ParamName
+        {
+            get { return m_paramName; }
+            set
+            {
+                // DataKind must be set before ParamName, because the kind decides how the name is
+                // parsed.
+                m_paramName = value;
+
+                if (m_dataKind == (byte)DATA_KIND.IMM)
+                {
+                    // 16進数定義(末尾'h'表記)
+
+                    //数値の場合、そのまま変換
+                    if (m_paramName.Contains("h"))
+                    {
+                        var val = m_paramName.Substring(0, m_paramName.Length - 1);
+
+                        long n1;
+                        // A parse failure is ignored and gives 0.
+                        long.TryParse(val, System.Globalization.NumberStyles.HexNumber, System.Globalization.NumberFormatInfo.CurrentInfo, out n1);
+                        m_dataNo = n1;
+                    }
+                    else
+                    {
+                        double n1;
+                        // TryParse uses the current culture; on failure the value is 0.
+                        double.TryParse(m_paramName, out n1);
+                        m_dataNo = n1;
+                    }
+
+                }
+                else
+                {
+                    // 変数参照では数値が存在しないので、ID返還テーブルを使用する
+                    try
+                    {
+                        // Non-immediate names are mapped to numeric IDs through the allocation
+                        // table; a missing key throws and falls through to 0.
+                        m_dataNo = ParamIDAllocateMap.DataIDAllocation[m_paramName];
+                    }
+                    catch
+                    {
+                        //必要なデータ方の場合は、文字列処理の割り当てを行うエリアを確認してください
+                        m_dataNo = 0;//文字列処理用も0を設定しているので問題なし
+                    }
+                }
+
+            }
+        }
+        public TypeBase()
+        {
+            // New operands start as NONE, so setting ParamName before DataKind goes the
+            // table-lookup way.
+            m_dataKind = (byte)DATA_KIND.NONE;
+        }
+    }
+}
