@@ -87,6 +87,11 @@ namespace NX_Fit_Comm.Network
         protected int m_recvReqID;
 
         /// <summary>
+        /// 待ち受け中に受信した要求IDと受信状態
+        /// </summary>
+        protected Dictionary<int, STAT> m_recvResults = new Dictionary<int, STAT>();
+
+        /// <summary>
         /// 通信エラーコード
         /// </summary>
         protected int m_commErrCode;
@@ -277,7 +282,7 @@ namespace NX_Fit_Comm.Network
                     new TypeBase() {ParamName = "MAIN:対応番号"}.DataNo,           //USB-PC間、システム対応番号のデータ番号
                 };
 
-            DataComm(DATA_SEL.NX2K_UnitInfoGet, DIR_SEL.LTOSrv, to_sendParam, ref to_recvParam, false, 0, ref fm_recvParam, TimeOut);
+            DataComm(DATA_SEL.NX2K_UnitInfoGet, DIR_SEL.LTOSrv, to_sendParam, ref to_recvParam, false, 0, out fm_recvParam, TimeOut);
             return fm_recvParam.ReqID;
         }
 
@@ -336,6 +341,7 @@ namespace NX_Fit_Comm.Network
             // Cleared before waiting so a reply received earlier does not count as an answer to
             // these requests.
             m_recvFlag = false;
+            lock (m_recvResults) { m_recvResults.Clear(); }
 
             // 特定データ受信フラグ確認
             LTimer lt = new LTimer(this.TimeOut + (reqID.Count * 1000));
@@ -346,18 +352,20 @@ namespace NX_Fit_Comm.Network
 
                 if (m_recvFlag == true)
                 { // データ受信
-                    // The flag is shared by every reply, so a reply for an unrelated request still
-                    // wakes this loop; only IDs in the list are removed, and the call returns once
-                    // the list is empty.
-                    if (reqID.Contains(m_recvReqID))
+                    // Every reply since the last poll is taken, so a fast second reply cannot hide
+                    // the first; only IDs in the list are removed, and the call returns once the
+                    // list is empty. An error from any reply is kept even if a later reply is
+                    // normal, so one failed group makes the whole batch fail.
+                    lock (m_recvResults)
                     {
-                        reqID.Remove(m_recvReqID); // 該当要求を削除
-                    }
-                    // An error from any reply is kept even if a later reply is normal, so one
-                    // failed group makes the whole batch fail.
-                    if (m_recvStat != STAT.NORMAL)
-                    {
-                        result = m_recvStat;   // 受信時の通信状態
+                        foreach (var r in m_recvResults)
+                        {
+                            if (reqID.Remove(r.Key) && r.Value != STAT.NORMAL) // 該当要求を削除
+                            {
+                                result = r.Value;   // 受信時の通信状態
+                            }
+                        }
+                        m_recvResults.Clear();
                     }
                     if (reqID.Count <= 0)
                     {
@@ -427,6 +435,7 @@ namespace NX_Fit_Comm.Network
             // Any non-zero error code from the unit is reported as ERR_REQ_STOP.
             m_recvStat = ((reqRecv.ErrCode != 0) ? STAT.ERR_REQ_STOP : STAT.NORMAL);
             m_recvReqID = reqRecv.ReqID;
+            lock (m_recvResults) { m_recvResults[m_recvReqID] = m_recvStat; }
 
             // callbackに通知
             this.CallEvh(m_recvReqID, m_recvData, m_recvStat);
@@ -623,7 +632,7 @@ namespace NX_Fit_Comm.Network
                 uint unitID = 0; uint Adrs = 0;
                 // Addresses that cannot be mapped to a unit are skipped, so the returned array can
                 // be shorter than the requested length.
-                if (UMInfo.GetUMAdrsOnNX2K(LWPUadrs, ref unitID, ref Adrs))
+                if (UMInfo.GetUMAdrsOnNX2K(LWPUadrs, out unitID, out Adrs))
                 {
                     this.AddReadData(unitID, Adrs);
                 }
@@ -655,7 +664,7 @@ namespace NX_Fit_Comm.Network
                     };
                     DataComm(DATA_SEL.NX2K_UserMemGet, //コマンド番号はカタログ仕様書にマッチ
                                 DIR_SEL.LTOSrv, to_sendParam, ref to_recvParam,
-                                false, 0, ref fm_recvParam, TimeOut);
+                                false, 0, out fm_recvParam, TimeOut);
 
                     reqIDlist.Add((int)fm_recvParam.ReqID);
                 }
@@ -790,9 +799,9 @@ namespace NX_Fit_Comm.Network
             {
                 uint LWPUadrs = umNo + cnt;
 
-                // Unlike the read path the mapping result is ignored; on failure unitID and Adrs
-                // keep the previous address's values.
-                UMInfo.GetUMAdrsOnNX2K(LWPUadrs, ref unitID, ref Adrs);
+                // Unlike the read path the mapping result is ignored; checkUMAddress has already
+                // kept every address in a mapped range.
+                UMInfo.GetUMAdrsOnNX2K(LWPUadrs, out unitID, out Adrs);
                 this.AddWriteData(unitID, Adrs, val[cnt]);
             }
 
@@ -856,7 +865,7 @@ namespace NX_Fit_Comm.Network
             REQ_DATA fm_recvParam = new REQ_DATA();
 
             DataComm(DATA_SEL.NX2K_UserMemSet, DIR_SEL.LTOSrv, x, ref to_recvParam,
-                            false, 0, ref fm_recvParam, TimeOut);
+                            false, 0, out fm_recvParam, TimeOut);
 
             // 要求IDを記憶
             return fm_recvParam.ReqID;

@@ -136,4 +136,11 @@ namespace ExpressionConverter
     public class INExpression : Expression{
 
     }
+
+    /// <summary>
+    /// 後置記法
+    /// </summary>
+    public class RPNExpression : Expression{
+
+    }
 }

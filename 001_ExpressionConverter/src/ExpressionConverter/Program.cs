@@ -13,18 +13,12 @@ namespace ExpressionConverter
         /// </summary>
         static int Main(string[] args)
         {
-            // 仮想環境デバッグ向け
-            args[0] = "-i";
-            args[1] = "./../../../ExpressionConverter/TestCase_NG/Test_NG.txt";
-
             string resultTxt = "//////////////////////////////////////// TESTING @ " + DateTime.Now + "////////////////////////////////////////"  + Environment.NewLine;
 
             // テストケースを集める
             Dictionary<string,string> testCase = new Dictionary<string,string>();
 
-            // The checks run in this order, so args[0] is read before the length test and an empty
-            // argument array throws here.
-            if( args[0] == "-i" && args.Length >= 2){
+            if( args.Length >= 2 && args[0] == "-i"){
                 string dicName = args[1];
                 if(Directory.Exists(dicName)){
                     testCase = readTestCase(dicName);
@@ -36,9 +30,9 @@ namespace ExpressionConverter
                     Console.Write(help());
                     return 1;
                 }
-            }else if(args[0] == "-e" && args.Length >= 2){
+            }else if(args.Length >= 2 && args[0] == "-e"){
                 testCase.Add("test1", args[1]);
-            }else if(args[0] == "-help"){
+            }else if(args.Length >= 1 && args[0] == "-help"){
                 Console.Write(help());
                 return 0;
             }else{
@@ -73,7 +67,7 @@ namespace ExpressionConverter
                 }else{
                     resultTxt += Line("\t [ @@@@@@@@@@ FAIL @@@@@@@@@@@ ]") + Environment.NewLine;
                     // どこでエラったかを示すように下線を引く
-                    foreach( string pos in p.GetErrUnderLine("ほげ")){
+                    foreach( string pos in p.GetErrUnderLine()){
                         resultTxt += pos + Environment.NewLine;
                     }
                     // NGが一件でもあれば、エラーコードを返す

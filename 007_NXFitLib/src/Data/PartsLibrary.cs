@@ -182,20 +182,20 @@ namespace NX_Fit_Lib.Data
             d.Add(StepData.PARTS_NO.START, new PartsData(Msg.開始));
 
             //ビット出力
-            d.Add(StepData.PARTS_NO.OUT_BIT, new PartsData(Msg.ビット出力    , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_BIT_OUT, new PartsData(Msg.ビット出力    , new ParamLibrary()
                                                                                 {  
                                                                                     { "bitName", Msg.出力ビット },
                                                                                     { "outPut" , Msg.出力値     },
                                                                                 } ) );
             //ポート出力
-            d.Add(StepData.PARTS_NO.OUT_PORT, new PartsData(Msg.ポート出力    , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_PORT_OUT, new PartsData(Msg.ポート出力    , new ParamLibrary()
                                                                                 {                                                                                    
                                                                                 	{ "portName", Msg.出力ポート名 },
                                                                                 	{ "data"    , Msg.出力値       },
                                                                                 } ) );
 
             //ブリンキング出力
-            d.Add(StepData.PARTS_NO.BLINK_OUT, new PartsData(Msg.ブリンク出力  , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_BLINK_OUT, new PartsData(Msg.ブリンク出力  , new ParamLibrary()
                                                                                 {
                                                                                 	{ "bitName", Msg.出力ビット },
                                                                                     { "state"  , Msg.動作       },
@@ -204,35 +204,35 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //入力ポート読取
-            d.Add(StepData.PARTS_NO.READ_IN_PORT, new PartsData(Msg.入力ポート取得  , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_GET_PORT_IN, new PartsData(Msg.入力ポート取得  , new ParamLibrary()
                                                                                 {
                                                                                 	{ "portName", Msg.入力ポート名 },
                                                                                 	{ "umName"  , Msg.格納ユーザメモリ名称 },
                                                                                 } ) );
 
             //出力ポート読取
-            d.Add(StepData.PARTS_NO.READ_OUT_PORT, new PartsData(Msg.出力ポート取得   , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_GET_PORT_OUT, new PartsData(Msg.出力ポート取得   , new ParamLibrary()
                                                                                 {
                                                                                 	{ "portName", Msg.出力ポート名 },
                                                                                 	{ "umName"  , Msg.格納ユーザメモリ名称 },
                                                                                 } ) );
 
             //入力ビット判断
-            d.Add(StepData.PARTS_NO.JDG_IN_BIT, new PartsData(Msg.入力ビット判定, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_BIT_IN, new PartsData(Msg.入力ビット判定, new ParamLibrary()
                                                                                 {
                                                                                 	{ "bitName", Msg.入力ビット名称 },
 		                                                                            { "inPut"  , Msg.比較値 },
                                                                                 } ) );
 
             //出力ビット判断
-            d.Add(StepData.PARTS_NO.JDG_OUT_BIT, new PartsData(Msg.出力ビット判定, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_BIT_OUT, new PartsData(Msg.出力ビット判定, new ParamLibrary()
                                                                                 {
                                                                                 	{ "bitName", Msg.出力ビット判定 },
 		                                                                            { "outPut" , Msg.比較値 },
                                                                                 } ) );
             
             //ブリンキング判断
-            d.Add(StepData.PARTS_NO.JDG_BLINK, new PartsData(Msg.ブリンク状態, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_BRINK_STATUS, new PartsData(Msg.ブリンク状態, new ParamLibrary()
                                                                                 {
                                                                                 	{ "bitName", Msg.ブリンク状態 },
 		                                                                            { "status" , Msg.比較値 },
@@ -250,13 +250,13 @@ namespace NX_Fit_Lib.Data
             d.Add(StepData.PARTS_NO.P_AXIS_ORG, new PartsData(Msg.ORG駆動, getAxisLib(StepData.PARTS_NO.P_AXIS_ORG)));
 
             //補間駆動
-            d.Add(StepData.PARTS_NO.JOB_AXIS_INP, new PartsData(Msg.補間駆動, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_AXIS_INT, new PartsData(Msg.補間駆動, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称 },
                                                                                 } ) );
 
             //停止
-            d.Add(StepData.PARTS_NO.P_STOP, new PartsData(Msg.停止                  , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_AXIS_STOP, new PartsData(Msg.停止                  , new ParamLibrary()
                                                                                 {
                                                                                     { "axisName"    , Msg.軸名称          },
 		                                                                            { "stopKind"    , Msg.停止方法        },
@@ -265,20 +265,20 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //速度オーバーライド
-            d.Add(StepData.PARTS_NO.OVERLIDE_VAL, new PartsData(Msg.速度オーバーライド        , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_AXIS_SPD_OVRD, new PartsData(Msg.速度オーバーライド        , new ParamLibrary()
                                                                                 {
                                                                                     { "axisName", Msg.軸名称 },
 		                                                                            { "speed"   , Msg.速度   },
                                                                                 } ) );
             //位置オーバーライド
-            d.Add(StepData.PARTS_NO.OVERLIDE_POS, new PartsData(Msg.位置オーバーライド, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_AXIS_POS_OVRD, new PartsData(Msg.位置オーバーライド, new ParamLibrary()
                                                                                 {
                                                                                     { "axisName", Msg.軸名称     },
 		                                                                            { "abs_inc" , Msg.相対絶対   },
                                                                                     { "distance", Msg.移動量位置 },
                                                                                 } ) );
             //現在地書き込み
-            d.Add(StepData.PARTS_NO.WRITE_POS, new PartsData(Msg.現在地書き込み , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_WRITE_AXIS_POS, new PartsData(Msg.現在地書き込み , new ParamLibrary()
                                                                                 {
                                                                                     { "axisName"  , Msg.軸名称       },
                                                                                     { "counterSel", Msg.カウンタ選択 },
@@ -286,34 +286,34 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //ALMクリア出力
-            d.Add(StepData.PARTS_NO.OUT_ALM_CLR, new PartsData(Msg.ALMクリア出力 , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_OUT_AXIS_ALM_CLR, new PartsData(Msg.ALMクリア出力 , new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称 },
                                                                                     { "outPut"  , Msg.出力値 },
                                                                                 } ) );
             //サーボ出力
-            d.Add(StepData.PARTS_NO.OUT_SERVO, new PartsData(Msg.サーボ出力 , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_OUT_AXIS_SV_ON, new PartsData(Msg.サーボ出力 , new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称 },
                                                                                     { "outPut"  , Msg.出力値 },
                                                                                 } ) );
 
             //ブレーキ解除出力
-            d.Add(StepData.PARTS_NO.OUT_BRAKE, new PartsData(Msg.ブレーキ解除出力 , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_OUT_AXIS_BREAK, new PartsData(Msg.ブレーキ解除出力 , new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称 },
                                                                                     { "outPut"  , Msg.出力値 },
                                                                                 } ) );
 
             //偏差カウンタクリア
-            d.Add(StepData.PARTS_NO.OUT_DEV_CLR, new PartsData(Msg.偏差クリア出力 , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_OUT_AXIS_DEV_CLR, new PartsData(Msg.偏差クリア出力 , new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称 },
                                                                                     { "outPut"  , Msg.出力値 },
                                                                                 } ) );
 
             //軸位置取得
-            d.Add(StepData.PARTS_NO.READ_POS, new PartsData(Msg.軸位置取得 , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_GET_AXIS_POS, new PartsData(Msg.軸位置取得 , new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName"  , Msg.軸名称               },
                                                                                     { "counterSel", Msg.カウンタ選択         },
@@ -321,14 +321,14 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //軸動作状態判定
-            d.Add(StepData.PARTS_NO.JDG_AXIS_STATE, new PartsData(Msg.軸動作状態判定, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_BUSY, new PartsData(Msg.軸動作状態判定, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称 },
                                                                                     { "state"   , Msg.比較値 },
                                                                                 } ) );
 
             //現在地判断
-            d.Add(StepData.PARTS_NO.JDG_POS, new PartsData(Msg.軸位置, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_POS, new PartsData(Msg.軸位置, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName"  , Msg.軸名称       },
                                                                                     { "judge"     , Msg.比較         },
@@ -337,84 +337,84 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //ALM判断
-            d.Add(StepData.PARTS_NO.JDG_IN_ALM, new PartsData(Msg.軸ALM判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_ALM, new PartsData(Msg.軸ALM判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称   },
                                                                                     { "inPut"   , Msg.入力状態 },
                                                                                 } ) );
             //+EL判断
-            d.Add(StepData.PARTS_NO.JDG_EL_PLUS, new PartsData(Msg.プラスEL判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_ELP, new PartsData(Msg.プラスEL判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称   },
                                                                                     { "inPut"   , Msg.入力状態 },
                                                                                 } ) );
             //-EL判断
-            d.Add(StepData.PARTS_NO.JDG_EL_MINUS, new PartsData(Msg.マイナスEL判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_ELM, new PartsData(Msg.マイナスEL判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称   },
                                                                                     { "inPut"   , Msg.入力状態 },
                                                                                 } ) );
             //ORG判断
-            d.Add(StepData.PARTS_NO.JDG_IN_ORG, new PartsData(Msg.ORG判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_ORG, new PartsData(Msg.ORG判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称   },
                                                                                     { "inPut"   , Msg.入力状態 },
                                                                                 } ) );
             //INP判断
-            d.Add(StepData.PARTS_NO.JDG_IN_INP, new PartsData(Msg.INP判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_INP, new PartsData(Msg.INP判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称   },
                                                                                     { "inPut"   , Msg.入力状態 },
                                                                                 } ) );
 
             //ALMクリア判断
-            d.Add(StepData.PARTS_NO.JDG_ALM_CLR, new PartsData(Msg.ALMクリア判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_ALM_CLR, new PartsData(Msg.ALMクリア判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称   },
                                                                                     { "outPut"  , Msg.出力状態 },
                                                                                 } ) );
             //サーボ出力状態判断
-            d.Add(StepData.PARTS_NO.JDG_SERVO, new PartsData(Msg.サーボ出力状態判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_SV_ON, new PartsData(Msg.サーボ出力状態判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称   },
                                                                                     { "outPut"  , Msg.出力状態 },
                                                                                 } ) );
 
             //ブレーキ解除判断
-            d.Add(StepData.PARTS_NO.JDG_BRAKE, new PartsData(Msg.ブレーキ解除判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_BREAK, new PartsData(Msg.ブレーキ解除判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称   },
                                                                                     { "outPut"  , Msg.出力状態 },
                                                                                 } ) );
 
             //偏差カウンタクリア判断
-            d.Add(StepData.PARTS_NO.JDG_DEV_CLR, new PartsData(Msg.偏差クリア判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_DEV_CLR, new PartsData(Msg.偏差クリア判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称   },
                                                                                     { "outPut"  , Msg.出力状態 },
                                                                                 } ) );
 
             //原点復帰状態判断
-            d.Add(StepData.PARTS_NO.JDG_ORG_STA, new PartsData(Msg.原点復帰状態判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AXIS_ORG_ING, new PartsData(Msg.原点復帰状態判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "axisName", Msg.軸名称   },
                                                                                     { "state"   , Msg.出力状態 },
                                                                                 } ) );
 
             //A/Dプリセット
-            d.Add(StepData.PARTS_NO.PRESET_AD, new PartsData(Msg.ADプリセット  , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_AD_PRESET, new PartsData(Msg.ADプリセット  , new ParamLibrary()
                                                                                 {
                                                                                     { "chName", Msg.CH名称 },
                                                                                     { "value" , Msg.設定値 },
                                                                                 } ) );
             //A/D値取得
-            d.Add(StepData.PARTS_NO.READ_AD, new PartsData(Msg.AD値取得       , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_GET_AD_VAL, new PartsData(Msg.AD値取得       , new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.CH名称     },
                                                                                 	{ "umName", Msg.格納UM名称 },
                                                                                 } ) );
             //A/D値判断
-            d.Add(StepData.PARTS_NO.JDG_AD, new PartsData(Msg.AD値判断      , new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_AD_VAL, new PartsData(Msg.AD値判断      , new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.CH名称 },
 		                                                                            { "judge" , Msg.比較   },
@@ -422,14 +422,14 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
             
             //D/A指定出力
-            d.Add(StepData.PARTS_NO.OUT_DA, new PartsData(Msg.DA指定出力, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_OUT_DA, new PartsData(Msg.DA指定出力, new ParamLibrary()
                                                                                 { 
                                                                                     { "chName", Msg.CH名称 },
                                                                                     { "value" , Msg.設定値 },
                                                                                 } ) );
             
             //D/Aスロープ出力
-            d.Add(StepData.PARTS_NO.OUT_DA_SLP, new PartsData(Msg.DAスロープ出力, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_SLOPE_DA, new PartsData(Msg.DAスロープ出力, new ParamLibrary()
                                                                                 {
                                                                                     { "chName", Msg.CH名称   },
 		                                                                            { "value" , Msg.設定値   },
@@ -437,20 +437,20 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
             
             //D/Aスロープ停止
-            d.Add(StepData.PARTS_NO.STOP_DA_SLP, new PartsData(Msg.DAスロープ停止, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_SLOPE_STOP_DA, new PartsData(Msg.DAスロープ停止, new ParamLibrary()
                                                                                 {
                                                                                     { "chName", Msg.CH名称 },
                                                                                 } ) );
             
             //D/A値取得
-            d.Add(StepData.PARTS_NO.READ_DA, new PartsData(Msg.DA値取得, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_GET_DA_VAL, new PartsData(Msg.DA値取得, new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.CH名称     },
 		                                                                            { "umName", Msg.格納UM名称 },
                                                                                 } ) );
             
             //D/A値判断
-            d.Add(StepData.PARTS_NO.JDG_DA, new PartsData(Msg.DA値判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_DA_VAL, new PartsData(Msg.DA値判断, new ParamLibrary()
                                                                                 {
                                                                                     { "chName", Msg.CH名称 },
 		                                                                            { "judge" , Msg.比較   },
@@ -458,21 +458,21 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
             
             //カウンタ値書き込み
-            d.Add(StepData.PARTS_NO.WRITE_CNT, new PartsData(Msg.カウンタ値書き込み, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_WRITE_CNT_VAL, new PartsData(Msg.カウンタ値書き込み, new ParamLibrary()
                                                                                 {                                                                                    
 		                                                                            { "chName", Msg.ch名称 },
 		                                                                            { "value" , Msg.値     },
                                                                                 } ) );
             
             //カウンタ値取得
-            d.Add(StepData.PARTS_NO.READ_CNT, new PartsData(Msg.カウンタ値取得, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_GET_CNT_VAL, new PartsData(Msg.カウンタ値取得, new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.ch名称           },
 		                                                                            { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
             
             //カウンタ値判断
-            d.Add(StepData.PARTS_NO.JDG_CNT, new PartsData(Msg.カウンタ値判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_CNT_VAL, new PartsData(Msg.カウンタ値判断, new ParamLibrary()
                                                                                 {
 		                                                                            { "chName", Msg.ch名称 },
 	                                                                                { "judge" , Msg.比較   },
@@ -480,14 +480,14 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //送信
-            d.Add(StepData.PARTS_NO.TRANS, new PartsData(Msg.送信, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_SCI_SEND, new PartsData(Msg.送信, new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.CH名称 },
                                                                                     { "string", Msg.文字列 },
                                                                                 } ) );
 
             //データ取得
-            d.Add(StepData.PARTS_NO.RECIVE, new PartsData(Msg.データ取得, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_SCI_GET_DATA, new PartsData(Msg.データ取得, new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.CH名称                 },
                                                                                     { "umName", Msg.格納ユーザ文字列メモリ },
@@ -495,13 +495,13 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //データクリア
-            d.Add(StepData.PARTS_NO.CLR_DATA, new PartsData(Msg.データクリア, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_SCI_DATA_CLEAR, new PartsData(Msg.データクリア, new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.CH名称 },
                                                                                 } ) );
 
             //受信データ数取得
-            d.Add(StepData.PARTS_NO.READ_REC, new PartsData(Msg.受信データ数取得, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_SCI_GET_RECEIVE_COUNT, new PartsData(Msg.受信データ数取得, new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.CH名称           },
                                                                                     { "value" , Msg.値               },
@@ -509,7 +509,7 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //受信データ数判断
-            d.Add(StepData.PARTS_NO.JDG_REC, new PartsData(Msg.受信データ数判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_SCI_RECEIVE_COUNT, new PartsData(Msg.受信データ数判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.CH名称 },
                                                                                     { "judge" , Msg.比較   },
@@ -517,32 +517,32 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //通信異常判断
-            d.Add(StepData.PARTS_NO.JDG_ERR, new PartsData(Msg.通信異常確認, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_SCI_EMG, new PartsData(Msg.通信異常確認, new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.CH名称 },
                                                                                 } ) );
 
             //通信異常取得
-            d.Add(StepData.PARTS_NO.READ_ERR, new PartsData(Msg.通信異常取得, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_SCI_GET_EMG, new PartsData(Msg.通信異常取得, new ParamLibrary()
                                                                                 {
                                                                                     { "chName", Msg.CH名称           },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //送信完了判断
-            d.Add(StepData.PARTS_NO.JDG_TR_FIN, new PartsData(Msg.送信完了確認, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_SCI_CHECK_SENT, new PartsData(Msg.送信完了確認, new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.CH名称 },
                                                                                 } ) );
 
             //異常クリア
-            d.Add(StepData.PARTS_NO.ERR_CLR, new PartsData(Msg.異常クリア, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_SCI_SET_EMG, new PartsData(Msg.異常クリア, new ParamLibrary()
                                                                                 {
                                                                                 	{ "chName", Msg.CH名称 },
                                                                                 } ) );
 
             //文字結合
-            d.Add(StepData.PARTS_NO.JOIN_STR, new PartsData(Msg.文字列結合, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_STR_CONCAT, new PartsData(Msg.文字列結合, new ParamLibrary()
                                                                                 {
                                                                                     { "mmName" , Msg.格納文字列ユーザメモリ },
                                                                                     { "string1", Msg.文字列1 },
@@ -550,7 +550,7 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //文字切り出し
-            d.Add(StepData.PARTS_NO.CUT_OUT, new PartsData(Msg.文字列切り出し, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_STR_SUB, new PartsData(Msg.文字列切り出し, new ParamLibrary()
                                                                                 {
                                                                                     { "mmName"  , Msg.格納ユーザ文字列メモリ },
 		                                                                            { "string"  , Msg.文字列 },
@@ -558,7 +558,7 @@ namespace NX_Fit_Lib.Data
 		                                                                            { "value"   , Msg.切り出す長さ },
                                                                                 } ) );
             //文字数値変換
-            d.Add(StepData.PARTS_NO.CONV_STR_NUM, new PartsData(Msg.文字列を数値へ変換, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_ATOI, new PartsData(Msg.文字列を数値へ変換, new ParamLibrary()
                                                                                 {
                                                                                     { "umName"     , Msg.格納ユーザメモリ },
 		                                                                            { "string"     , Msg.文字列 },
@@ -566,7 +566,7 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //数値文字変換
-            d.Add(StepData.PARTS_NO.CONV_NUM_STR, new PartsData(Msg.数値を文字列へ変換, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_ITOA, new PartsData(Msg.数値を文字列へ変換, new ParamLibrary()
                                                                                 {
                                                                                 	{ "mmName"     , Msg.格納ユーザ文字列メモリ },
                                                                                     { "value"      , Msg.変換対象数値 },
@@ -574,13 +574,13 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //文字列長取得
-            d.Add(StepData.PARTS_NO.GET_STR_LEN, new PartsData(Msg.文字列長取得, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_GET_STR_LEN, new PartsData(Msg.文字列長取得, new ParamLibrary()
                                                                                 {
                                                                                 	{ "umName", Msg.格納ユーザメモリ },
                                                                                     { "string", Msg.文字列 },
                                                                                 } ) );
             //文字列比較
-            d.Add(StepData.PARTS_NO.CMP_STR, new PartsData(Msg.文字列比較, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_STR_CMP, new PartsData(Msg.文字列比較, new ParamLibrary()
                                                                                 {
                                                                                     { "judge"  , Msg.比較 },
 		                                                                            { "string1", Msg.文字列1 },
@@ -588,7 +588,7 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //文字列検索
-            d.Add(StepData.PARTS_NO.FIND_STR, new PartsData(Msg.文字列検索, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_STR_FIND, new PartsData(Msg.文字列検索, new ParamLibrary()
                                                                                 {
                                                                                     { "umName"  , Msg.格納ユーザメモリ },
                                                                                     { "mmName"  , Msg.検索対象文字列メモリ },
@@ -598,7 +598,7 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //文字列コピー
-            d.Add(StepData.PARTS_NO.COPY_STR, new PartsData(Msg.文字列コピー, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_STR_COPY, new PartsData(Msg.文字列コピー, new ParamLibrary()
                                                                                 {
                                                                                 	{ "mmName1", Msg.格納先頭ユーザ文字列メモリ },
                                                                                     { "mmName2", Msg.コピー元ユーザ文字列メモリ },
@@ -606,7 +606,7 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //文字列セット
-            d.Add(StepData.PARTS_NO.SET_STR, new PartsData(Msg.文字列セット, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_STR_SET, new PartsData(Msg.文字列セット, new ParamLibrary()
                                                                                 {
                                                                                 	{ "mmName", Msg.格納先頭ユーザ文字列メモリ },
                                                                                     { "value1", Msg.セット文字列 },
@@ -614,164 +614,164 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //加算
-            d.Add(StepData.PARTS_NO.ADD, new PartsData(Msg.加算, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_ADD, new PartsData(Msg.加算, new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //減算      
-            d.Add(StepData.PARTS_NO.SUB, new PartsData(Msg.減算, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_SUB, new PartsData(Msg.減算, new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //乗算
-            d.Add(StepData.PARTS_NO.MUL, new PartsData(Msg.乗算, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_MUL, new PartsData(Msg.乗算, new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //除算      
-            d.Add(StepData.PARTS_NO.DVD, new PartsData(Msg.除算, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_DIV, new PartsData(Msg.除算, new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //MOD      
-            d.Add(StepData.PARTS_NO.MOD, new PartsData("MOD", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_MOD, new PartsData("MOD", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
             //ABS      
-            d.Add(StepData.PARTS_NO.ABS, new PartsData("ABS", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_ABS, new PartsData("ABS", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
             
             //平方根      
-            d.Add(StepData.PARTS_NO.SQRT, new PartsData(Msg.平方根, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_SQRT, new PartsData(Msg.平方根, new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
             
             //sin      
-            d.Add(StepData.PARTS_NO.SIN, new PartsData("sin", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_SIN, new PartsData("sin", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
             
             //cos     
-            d.Add(StepData.PARTS_NO.COS, new PartsData("cos", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_COS, new PartsData("cos", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
             
             //tan    
-            d.Add(StepData.PARTS_NO.TAN, new PartsData("tan", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_TAN, new PartsData("tan", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //asin    
-            d.Add(StepData.PARTS_NO.ASIN, new PartsData("asin", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_ASIN, new PartsData("asin", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //acos   
-            d.Add(StepData.PARTS_NO.ACOS, new PartsData("acos", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_ACOS, new PartsData("acos", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //atan    
-            d.Add(StepData.PARTS_NO.ATAN, new PartsData("atan", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_ATAN, new PartsData("atan", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //AND
-            d.Add(StepData.PARTS_NO.AND, new PartsData("AND", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_AND, new PartsData("AND", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //OR
-            d.Add(StepData.PARTS_NO.OR, new PartsData("OR", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_OR, new PartsData("OR", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //NOT
-            d.Add(StepData.PARTS_NO.NOT, new PartsData("NOT", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_NOT, new PartsData("NOT", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //XOR
-            d.Add(StepData.PARTS_NO.XOR, new PartsData("XOR", new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_XOR, new PartsData("XOR", new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
             
             //SHR
-            d.Add(StepData.PARTS_NO.SHR, new PartsData(Msg.右シフト, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_SHIFTR, new PartsData(Msg.右シフト, new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
             //SHL
-            d.Add(StepData.PARTS_NO.SHL, new PartsData(Msg.左シフト, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_SHIFTL, new PartsData(Msg.左シフト, new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //式の演算
-            d.Add(StepData.PARTS_NO.EXP, new PartsData(Msg.式の演算, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_EXP, new PartsData(Msg.式の演算, new ParamLibrary()
                                                                                 {
 		                                                                            { "umName", Msg.格納ユーザメモリ },
                                                                                     { "value" , Msg.式 },
                                                                                 } ) );
 
             //代入
-            d.Add(StepData.PARTS_NO.ASSIGN, new PartsData(Msg.代入, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_MOVE, new PartsData(Msg.代入, new ParamLibrary()
                                                                                 {
 		                                                                            { "value" , Msg.値 },
                                                                                     { "umName", Msg.格納ユーザメモリ },
                                                                                 } ) );
 
             //最小値
-            d.Add(StepData.PARTS_NO.MIN, new PartsData(Msg.最小値, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_MIN, new PartsData(Msg.最小値, new ParamLibrary()
                                                                                 { { "", "" }, }));
 
             //最大値
-            d.Add(StepData.PARTS_NO.MAX, new PartsData(Msg.最大値, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_MAX, new PartsData(Msg.最大値, new ParamLibrary()
                                                                                 { { "", "" }, }));
 
             //平均
-            d.Add(StepData.PARTS_NO.AVERAGE, new PartsData(Msg.平均, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CALC_AVG, new PartsData(Msg.平均, new ParamLibrary()
                                                                                 { { "", "" }, }));
 
             //UM値判断
-            d.Add(StepData.PARTS_NO.JDG_UM, new PartsData(Msg.ユーザメモリ値判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_CALC_UM, new PartsData(Msg.ユーザメモリ値判断, new ParamLibrary()
                                                                                 {
                                                                                 	{ "umName", Msg.判断対象ユーザメモリ },
                                                                                     { "judge" , Msg.判断   },
@@ -779,22 +779,22 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //タイマ操作
-            d.Add(StepData.PARTS_NO.CON_TIM, new PartsData(Msg.タイマ操作, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_TIMER_CTRL, new PartsData(Msg.タイマ操作, new ParamLibrary()
                                                                                 {
                                                                                     { "timerName", Msg.タイマ名称 },
                                                                                     { "operation", Msg.操作       },
                                                                                 } ) );
 
             //ユーザメモリコピー
-            d.Add(StepData.PARTS_NO.COPY_UM, new PartsData(Msg.ユーザメモリコピー, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_UM_COPY, new PartsData(Msg.ユーザメモリコピー, new ParamLibrary()
                                                                                 { { "", "" }, }));
 
             //ユーザメモリセット
-            d.Add(StepData.PARTS_NO.SET_UM, new PartsData(Msg.ユーザメモリセット, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_UM_SET, new PartsData(Msg.ユーザメモリセット, new ParamLibrary()
                                                                                 { { "", "" }, }));
 
             //TPデータ書き込み
-            d.Add(StepData.PARTS_NO.WRITE_TP, new PartsData(Msg.TPデータ書き込み, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_TP_WRITE, new PartsData(Msg.TPデータ書き込み, new ParamLibrary()
                                                                                 {
                                                                                     { "tpName" , Msg.タッチパネル名称 },
                                                                                     { "memName", Msg.取得メモリ名称   },
@@ -802,7 +802,7 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //TPデータ取得
-            d.Add(StepData.PARTS_NO.READ_TP, new PartsData(Msg.TPデータ取得, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_TP_READ, new PartsData(Msg.TPデータ取得, new ParamLibrary()
                                                                                 {
                                                                                     { "tpName" , Msg.タッチパネル名称 },
                                                                                     { "umName" , Msg.格納ユーザメモリ名称 },
@@ -810,7 +810,7 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
             
             //TPデータ連続書き込み
-            d.Add(StepData.PARTS_NO.WRITE_TP_CNT, new PartsData(Msg.TPデータ連続書き込み, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_TP_CWRITE, new PartsData(Msg.TPデータ連続書き込み, new ParamLibrary()
                                                                                 {
                                                                                     { "tpName" , Msg.タッチパネル名称 },
                                                                                     { "memName", Msg.先頭メモリ選択   },
@@ -819,7 +819,7 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //TPデータ連続取得
-            d.Add(StepData.PARTS_NO.READ_TP_CNT, new PartsData(Msg.TPデータ連続取得, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_TP_CREAD, new PartsData(Msg.TPデータ連続取得, new ParamLibrary()
                                                                                 {
                                                                                     { "tpName" , Msg.タッチパネル名称 },
                                                                                     { "umName" , Msg.先頭格納ユーザメモリ },
@@ -828,32 +828,32 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //プログラム動作
-            d.Add(StepData.PARTS_NO.CON_PRO, new PartsData(Msg.プログラム操作, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_TASK_CTRL, new PartsData(Msg.プログラム操作, new ParamLibrary()
                                                                                 {                                                                                    
                                                                                     { "taskName" , Msg.タスク名 },
 		                                                                            { "operation", Msg.操作     },
                                                                                 } ) );
 
             //サブルーチン
-            d.Add(StepData.PARTS_NO.SUB_PRO, new PartsData(Msg.サブルーチン, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_SUB, new PartsData(Msg.サブルーチン, new ParamLibrary()
                                                                                 {                                                                                    
                                                                                     { "srName", Msg.サブルーチン名称 },
                                                                                 } ) );
 
             //非常停止状態取得
-            d.Add(StepData.PARTS_NO.READ_EMG, new PartsData(Msg.非常停止状態取得, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_GET_EMG, new PartsData(Msg.非常停止状態取得, new ParamLibrary()
                                                                                 {
                                                                                     { "umName", Msg.格納ユーザメモリ名称 },
                                                                                 } ) );
 
             //非常停止解除
-            d.Add(StepData.PARTS_NO.CLR_EMG, new PartsData(Msg.非常停止状態解除, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_CLR_EMG, new PartsData(Msg.非常停止状態解除, new ParamLibrary()
                                                                                 {
                                                                                     { "umName", Msg.格納ユーザメモリ名称 },
                                                                                 } ) );
             
             //タイマ状態判断
-            d.Add(StepData.PARTS_NO.JDG_TIM, new PartsData(Msg.タイマ状態判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_TIMER, new PartsData(Msg.タイマ状態判断, new ParamLibrary()
                                                                                 {
                                                                                     { "timerName", Msg.タイマ名称 },
                                                                                     { "judge"    , Msg.判断       },
@@ -861,14 +861,14 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //プログラム判断
-            d.Add(StepData.PARTS_NO.JDG_PRG, new PartsData(Msg.プログラム状態判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_TASK, new PartsData(Msg.プログラム状態判断, new ParamLibrary()
                                                                                 {
                                                                                     { "taskName", Msg.タスク名 },
                                                                                     { "state"   , Msg.状態     },
                                                                                 } ) );
 
             //TPデータ判定
-            d.Add(StepData.PARTS_NO.JDG_TP, new PartsData(Msg.TPデータ状態判断, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_TP_DATA, new PartsData(Msg.TPデータ状態判断, new ParamLibrary()
                                                                                 {
                                                                                     { "tpName" , Msg.タッチパネル名称 },
                                                                                     { "memName", Msg.取得メモリ名称   },
@@ -877,7 +877,7 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
 
             //非常停止状態判断
-            d.Add(StepData.PARTS_NO.JDG_EMG, new PartsData(Msg.非常停止状態, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.J_EMG, new PartsData(Msg.非常停止状態, new ParamLibrary()
                                                                                 {
                                                                                     { "state", Msg.状態 },
                                                                                 } ) );
@@ -888,13 +888,13 @@ namespace NX_Fit_Lib.Data
                                                                                 } ) );
             
             //ドウェル
-            d.Add(StepData.PARTS_NO.DWELL, new PartsData(Msg.ドウェル, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_TIMER_DWELL, new PartsData(Msg.ドウェル, new ParamLibrary()
                                                                                 {
 		                                                                            { "value", Msg.ドウェル時間 },
                                                                                 } ) );
 
             //タイマ値取得
-            d.Add(StepData.PARTS_NO.READ_TIM, new PartsData(Msg.タイマ値取得, new ParamLibrary()
+            d.Add(StepData.PARTS_NO.P_GET_TIMER_VALUE, new PartsData(Msg.タイマ値取得, new ParamLibrary()
                                                                                 {
                                                                                     { "timerName", Msg.タイマ名称 },
                                                                                     { "umName"   , Msg.格納先ユーザメモリ },

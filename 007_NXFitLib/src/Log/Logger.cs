@@ -24,7 +24,7 @@ namespace NX_Fit_Lib.Log
         /// Logs go in a LOG folder next to the entry executable; this needs an entry assembly, so
         /// it fails when loaded from unmanaged hosts.
         /// </summary>
-        public static string _ExePath = Assembly.GetEntryAssembly().Location.Substring(0, Assembly.GetEntryAssembly().Location.LastIndexOf("\\")) + "\\";       // 実行ファイルパス
+        public static string _ExePath = Assembly.GetEntryAssembly().Location.Substring(0, Assembly.GetEntryAssembly().Location.LastIndexOf(Path.DirectorySeparatorChar)) + "\\";       // 実行ファイルパス
         //=================================================================================================
         // 　機　能： ログ書込
         // 　引　数： str	    I/O	std::string*	        ログ文字列 

@@ -224,6 +224,9 @@ namespace NX_Fit_Lib.Network
             ERROR_LIST,                // エラーリスト情報要求
             SEND_VALIDATION_CODE,      // 接続検証コード送信
             UPLOAD_DATA,               // アップロードデータ取得・設定
+            NX2K_UnitInfoGet,          // ユニット情報取得（NX_Fit_Comm）
+            NX2K_UserMemGet,           // ユーザメモリ読出し（NX_Fit_Comm）
+            NX2K_UserMemSet,           // ユーザメモリ書込み（NX_Fit_Comm）
         }
 
         /// <summary>
@@ -272,6 +275,33 @@ namespace NX_Fit_Lib.Network
         {
             SEND = 0, // 送信データ
             RECV = 1, // 受信データ
+            LTOSrv = 2, // ライブラリからの要求（NX_Fit_Comm）
+        }
+
+        /// <summary>
+        /// 直接値ステップの実行区分（コマンドサブ種別）
+        /// </summary>
+        public enum CMD_DIR : int
+        {
+            IMMEDIATE = 0, // 即時実行
+        }
+
+        /// <summary>
+        /// 送信要求の結果（DataCommの戻り値）
+        /// </summary>
+        public enum NETWORK_SEND_RECV_RESULT : int
+        {
+            SEND_RECV_ERR = 0, // 送信要求失敗
+            SEND_RECV_OK = 1,  // 送信要求成功
+        }
+
+        /// <summary>
+        /// 応答待ちタイムアウト時のリトライ回数
+        /// </summary>
+        public enum RES_TIMEOUT : int
+        {
+            SHORT = 0,  // リトライなし
+            NORMAL = 4, // 通常
         }
 
         /// <summary>
@@ -288,6 +318,13 @@ namespace NX_Fit_Lib.Network
             ERR_RECV_ILLEGAL = 4,         // 受信データ内容不正
             ERR_OUTRANGE_ADDRESS = 5,     // NX2000パラメータ範囲外の閲覧
             CONNECTED = 6,                // 既に接続している
+            NORMAL = 7,                   // 正常（NX_Fit_Comm）
+            NORMAL_OPEN = 8,              // 接続正常（NX_Fit_Comm）
+            ERR_OTHER = 9,                // その他のエラー（NX_Fit_Comm）
+            ERR_CONNECT = 10,             // 接続エラー（NX_Fit_Comm）
+            ERR_TIMEOUT = 11,             // 応答タイムアウト（NX_Fit_Comm）
+            ERR_REQ_STOP = 12,            // 要求中止（NX_Fit_Comm）
+            ERR_UM_ADDRESS = 13,          // ユーザメモリアドレス範囲外（NX_Fit_Comm）
         }
 
         /// <summary>
@@ -1268,6 +1305,14 @@ namespace NX_Fit_Lib.Network
                         case DATA_SEL.FLOW_EXE:
                         case DATA_SEL.SEND_VALIDATION_CODE:
                             break;
+                    }
+                    break;
+                case DIR_SEL.LTOSrv:
+                    switch (dataSel)
+                    {
+                        case DATA_SEL.NX2K_UnitInfoGet: commNo = (int)COMMAND_NO.GET_UNIT_INFO; break; // ユニット情報読出し：00
+                        case DATA_SEL.NX2K_UserMemGet: commNo = (int)COMMAND_NO.GET_BOARD_DATA; break; // ユーザメモリ読出し：80
+                        case DATA_SEL.NX2K_UserMemSet: commNo = (int)COMMAND_NO.DIRECT_STEP_RUN; break; // ユーザメモリ書込み（代入）：90
                     }
                     break;
             }

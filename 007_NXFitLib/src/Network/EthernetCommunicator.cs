@@ -152,7 +152,7 @@ namespace NX_Fit_Lib.Network
     public EthernetCommunicator(delgEthCommRecvEventHandler evhRecv, delgEthCommErrEventHandler evhErr)
     {
       // Defaults to the first entry of Const.NX2K_IPAdr until Init replaces it.
-      this.TargetIPAdr = new IPAddress(NX_Fit_Lib.Data.Const.NX2K_IPAdr[0]);
+      this.TargetIPAdr = new IPAddress(NX_Fit_Lib.Network.Const.NX2K_IPAdr[0]);
       this.Port = 8086; //NX2KのポートNo.
 
       this.m_connectTimeOut = 5000; //ms

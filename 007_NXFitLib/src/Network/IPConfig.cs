@@ -25,10 +25,10 @@ namespace NX_Fit_Lib.Network
         {
             get
             {
-                // Everything up to and including the last backslash is kept, so the folder ends
+                // Everything before the last directory separator is kept, and the folder ends
                 // with "\". With no entry assembly the path stays empty, LastIndexOf returns -1
                 // and Substring throws.
-                return m_ExePath.Substring(0, m_ExePath.LastIndexOf("\\")) + "\\";
+                return m_ExePath.Substring(0, m_ExePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar)) + "\\";
             }
         }
 

@@ -19,10 +19,10 @@ namespace NX_Fit_Lib.Network
         private static string RestoreBatFile = "PCNetwork.bat";
         private static object RestoreBatFileLock = new object();
         /// <summary>
-        /// Assumes a Windows path with at least one backslash; if GetEntryAssembly returns null, as
+        /// Cuts the path at the last directory separator; if GetEntryAssembly returns null, as
         /// under some hosts, the type initializer throws.
         /// </summary>
-        private static string m_ExePath = Assembly.GetEntryAssembly().Location.Substring(0, Assembly.GetEntryAssembly().Location.LastIndexOf("\\")) + "\\";
+        private static string m_ExePath = Assembly.GetEntryAssembly().Location.Substring(0, Assembly.GetEntryAssembly().Location.LastIndexOf(Path.DirectorySeparatorChar)) + "\\";
         /// <summary>
         /// Counts successful connects so that only the last matching RestoreIPConfig call actually
         /// runs the undo file.

@@ -1,4 +1,5 @@
 using System;
+using QUT.Gppg;
 
 namespace ExpressionConverter.INEpression
 {
