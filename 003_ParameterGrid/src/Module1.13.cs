@@ -150,50 +150,6 @@ internal unsafe partial class Module1{
 	internal static void ExecuteViewCommand(Core.propertylistener__.ModifyFramePropertyCommand* command) {
 		hyc((Core.cmd.ViewCommand*)command);
 	}
-	internal static void AddIntegerRow(System.Windows.Forms.DataGridView dgv, string tag, int value) {
-		Ui.DataGridViewIVCell cell = null;
-		cell = null;
-		string[] items = null;
-		items = new string[2];
-		items[0] = tag;
-		items[1] = "";
-		dgv.Rows.Add((object[])items);
-		var rcnt = (dgv.Rows.Count - 1);
-		// Only the label column is locked. The value cell is replaced below with an editing cell.
-		dgv[0, rcnt].ReadOnly = true;
-		cell = new Ui.DataGridViewIVCell();
-		((System.Windows.Forms.DataGridViewCell)cell).Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-		// Zero and negative values show as an empty cell instead of a number.
-		if ((0 < value)) {
-		    (((System.Windows.Forms.DataGridViewCell)cell)).Value = (object)(value).ToString();
-		}
-		else {
-		    (((System.Windows.Forms.DataGridViewCell)cell)).Value = (object)("");
-		}
-		dgv[1, rcnt] = (System.Windows.Forms.DataGridViewCell)cell;
-	}
-	internal static void AddConditionalIntegerRow(System.Windows.Forms.DataGridView dgv, string tag, int value, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool agreeFlag) {
-		Ui.DataGridViewIVCell cell = null;
-		cell = null;
-		string[] items = null;
-		items = new string[2];
-		items[0] = tag;
-		items[1] = "";
-		dgv.Rows.Add((object[])items);
-		var rcnt = (dgv.Rows.Count - 1);
-		dgv[0, rcnt].ReadOnly = true;
-		cell = new Ui.DataGridViewIVCell();
-		((System.Windows.Forms.DataGridViewCell)cell).Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-		// The number is shown only when agreeFlag is set. Otherwise the cell stays blank, whatever
-		// the value.
-		if ((agreeFlag)) {
-		    (((System.Windows.Forms.DataGridViewCell)cell)).Value = (object)(value).ToString();
-		}
-		else {
-		    (((System.Windows.Forms.DataGridViewCell)cell)).Value = (object)("");
-		}
-		dgv[1, rcnt] = (System.Windows.Forms.DataGridViewCell)cell;
-	}
 	internal static System.Drawing.Icon CreateCheckerIcon(int width, int height) {
 		System.Drawing.Bitmap bmp = null;
 		bmp = new System.Drawing.Bitmap(width, height);
@@ -258,42 +214,6 @@ internal unsafe partial class Module1{
 		    }
 		}
 		dgv[1, rcnt] = (System.Windows.Forms.DataGridViewCell)cell;
-	}
-	internal static void AddDoubleRow(System.Windows.Forms.DataGridView dgv, string tag, double value) {
-		Ui.DataGridViewNVCell cell = null;
-		cell = null;
-		string[] items = null;
-		items = new string[2];
-		items[0] = tag;
-		items[1] = "";
-		dgv.Rows.Add((object[])items);
-		var rcnt = (dgv.Rows.Count - 1);
-		dgv[0, rcnt].ReadOnly = true;
-		cell = new Ui.DataGridViewNVCell();
-		((System.Windows.Forms.DataGridViewCell)cell).Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-		// Like AddIntegerRow, a value of 0 or below shows blank.
-		if ((0 < value)) {
-		    (((System.Windows.Forms.DataGridViewCell)cell)).Value = (object)(value).ToString();
-		}
-		else {
-		    (((System.Windows.Forms.DataGridViewCell)cell)).Value = (object)("");
-		}
-		dgv[1, rcnt] = (System.Windows.Forms.DataGridViewCell)cell;
-	}
-	internal static System.Windows.Forms.DataGridViewComboBoxCell CreateChoiceCell(string item0, string item1, int value) {
-		System.Windows.Forms.DataGridViewComboBoxCell cell = null;
-		cell = new System.Windows.Forms.DataGridViewComboBoxCell();
-		cell.Items.Add((object)item0);
-		cell.Items.Add((object)item1);
-		((System.Windows.Forms.DataGridViewComboBoxCell)cell).Value = (object)cell.Items[0].ToString();
-		if ((0 == value)) {
-		    ((System.Windows.Forms.DataGridViewComboBoxCell)cell).Value = (object)item0;
-		}
-		else if ((1 == value)) {
-		    ((System.Windows.Forms.DataGridViewComboBoxCell)cell).Value = (object)item1;
-		}
-		var rr = cell;
-		return (rr);
 	}
 	internal static void ClearTree(std.amp* tree) {
 		nei((std.amn*)tree);

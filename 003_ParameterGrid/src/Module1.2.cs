@@ -219,58 +219,6 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Labels are looked up by resource key on every call, so they follow the current resource
-    /// language.
-    /// </summary>
-    internal static string CutLabel()
-    {
-        var result = GetResourceString2("IDS_CUT");
-        return result;
-    }
-
-    internal static string CopyLabel()
-    {
-        var result = GetResourceString2("IDS_COPY");
-        return result;
-    }
-
-    internal static string DeleteLabel()
-    {
-        var result = GetResourceString2("IDS_DELETE");
-        return result;
-    }
-
-    internal static string PasteLabel()
-    {
-        var result = GetResourceString2("IDS_PASTE");
-        return result;
-    }
-
-    internal static string SetNextStatementLabel()
-    {
-        var result = GetResourceString2("IDS_SET_NEXT_STATEMENT");
-        return result;
-    }
-
-    internal static string OpenSubroutineLabel()
-    {
-        var result = GetResourceString2("IDS_OPEN_SUBROUTINE");
-        return result;
-    }
-
-    internal static string ParameterLabel()
-    {
-        var result = GetResourceString2("IDS_PARAMETER");
-        return result;
-    }
-
-    internal static string PropertyLabel()
-    {
-        var result = GetResourceString2("IDS_PROPERTY");
-        return result;
-    }
-
-    /// <summary>
     /// Returns a new list of the breakpoint records for the given flow whose m_parent differs from
     /// m_current, in the order FindBreaks returns them; the source list is not changed and the
     /// result is empty when nothing matches.

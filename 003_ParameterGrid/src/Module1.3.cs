@@ -1,13 +1,13 @@
 internal partial class Module1 {
 	internal static unsafe void SetStatusText(std.ArgBase* message) {
-		Ui.MainForm mainForm = Core.EventListener.Instance.GetMainForm();
+		fe.MainForm mainForm = Core.EventListener.Instance.GetMainForm();
 		mainForm.toolStripStatusLabel1.Text = new string(pcp(message));
 		// Refresh repaints now, so the text shows even while the caller keeps the UI thread busy.
 		mainForm.Refresh();
 	}
 
 	internal static string GetResourceString(string key) {
-		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Ui.MainForm));
+		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(fe.MainForm));
 		return resources.GetString(key);
 	}
 
@@ -19,7 +19,7 @@ internal partial class Module1 {
 		return GetResourceString("toolStripMenuItem_" + keyword + ".Text") == menu_text;
 	}
 
-	internal static void MarkTaskUnsaved(Ui.TaskForm task) {
+	internal static void MarkTaskUnsaved(fe.TaskForm task) {
 		string title = task.Text;
 		// Only the first asterisk is checked, so an already-marked title is left alone and the
 		// edit callback fires once per transition to unsaved.
@@ -29,7 +29,7 @@ internal partial class Module1 {
 		}
 	}
 
-	internal static void ClearTaskUnsaved(Ui.TaskForm task) {
+	internal static void ClearTaskUnsaved(fe.TaskForm task) {
 		string title = task.Text;
 		int index = title.IndexOf("*");
 		if (index >= 0) {

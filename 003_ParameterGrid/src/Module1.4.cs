@@ -593,12 +593,6 @@ internal partial class Module1
 
     }
 
-    internal static string GetResourceString2(string key)
-    {
-        string ret = Ui.Resources.GetString(key);
-        return ret;
-    }
-
     internal static unsafe string[] ToStringArray(std.gj* strings)
     {
         uint i;
@@ -649,16 +643,6 @@ internal partial class Module1
 
     }
 
-    internal static void ShowFatalError()
-    {
-        System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(GetResourceString2("IDS_MSG_FATAL_ERROR"),
-            GetResourceString2("IDS_FLOWCHART_EDITOR"),
-            System.Windows.Forms.MessageBoxButtons.OK,
-            System.Windows.Forms.MessageBoxIcon.Error,
-            System.Windows.Forms.MessageBoxDefaultButton.Button1);
-        return;
-    }
-
     internal static void ShowFatalErrorWithCode(int no)
     {
         System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(
@@ -699,130 +683,6 @@ internal partial class Module1
         // and gives "name[]".
         string title = file_name + "[" + type_name + "]";
         return title;
-    }
-
-    internal static unsafe draol.Instructions.WinView* GetActiveWinView()
-    {
-        System.Windows.Forms.Form child_form = default(System.Windows.Forms.Form);
-        Ui.TaskForm task_form;
-        draol.Instructions.WinView* ret;
-
-        Ui.MainForm main_form = null;
-
-        task_form = null;
-
-        main_form = Core.EventListener.Instance.GetMainForm();
-        child_form = main_form.ActiveMdiChild;
-        // With no active MDI child there is no view, so this returns null instead of casting.
-        if (child_form is null)
-        {
-            ret = null;
-        }
-        else
-        {
-            // Every MDI child is assumed to be a TaskForm; any other form type throws on this
-            // cast.
-            task_form = (Ui.TaskForm)child_form;
-            ret = Core.EventListener.Instance.GetWinView(task_form);
-        }
-
-        return ret;
-    }
-
-    internal static void HidePanelControls(System.Windows.Forms.Panel panel)
-    {
-        System.Collections.IEnumerator etr = null;
-        System.Windows.Forms.Control obj = null;
-        etr = panel.Controls.GetEnumerator();
-        try
-        {
-            while (etr.MoveNext())
-            {
-                obj = (System.Windows.Forms.Control)etr.Current;
-                // Controls are only hidden here; none is removed, so changing visibility during
-                // the enumeration is allowed.
-                if (obj.Visible)
-                {
-                    obj.Visible = false;
-                }
-            }
-        }
-        finally
-        {
-            // The enumerator is disposed only if it implements IDisposable, including when the
-            // loop throws.
-            System.IDisposable dispose = etr as System.IDisposable;
-            if (dispose is object)
-            {
-                dispose.Dispose();
-            }
-        }
-    }
-
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool IsValidFileName(string filename)
-    {
-        int i;
-        bool _Result;
-        char[] chars_to_verify;
-        char[] invalid_chars = default(char[]);
-        chars_to_verify = null;
-        // An empty name is rejected; a null filename throws on the Length access.
-        if (filename.Length <= 0)
-        {
-            _Result = false;
-        }
-        else
-        {
-            invalid_chars = System.IO.Path.GetInvalidFileNameChars();
-            chars_to_verify = invalid_chars;
-            _Result = true;
-            for (i = 0;
-                i < (int)chars_to_verify.Length;
-                i++)
-            {
-                char val = chars_to_verify[(int)i];
-                // Stops at the first character that Path.GetInvalidFileNameChars reports.
-                if (0 <= filename.IndexOf(val))
-                {
-                    _Result = false;
-                    break;
-                }
-            }
-        }
-
-        return _Result;
-    }
-
-    internal static void FilterFileNameKeyPress(System.Windows.Forms.KeyPressEventArgs e)
-    {
-        int i;
-        char[] del_chars = default(char[]);
-        char[] invalid_chars = default(char[]);
-        del_chars = null;
-        // Backspace (8), Ctrl+V (22) and Ctrl+C (3) pass through unfiltered, so pasted text is not
-        // checked here and needs IsValidFileName.
-        if (8 != e.KeyChar && 22 != e.KeyChar && 3 != e.KeyChar)
-        {
-            invalid_chars = System.IO.Path.GetInvalidFileNameChars();
-            del_chars = invalid_chars;
-            for (i = 0;
-                i < (int)del_chars.Length;
-                i++)
-            {
-                char val = del_chars[(int)i];
-                if (e.KeyChar == val)
-                {
-                    // Setting Handled drops the keystroke, so an invalid character never reaches
-                    // the text box.
-                    e.Handled = true;
-                    break;
-                }
-            }
-        }
-
-        return;
-
     }
 
     internal unsafe static void ReleaseSharedCountYx(boost.NativeHandle* _Ptr)

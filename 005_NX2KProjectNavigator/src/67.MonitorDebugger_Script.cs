@@ -6,18 +6,12 @@ using System.Threading;
 using NX_Fit_Lib.Network;
 
 using NX_Fit_Lib.Data;
-using NX_Fit_Lib.Util;
 using NX_Fit_Lib.Timer;
 using NX2K_Project_Navigator.Const;
 
 using DATA_SEL = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL;
 using DIR_SEL = NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL;
 using REQ_RECV = NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV;
-using PROGRAM_ST = NX_Fit_Lib.Communication.BinaryProtocol.MsgDefine.PROGRAM_ST;
-using PROGRAM_DATA = NX_Fit_Lib.Communication.BinaryProtocol.MsgDefine.PROGRAM_DATA;
-using PARAMIDX_INFO_ST = NX_Fit_Lib.Communication.BinaryProtocol.MsgDefine.PARAMIDX_INFO_ST;
-using PARAM_INFO_FUKU_ST = NX_Fit_Lib.Communication.BinaryProtocol.MsgDefine.PARAM_INFO_FUKU_ST;
-using NX2K_Project_Navigator.Document;
 
 namespace NX2K_Project_Navigator
 {
@@ -209,7 +203,7 @@ namespace NX2K_Project_Navigator
             sendData[4] = baseSt.DataNo;
 
             //要求送信
-            m_commManager[baseSt.UnitID - 1].DataComm(dataSel, DIR_SEL.GET, sendData, ref reqRecv, false, 4);
+            m_commManager[baseSt.UnitID - 1].DataComm(dataSel, DIR_SEL.RECV, sendData, ref reqRecv, false, 4);
 
             AddReqRecv(baseSt.UnitID, reqRecv);
 
@@ -243,7 +237,7 @@ namespace NX2K_Project_Navigator
             }
 
             //要求送信
-            m_commManager[baseSt[0].UnitID - 1].DataComm(dataSel, DIR_SEL.GET, sendData, ref reqRecv, false, 4);
+            m_commManager[baseSt[0].UnitID - 1].DataComm(dataSel, DIR_SEL.RECV, sendData, ref reqRecv, false, 4);
 
             AddReqRecv(baseSt[0].UnitID, reqRecv);
 
@@ -414,7 +408,7 @@ namespace NX2K_Project_Navigator
             REQ_RECV reqRecv = new REQ_RECV();
             reqRecv.Init(0, true, false, null);
 
-            ret = SendSysCtrlComm(ref reqRecv, DATA_SEL.CustomSysSt_CMD_COMMAND_RUN);
+            ret = SendSysCtrlComm(ref reqRecv, DATA_SEL.SYS_RUN);
 
             if (ret == 1)
             {
@@ -456,7 +450,7 @@ namespace NX2K_Project_Navigator
             REQ_RECV reqRecv = new REQ_RECV();
             reqRecv.Init(0, true, false, null);
 
-            ret = SendSysCtrlComm(ref reqRecv, DATA_SEL.CustomSysSt_CMD_COMMAND_STOP );
+            ret = SendSysCtrlComm(ref reqRecv, DATA_SEL.SYS_STOP );
 
             if (ret == 1)
             {
@@ -477,7 +471,7 @@ namespace NX2K_Project_Navigator
             REQ_RECV reqRecv = new REQ_RECV();
             reqRecv.Init(0, true, false, null);
 
-            ret = SendSysCtrlComm(ref reqRecv, DATA_SEL.CustomSysSt_CMD_COMMAND_RESET);
+            ret = SendSysCtrlComm(ref reqRecv, DATA_SEL.SYS_RESET);
 
             if (ret == 1)
             {
@@ -498,16 +492,16 @@ namespace NX2K_Project_Navigator
             int rtn = 1;
             double[] sendData = new double[0];
 
-            if (dataSel == DATA_SEL.CustomSysSt_CMD_COMMAND_RUN ||
-                dataSel == DATA_SEL.CustomSysSt_CMD_COMMAND_STOP)
+            if (dataSel == DATA_SEL.SYS_RUN ||
+                dataSel == DATA_SEL.SYS_STOP)
             {
                 //実行・停止の制御パラメータは0::実行　1::停止
                 sendData = new double[1];
                 // Run sends 0 and stop sends 1. Reset always sends 1. Other selections are sent
                 // with no payload.
-                sendData[0] = (dataSel == DATA_SEL.CustomSysSt_CMD_COMMAND_RUN) ? 0 : 1;
+                sendData[0] = (dataSel == DATA_SEL.SYS_RUN) ? 0 : 1;
             }
-            else if (dataSel == DATA_SEL.CustomSysSt_CMD_COMMAND_RESET)
+            else if (dataSel == DATA_SEL.SYS_RESET)
             {
                 //リセットの制御パラメータは1を指定する
                 sendData = new double[1];
@@ -515,7 +509,7 @@ namespace NX2K_Project_Navigator
             }
 
             //要求送信
-            m_commManager[0].DataComm(dataSel, DIR_SEL.NEW, sendData, ref reqRecv, false, 4);
+            m_commManager[0].DataComm(dataSel, DIR_SEL.SEND, sendData, ref reqRecv, false, 4);
 
             return rtn;
         }
@@ -528,13 +522,13 @@ namespace NX2K_Project_Navigator
         {
             int rtn = 1;
             REQ_RECV reqRecv = new REQ_RECV();
-            DATA_SEL dataSel = DATA_SEL.CustomSysSt_CMD_COMMAND_SINGLE;
+            DATA_SEL dataSel = DATA_SEL.ONE_STEP_RUN;
             double[] sendData = new double[0];
 
             reqRecv.Init(0, true, false, null);
 
             //要求送信
-            m_commManager[0].DataComm(dataSel, DIR_SEL.NEW, sendData, ref reqRecv, false, 4);
+            m_commManager[0].DataComm(dataSel, DIR_SEL.SEND, sendData, ref reqRecv, false, 4);
 
             AddReqRecv(1, reqRecv);
 
@@ -612,13 +606,13 @@ namespace NX2K_Project_Navigator
         {
             int rtn = 1;
             REQ_RECV reqRecv = new REQ_RECV();
-            DATA_SEL dataSel = DATA_SEL.GetNX2kVariable;
+            DATA_SEL dataSel = DATA_SEL.EMG_STATE;
             double[] sendData = new double[5];
             TypeBase baseSt = new TypeBase();
 
             reqRecv.Init(0, false, false, null);
 
-            baseSt.DataKind = (byte)DATA_KIND.VARIABLE_ROBOT;
+            baseSt.DataKind = (byte)TypeBase.DATA_KIND.MEM_GET;
             baseSt.ParamName = "MAIN:非常停止状態";
             //0:HOST ユニットID、1:データ種類、2:0ユニット、3:1個分、4:オフセット番地
             sendData[0] = 1;
@@ -627,7 +621,7 @@ namespace NX2K_Project_Navigator
             sendData[3] = 1;
             sendData[4] = baseSt.DataNo;
 
-            m_commManager[0].DataComm(dataSel, DIR_SEL.GET, sendData, ref reqRecv, false, 4);
+            m_commManager[0].DataComm(dataSel, DIR_SEL.RECV, sendData, ref reqRecv, false, 4);
 
             // The emergency-stop state is read from host unit 1 as one value. The request ID is
             // kept so the wait step can find the reply.
@@ -702,13 +696,13 @@ namespace NX2K_Project_Navigator
         {
             int rtn = 1;
             REQ_RECV reqRecv = new REQ_RECV();
-            DATA_SEL dataSel = DATA_SEL.GetNX2kVariable;
+            DATA_SEL dataSel = DATA_SEL.ERROR_INFO;
             double[] sendData = new double[5];
             TypeBase baseSt = new TypeBase();
 
             reqRecv.Init(0, false, false, null);
 
-            baseSt.DataKind = (byte)DATA_KIND.VARIABLE_ROBOT;
+            baseSt.DataKind = (byte)TypeBase.DATA_KIND.MEM_GET;
             baseSt.ParamName = "MAIN:エラー情報";
 
             //0:HOST ユニットID、1:データ種類、2:0ユニット、3:4個分、4:オフセット番地
@@ -719,7 +713,7 @@ namespace NX2K_Project_Navigator
             sendData[3] = 4;
             sendData[4] = baseSt.DataNo;
 
-            m_commManager[0].DataComm(dataSel, DIR_SEL.GET, sendData, ref reqRecv, false, 4);
+            m_commManager[0].DataComm(dataSel, DIR_SEL.RECV, sendData, ref reqRecv, false, 4);
 
             m_getErrorInfo_ReqID.UnitID = 1; //ユニットID=1
             m_getErrorInfo_ReqID.ReqID = reqRecv.ReqID;
@@ -847,7 +841,7 @@ namespace NX2K_Project_Navigator
         {
             int rtn = 1;
             REQ_RECV reqRecv = new REQ_RECV();
-            DATA_SEL dataSel = DATA_SEL.GetNX2kAlarmHistory;
+            DATA_SEL dataSel = DATA_SEL.ERROR_LIST;
             double[] sendData = new double[2];
 
             reqRecv.Init(0, false, false, null);
@@ -862,7 +856,7 @@ namespace NX2K_Project_Navigator
                 sendData[0] = 1 + i;  //送信ユニットID
                 sendData[1] = 0;
 
-                m_commManager[i].DataComm(dataSel, DIR_SEL.GET, sendData, ref reqRecv, false, 4);
+                m_commManager[i].DataComm(dataSel, DIR_SEL.RECV, sendData, ref reqRecv, false, 4);
 
                 m_getAlarmHistory_ReqID[i].UnitID = 1 + i;
                 m_getAlarmHistory_ReqID[i].ReqID = reqRecv.ReqID;
@@ -1067,10 +1061,10 @@ namespace NX2K_Project_Navigator
         /// <param name="msg">メッセージ</param>
         private void SendMessageToEditor(string msg)
         {
-            if (fw != null)
+            if (evh_SendMessageToEditor != null)
             {
                 // The message is dropped when no sender is attached.
-                fw("flowchart_editor", msg);
+                evh_SendMessageToEditor("flowchart_editor", msg);
             }
         }
 

@@ -711,13 +711,13 @@ namespace NX2K_Project_Navigator {
 		private string GetAxisMoveKind(int kind) {
 			string strKind = "";
 			switch((NX_Fit_Lib.Data.StepData.PARTS_NO)kind) {
-				case NX_Fit_Lib.Data.StepData.PARTS_NO.PAXISJOG:
+				case NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_JOG:
 					strKind = "JOG";
 					break;
-				case NX_Fit_Lib.Data.StepData.PARTS_NO.PAXISINCH:
+				case NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_INCH:
 					strKind = "INCH";
 					break;
-				case NX_Fit_Lib.Data.StepData.PARTS_NO.PAXISABS:
+				case NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_ABS:
 					strKind = "ABS";
 					break;
 			}

@@ -110,27 +110,27 @@ namespace NX2K_Project_Navigator
                             case (int)PARTS_NO.CALC_CROSS_ROD:			//:クロスロッド計算
                                 RestParts_Optimize_Calc2(taskLoopCnt, stepLoopCnt);
                                 break;
-                            case (int)PARTS_NO.CALC_EXP:				//:式演算
+                            case (int)PARTS_NO.P_CALC_EXP:				//:式演算
                                 RestParts_Optimize_Exp(taskLoopCnt, stepLoopCnt);
                                 break;
-                            case (int)PARTS_NO.CALC_SET_ADD:			//:加算演算
-                            case (int)PARTS_NO.CALC_SET_SUB:			//:減算演算
-                            case (int)PARTS_NO.CALC_SET_MUL:			//:乗算演算
-                            case (int)PARTS_NO.CALC_SET_DIV:			//:除算演算
-                            case (int)PARTS_NO.CALC_SET_MOD:			//:剰余演算
-                            case (int)PARTS_NO.CALC_SET_AND:			//:論理AND演算
-                            case (int)PARTS_NO.CALC_SET_OR:				//:論理OR演算
-                            case (int)PARTS_NO.CALC_SET_XOR:			//:排他OR演算
+                            case (int)PARTS_NO.P_CALC_ADD:			//:加算演算
+                            case (int)PARTS_NO.P_CALC_SUB:			//:減算演算
+                            case (int)PARTS_NO.P_CALC_MUL:			//:乗算演算
+                            case (int)PARTS_NO.P_CALC_DIV:			//:除算演算
+                            case (int)PARTS_NO.P_CALC_MOD:			//:剰余演算
+                            case (int)PARTS_NO.P_CALC_AND:			//:論理AND演算
+                            case (int)PARTS_NO.P_CALC_OR:				//:論理OR演算
+                            case (int)PARTS_NO.P_CALC_XOR:			//:排他OR演算
                             case (int)PARTS_NO.CALC_SET_H2:     		//:演算
                                 RestParts_Optimize_Calc1(taskLoopCnt, stepLoopCnt);
                                 break;
-                            case (int)PARTS_NO.TIMER_CTRL:				//:ユーザタイマ制御信号出力
+                            case (int)PARTS_NO.P_TIMER_CTRL:				//:ユーザタイマ制御信号出力
                                 RestParts_Optimize_TimerCtrl(taskLoopCnt, stepLoopCnt);
                                 break;
-                            case (int)PARTS_NO.MEASURE_DWELL_STIME:		//:タイマ停止
+                            case (int)PARTS_NO.P_TIMER_DWELL:		//:タイマ停止
                                 RestParts_Optimize_TimerDwell(taskLoopCnt, stepLoopCnt);
                                 break;
-                            case (int)PARTS_NO.TIMER_GET_MSEC:		//:経過時間取得（ミリ秒単位）
+                            case (int)PARTS_NO.P_GET_TIMER_VALUE:		//:経過時間取得（ミリ秒単位）
                                 //:UT情報を使用する測定器演出ステップ
                                 RestParts_Optimize_GetTimerValue(taskLoopCnt, stepLoopCnt);
                                 break;
@@ -447,7 +447,7 @@ namespace NX2K_Project_Navigator
                 for (steploopcnt = 0; steploopcnt < m_flowBinData[taskloopcnt].StepSt.Length; steploopcnt++)
                 {
                     // 通常終了にジャンプするユニット指示がなく、コール設定ステップじゃない場合
-                    if ((0 == m_flowBinData[taskloopcnt].StepSt[steploopcnt].endAct[0].unitID) && (m_flowTaskData[taskloopcnt].Step[steploopcnt].PartsNo != (int)PARTS_NO.CALL_SET))
+                    if ((0 == m_flowBinData[taskloopcnt].StepSt[steploopcnt].endAct[0].unitID) && (m_flowTaskData[taskloopcnt].Step[steploopcnt].PartsNo != (int)PARTS_NO.P_SUB))
                     {
                         // Next_t always fills end event 0. The false branch Next_f fills end event
                         // 1 only for CommandNo 1 and 7.
@@ -475,7 +475,7 @@ namespace NX2K_Project_Navigator
                 //後でジャンプ先を上書きするのでコールの後の方が良い
                 for (steploopcnt = 0; steploopcnt < m_flowBinData[taskloopcnt].StepSt.Length; steploopcnt++)
                 {
-                    if ((int)PARTS_NO.CALL_SET == m_flowTaskData[taskloopcnt].Step[steploopcnt].PartsNo)
+                    if ((int)PARTS_NO.P_SUB == m_flowTaskData[taskloopcnt].Step[steploopcnt].PartsNo)
                     {
                         int taskNo = 0;
                         uint[] flomid = SearchSubUUID(m_flowTaskData[taskloopcnt].Step[steploopcnt].Param[0].DataVal);
@@ -601,12 +601,12 @@ namespace NX2K_Project_Navigator
                 while (true)
                 {
                     //フロー演出が空だとエラー
-                    if (m_flowTaskData[jumpInnerIndex].Step[0].PartsNo == (int)PARTS_NO.END_PROC)
+                    if (m_flowTaskData[jumpInnerIndex].Step[0].PartsNo == (int)PARTS_NO.END)
                     {
                         m_compileErr.SetErrInfo(m_flowTaskData[jumpInnerIndex].FlowTaskID, m_flowTaskData[jumpInnerIndex].Step[0].StepID, CompileErrorInfo.COMPILE_ERROR.INVALID_FLOW);
                         break;
                     }
-                    else if (m_flowTaskData[jumpInnerIndex].Step[0].PartsNo == (int)PARTS_NO.CALL_SET)
+                    else if (m_flowTaskData[jumpInnerIndex].Step[0].PartsNo == (int)PARTS_NO.P_SUB)
                     {
                         int jumpToTaskNo = 0;
                         uint[] flomid = SearchSubUUID(m_flowTaskData[jumpInnerIndex].Step[0].Param[0].DataVal);
@@ -867,7 +867,7 @@ namespace NX2K_Project_Navigator
                         tempStepSt.endAct[endEventCount] = new StepSpecifySt();
 
                         // 終了事象のステップ指定型を設定
-                        if (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)PARTS_NO.END_PROC)
+                        if (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)PARTS_NO.END)
                         {
                             //未入力行
                             tempStepSt.endAct[endEventCount].stepSpecifyType = 3;

@@ -206,7 +206,7 @@ namespace NX2K_Project_Navigator
                 }
 
                 // END以外のステップの場合
-                if (m_flowTaskData[taskIndex].Step[i].PartsNo != (int)NX_Fit_Lib.Data.StepData.PARTS_NO.FLOW_END)
+                if (m_flowTaskData[taskIndex].Step[i].PartsNo != (int)NX_Fit_Lib.Data.StepData.PARTS_NO.END)
                 {
                     // 成功時ＮＧｏのチェック
                     status = CheckRange(m_flowTaskData[taskIndex].Step[i].Next_t, 0, 65535);
@@ -218,7 +218,7 @@ namespace NX2K_Project_Navigator
                     }
 
                     // IFステップの場合
-                    if (m_flowTaskData[taskIndex].Step[i].GetPartsKind() == NX_Fit_Lib.Data.StepData.PARTS_KIND.IF)
+                    if (m_flowTaskData[taskIndex].Step[i].GetPartsKind() == NX_Fit_Lib.Data.StepData.PARTS_KIND.JUDGE)
                     {
                         // 失敗時ＮＧｏのチェック
                         status = CheckRange(m_flowTaskData[taskIndex].Step[i].Next_f, 0, 65535);
@@ -310,28 +310,28 @@ namespace NX2K_Project_Navigator
             // Part numbers not listed leave status at 1, so other step kinds pass this group.
             switch (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo)
             {
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.IO_PBitOut:
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_BIT_OUT:
                     status = CheckFlowStepParam_IO_pBitOut(taskIndex, stepIndex);
                     break;
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.IO_PPortOut:
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_PORT_OUT:
                     status = CheckFlowStepParam_IO_pPortOut(taskIndex, stepIndex);
                     break;
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.IO_PBlinkOut:
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_BLINK_OUT:
                     status = CheckFlowStepParam_IO_pBlinkOut(taskIndex, stepIndex);
                     break;
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.IO_PGetPortIn:
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_PORT_IN:
                     status = CheckFlowStepParam_IO_pGetPortIn(taskIndex, stepIndex);
                     break;
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.IO_PGetPortOut:
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_PORT_OUT:
                     status = CheckFlowStepParam_IO_pGetPortOut(taskIndex, stepIndex);
                     break;
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.IO_JBitIn:
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_BIT_IN:
                     status = CheckFlowStepParam_IO_jBitIn(taskIndex, stepIndex);
                     break;
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.IO_JBitOut:
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_BIT_OUT:
                     status = CheckFlowStepParam_IO_jBitOut(taskIndex, stepIndex);
                     break;
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.IO_JBrinkStatus:
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_BRINK_STATUS:
                     status = CheckFlowStepParam_IO_jBrinkStatus(taskIndex, stepIndex);
                     break;
             }
@@ -580,103 +580,103 @@ namespace NX2K_Project_Navigator
             switch (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo)
             {
                 // pAxisMove
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_REL_DRIVE:        // 相対位置移動
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_INCH:        // 相対位置移動
                 // Absolute, relative and continuous moves share one check. Inside it the part
                 // number selects the position range and the error code.
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_ABS_DRIVE:        // 絶対位置移動
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_CONT_DRIVE:       // 連続移動
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_ABS:        // 絶対位置移動
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_JOG:       // 連続移動
                     CheckFlowStepParam_Axis_pAxisMove(taskIndex, stepIndex);
                     break;
                 // pOrg
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_ORG_RETURN:       // 原点復帰
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_ORG:       // 原点復帰
                     CheckFlowStepParam_Axis_pOrg(taskIndex, stepIndex);
                     break;
                 // pInt
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_INT_CONTI:        // 速度性格
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_INT:        // 速度性格
                     CheckFlowStepParam_Axis_pInt(taskIndex, stepIndex);
                     break;
                 // pStop
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_DRIVE_STOP:        //　駆動中断
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_STOP:        //　駆動中断
                     CheckFlowStepParam_Axis_pStop(taskIndex, stepIndex);
                     break;
                 // pSpeedOverRide
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_SPEED_OVERRIDE:    // 速度変更
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_SPD_OVRD:    // 速度変更
                     CheckFlowStepParam_Axis_pSpeedOverRide(taskIndex, stepIndex);
                     break;
                 // pPosOverRide
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_RECAL_POS:         // 相対移動距離変更
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_POS_OVRD:         // 相対移動距離変更
                     CheckFlowStepParam_Axis_pPosOverRide(taskIndex, stepIndex);
                     break;
                 // pWritePos
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_SET_POS:           // 指令位置の設定
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_WRITE_AXIS_POS:           // 指令位置の設定
                     CheckFlowStepParam_Axis_pWritePos(taskIndex, stepIndex);
                     break;
                 // pOutAlmClr
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_OUT_ALMCLR:        // アラーム信号出力
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_ALM_CLR:        // アラーム信号出力
                     CheckFlowStepParam_Axis_pOutAlmClr(taskIndex, stepIndex);
                     break;
                 // pOutSvOn
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_OUT_SVON:          // サーボON信号出力
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_SV_ON:          // サーボON信号出力
                     CheckFlowStepParam_Axis_pOutSvOn(taskIndex, stepIndex);
                     break;
                 // pOutBreak
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_OUT_BREAK:         // 非常停止信号出力
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_BREAK:         // 非常停止信号出力
                     CheckFlowStepParam_Axis_pOutBreak(taskIndex, stepIndex);
                     break;
                 // pOutDevClr
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_OUT_DEVCLR:        // 偏差カウンタ消去
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_DEV_CLR:        // 偏差カウンタ消去
                     CheckFlowStepParam_Axis_pOutDevClr(taskIndex, stepIndex);
                     break;
                 // pGetPos
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_POS:          // 駆動位置の読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_AXIS_POS:          // 駆動位置の読出
                     CheckFlowStepParam_Axis_pGetPos(taskIndex, stepIndex);
                     break;
                 // jBusy
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_BUSY:         // ビジー状態読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_BUSY:         // ビジー状態読出
                     CheckFlowStepParam_Axis_jBusy(taskIndex, stepIndex);
                     break;
                 // jPos
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_INPOS:        // 指令到達位置読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_POS:        // 指令到達位置読出
                     CheckFlowStepParam_Axis_jPos(taskIndex, stepIndex);
                     break;
                 // jAlm
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_ALM:          // アラーム信号読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ALM:          // アラーム信号読出
                     CheckFlowStepParam_Axis_jAlm(taskIndex, stepIndex);
                     break;
                 // jELp
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_PEND:         // + 方向リミット信号読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ELP:         // + 方向リミット信号読出
                     CheckFlowStepParam_Axis_jELp(taskIndex, stepIndex);
                     break;
                 // jELm
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_MEND:         // - 方向リミット信号読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ELM:         // - 方向リミット信号読出
                     CheckFlowStepParam_Axis_jELm(taskIndex, stepIndex);
                     break;
                 // jOrg
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_ORG:          // 原点信号読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ORG:          // 原点信号読出
                     CheckFlowStepParam_Axis_jOrg(taskIndex, stepIndex);
                     break;
                 // jInp
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_INP:          // INP信号読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_INP:          // INP信号読出
                     CheckFlowStepParam_Axis_jInp(taskIndex, stepIndex);
                     break;
                 // jAlmClr
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_ALMCLR:       // アラーム出力の読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ALM_CLR:       // アラーム出力の読出
                     CheckFlowStepParam_Axis_jAlmClr(taskIndex, stepIndex);
                     break;
                 // jSvOn
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_SVON:         // サーボON信号出力読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_SV_ON:         // サーボON信号出力読出
                     CheckFlowStepParam_Axis_jSvOn(taskIndex, stepIndex);
                     break;
                 // jBreak
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_BRK:          // 非常停止信号出力読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_BREAK:          // 非常停止信号出力読出
                     CheckFlowStepParam_Axis_jBreak(taskIndex, stepIndex);
                     break;
                 // jDevClr
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_DEVCLR:       // 偏差カウンタ消去出力読出
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_DEV_CLR:       // 偏差カウンタ消去出力読出
                     CheckFlowStepParam_Axis_jDevClr(taskIndex, stepIndex);
                     break;
                 // jOrgIng
-                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_READ_ORG_BUSY:     // 原点復帰中読み出し
+                case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ORG_ING:     // 原点復帰中読み出し
                     CheckFlowStepParam_Axis_jOrgIng(taskIndex, stepIndex);
                     break;
             }
@@ -720,11 +720,11 @@ namespace NX2K_Project_Navigator
                 for (i = 0; i < axisnum; i++)
                 {
                     // 移動量
-                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_POS].DataKind == (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA)
+                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_POS].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                     {
                         b = ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_POS].DataVal, out dTmp);
-                        if ((m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_ABS_DRIVE)
-                            || (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_REL_DRIVE))
+                        if ((m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_ABS)
+                            || (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_INCH))
                         {
                             // 絶対位置移動、相対位置移動の場合
                             err = CheckRange(dTmp, -2147483648, 2147483647);
@@ -738,17 +738,17 @@ namespace NX2K_Project_Navigator
                         {
                             // The error code depends on the move kind, so that the message names
                             // amount, position or direction.
-                            if (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_ABS_DRIVE)
+                            if (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_ABS)
                             {
                                 m_compileErr.SetErrInfo(m_flowTaskData[taskIndex].FlowTaskID, m_flowTaskData[taskIndex].Step[stepIndex].StepID,
                                                         CompileErrorInfo.COMPILE_ERROR.AXIS_PAXISMOVE_AMOUNT, i);
                             }
-                            else if (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_REL_DRIVE)
+                            else if (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_INCH)
                             {
                                 m_compileErr.SetErrInfo(m_flowTaskData[taskIndex].FlowTaskID, m_flowTaskData[taskIndex].Step[stepIndex].StepID,
                                                         CompileErrorInfo.COMPILE_ERROR.AXIS_PAXISMOVE_POS, i);
                             }
-                            else if (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_CONT_DRIVE)
+                            else if (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_JOG)
                             {
                                 m_compileErr.SetErrInfo(m_flowTaskData[taskIndex].FlowTaskID, m_flowTaskData[taskIndex].Step[stepIndex].StepID,
                                                         CompileErrorInfo.COMPILE_ERROR.AXIS_PAXISMOVE_DIR, i);
@@ -759,7 +759,7 @@ namespace NX2K_Project_Navigator
                         }
                     }
                     // 初速度
-                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMIN].DataKind == (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA)
+                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMIN].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                     {
                         b = ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMIN].DataVal, out dTmp);
                         // A minimum of double.Epsilon rejects 0 and negatives but accepts any
@@ -773,7 +773,7 @@ namespace NX2K_Project_Navigator
                         }
                     }
                     // 速度
-                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMAX].DataKind == (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA)
+                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMAX].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                     {
                         b = ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMAX].DataVal, out dTmp);
                         // The speed must be strictly positive, for the same reason as the initial
@@ -787,7 +787,7 @@ namespace NX2K_Project_Navigator
                         }
                     }
                     // 加速度時間選択
-                    m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_MODE].DataKind = (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA;
+                    m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_MODE].DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
                     b = Int32.TryParse(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_MODE].DataVal, out tmp);
                     err = CheckRange(tmp, 0, 1);
                     if ((err == 0) | (!b))
@@ -797,7 +797,7 @@ namespace NX2K_Project_Navigator
                         return 0;
                     }
                     // 加減速設定
-                    m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_SET_MODE].DataKind = (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA;
+                    m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_SET_MODE].DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
                     b = Int32.TryParse(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_SET_MODE].DataVal, out tmp);
                     err = CheckRange(tmp, 0, 1);
                     if ((err == 0) | (!b))
@@ -807,7 +807,7 @@ namespace NX2K_Project_Navigator
                         return 0;
                     }
                     // 加速度
-                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_TIME].DataKind == (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA)
+                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_TIME].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                     {
                         b = ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_TIME].DataVal, out dTmp);
                         err = CheckRange(dTmp, 0, 2147483647);
@@ -862,13 +862,13 @@ namespace NX2K_Project_Navigator
                 {
                     // pOrg
                     // 回転方向
-                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_POS].DataKind == (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA)
+                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_POS].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                     {
                         // The direction is parsed as a whole number, so a fractional text fails to
                         // parse and is reported.
                         b = Int32.TryParse(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_POS].DataVal, out tmp);
-                        if ((m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_ABS_DRIVE)
-                            || (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_REL_DRIVE))
+                        if ((m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_ABS)
+                            || (m_flowTaskData[taskIndex].Step[stepIndex].PartsNo == (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_INCH))
                         {
                             // 絶対位置移動、相対位置移動の場合
                             err = CheckRange(tmp, -2147483648, 2147483647);
@@ -887,7 +887,7 @@ namespace NX2K_Project_Navigator
 
                     }
                     // 初速度
-                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMIN].DataKind == (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA)
+                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMIN].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                     {
                         b = ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMIN].DataVal, out dTmp);
                         // Here the lower bound is 0, so an initial speed of 0 is accepted.
@@ -900,7 +900,7 @@ namespace NX2K_Project_Navigator
                         }
                     }
                     // 速度
-                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMAX].DataKind == (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA)
+                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMAX].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                     {
                         b = ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_VMAX].DataVal, out dTmp);
                         err = CheckRange(dTmp, 0, 2147483647);
@@ -912,7 +912,7 @@ namespace NX2K_Project_Navigator
                         }
                     }
                     // 加速度時間選択
-                    m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_MODE].DataKind = (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA;
+                    m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_MODE].DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
                     b = Int32.TryParse(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_MODE].DataVal, out tmp);
                     err = CheckRange(tmp, 0, 1);
                     if ((err == 0) | (!b))
@@ -922,7 +922,7 @@ namespace NX2K_Project_Navigator
                         return 0;
                     }
                     // 加減速設定
-                    m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_SET_MODE].DataKind = (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA;
+                    m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_SET_MODE].DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
                     b = Int32.TryParse(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_SET_MODE].DataVal, out tmp);
                     err = CheckRange(tmp, 0, 1);
                     if ((err == 0) | (!b))
@@ -932,7 +932,7 @@ namespace NX2K_Project_Navigator
                         return 0;
                     }
                     // 加速度
-                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_TIME].DataKind == (byte)NX_Fit_Lib.Data.StepData.PARAM_KIND.DATA)
+                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_TIME].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                     {
                         b = ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[j + (int)NX_Fit_Lib.Data.StepData.PARTS_AXIS.AXIS_ACCEL_TIME].DataVal, out dTmp);
                         // The acceleration time must be strictly positive because the lower bound

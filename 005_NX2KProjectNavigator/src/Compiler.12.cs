@@ -42,7 +42,7 @@ namespace NX2K_Project_Navigator
                 for (int i = 0; i < axisNum; ++i)
                 {
                     //停止方法
-                    m_flowTaskData[taskIndex].Step[stepIndex].Param[count + 1].DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT;
+                    m_flowTaskData[taskIndex].Step[stepIndex].Param[count + 1].DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
                     parse = int.TryParse(m_flowTaskData[taskIndex].Step[stepIndex].Param[count + 1].DataVal, out num);
                     // TryParse leaves num at 0 on failure, and 0 is within range, so the parse
                     // flag below is still needed to catch text that is not a number.
@@ -95,7 +95,7 @@ namespace NX2K_Project_Navigator
             {
                 // Only a constant speed can be checked while compiling. A speed held in a device
                 // is left for run time.
-                if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+                if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                 {
                     parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataVal, out num);
                     // UnitID and BoardID start at 1, while UnitData and ExtBoard start at 0, hence
@@ -129,7 +129,7 @@ namespace NX2K_Project_Navigator
 
             // The absolute/incremental selector is always treated as a constant, 0 or 1.
             m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind =
-                 (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT;
+                 (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
 
 
             bool parse;
@@ -146,7 +146,7 @@ namespace NX2K_Project_Navigator
                 return RES_NG;
             }
 
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 double d;
                 parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataVal, out d);
@@ -174,7 +174,7 @@ namespace NX2K_Project_Navigator
 
             // The counter selector is always treated as a constant and accepts 0, 1 or 2.
             m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind =
-                 (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT;
+                 (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
 
             bool parse;
             int num;
@@ -190,7 +190,7 @@ namespace NX2K_Project_Navigator
                 return RES_NG;
             }
 
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 double d;
                 parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataVal, out d);
@@ -214,7 +214,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_pOutAlmClr(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -240,7 +240,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_pOutSvOn(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -264,7 +264,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_pOutBreak(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -288,7 +288,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_pOutDevClr(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -316,7 +316,7 @@ namespace NX2K_Project_Navigator
             // The kind selector is always treated as a constant, 0 or 1. This step checks no other
             // parameter.
             m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind =
-                (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT;
+                (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
 
 
             bool parse;
@@ -341,7 +341,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_jBusy(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -368,7 +368,7 @@ namespace NX2K_Project_Navigator
 
             // The comparison kind is always a constant from 0 to 5.
             m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind =
-                (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT;
+                (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
 
             bool parse;
             int num;
@@ -387,7 +387,7 @@ namespace NX2K_Project_Navigator
             // The counter selector is also forced to a constant, 0 or 1, before the compared
             // position is looked at.
             m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataKind =
-                (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT;
+                (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
 
             parse = int.TryParse(m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataVal, out num);
             result = CheckRange(num, 0, 1);
@@ -401,7 +401,7 @@ namespace NX2K_Project_Navigator
                 return RES_NG;
             }
 
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[3].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[3].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 double d;
                 parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[3].DataVal, out d);
@@ -426,7 +426,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_jAlm(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -450,7 +450,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_jELp(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -474,7 +474,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_jELm(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -498,7 +498,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_jOrg(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -522,7 +522,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_jInp(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -546,7 +546,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_jAlmClr(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -570,7 +570,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_jSvOn(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -594,7 +594,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_jBreak(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -618,7 +618,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_jDevClr(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -642,7 +642,7 @@ namespace NX2K_Project_Navigator
         private int CheckFlowStepParam_Axis_jOrgIng(int taskIndex, int stepIndex)
         {
             int result = RES_OK;
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 bool parse;
                 int num;
@@ -670,15 +670,15 @@ namespace NX2K_Project_Navigator
             // RES_OK, so callers must read failures from m_compileErr, not from the return value.
             switch ((NX_Fit_Lib.Data.StepData.PARTS_NO)m_flowTaskData[taskIndex].Step[stepIndex].PartsNo)
             {
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.QML_AD_PPRESET:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_AD_PRESET:
                     // The result is not used here. A failure is visible only through the recorded
                     // error.
                     CheckFlowStepParam_AD_pADPreset(taskIndex, stepIndex);
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.QML_AD_PGETADVAL:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_AD_VAL:
                     CheckFlowStepParam_AD_pGetADVal(taskIndex, stepIndex);
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.QML_AD_JADVAL:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AD_VAL:
                     CheckFlowStepParam_AD_jADVal(taskIndex, stepIndex);
                     break;
                 default:
@@ -712,7 +712,7 @@ namespace NX2K_Project_Navigator
                 double num3 = boardData.Min[(int)baseDev.DataNo];
                 // Only a constant preset value can be range-checked. A device reference passes
                 // through unchecked.
-                if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+                if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                 {
                     parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataVal,out param);
                     result = CheckRange(param, num3, num2);
@@ -737,7 +737,7 @@ namespace NX2K_Project_Navigator
                (NX2K_Project_Navigator.BoardInformation.AD2BoardData)this.m_cmplInitData.UnitData[(baseDev.UnitID - 1)].ExtBoard[(baseDev.BoardID - 1)];
                     double num2 = boardData.Max[(int)baseDev.DataNo];
                     double num3 = boardData.Min[(int)baseDev.DataNo];
-                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+                    if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                     {
                         parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataVal, out param);
                         result = CheckRange(param, num3, num2);
@@ -804,7 +804,7 @@ namespace NX2K_Project_Navigator
                 double num3 = boardData.Min[(int)baseDev.DataNo];
                 // The comparison kind is forced to a constant and checked for 0 to 5 only after a
                 // board has been found. With no board, only the unit error is reported.
-                m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT;
+                m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
                 parse = int.TryParse(m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataVal, out num);
                 result = CheckRange(num, 0, 5);
                 if (result == RES_NG || !parse)
@@ -816,7 +816,7 @@ namespace NX2K_Project_Navigator
                         new object[0]);
                     return RES_NG;
                 }
-                if (m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+                if (m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                 {
                     parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataVal, out param);
                     // The compared value must lie within the selected channel's Min to Max range.
@@ -854,16 +854,16 @@ namespace NX2K_Project_Navigator
             // from m_compileErr.
             switch ((NX_Fit_Lib.Data.StepData.PARTS_NO)m_flowTaskData[taskIndex].Step[stepIndex].PartsNo)
             {
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.QML_DA_POUTDA:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_DA:
                     CheckFlowStepParam_DA_pOutDA(taskIndex, stepIndex);
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.QML_DA_PSLOPDA:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SLOPE_DA:
                     CheckFlowStepParam_DA_pSlopwDA(taskIndex, stepIndex);
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.QML_DA_PGETDAVAL:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_DA_VAL:
                     CheckFlowStepParam_DA_pGetDAVal(taskIndex, stepIndex);
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.QML_DA_JDAVAL:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_DA_VAL:
                     CheckFlowStepParam_DA_jDAVal(taskIndex, stepIndex);
                     break;
                 default:
@@ -894,7 +894,7 @@ namespace NX2K_Project_Navigator
                 // installed DA board.
                 double num2 = boardData.Max[(int)baseDev.DataNo];
                 double num3 = boardData.Min[(int)baseDev.DataNo];
-                if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+                if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                 {
                     parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataVal, out num);
                     result = CheckRange(num, num3, num2);
@@ -931,7 +931,7 @@ namespace NX2K_Project_Navigator
             double num;
             // No board lookup is made here. Constant values are only required to lie from 0 to
             // int.MaxValue.
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 // A negative value is rejected. A fractional value within range passes, because it
                 // is parsed as a double.
@@ -950,7 +950,7 @@ namespace NX2K_Project_Navigator
 
             // The second constant is checked the same way but reports DA_PSLOP_TIME, so the two
             // errors can be told apart.
-            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONSTANT)
+            if (m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataVal, out num);
                 result = CheckRange(num, 0, int.MaxValue);

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Windows.Forms ;
 using NX_Fit_Lib;
 using NX_Fit_Lib.Data;
-using flowchart_editor;
 using NX2K_Project_Navigator.BoardInformation;
 
 namespace NX2K_Project_Navigator
@@ -37,8 +36,8 @@ namespace NX2K_Project_Navigator
 				DABoardData boardData = (DABoardData)(m_cmplInitData.UnitData[dat.UnitID - 1].ExtBoard[dat.BoardID - 1]);
 				// The allowed range for the constant in Param[2] comes from this channel's own Max
 				// and Min, so each channel of a board can have a different limit.
-				double max = boardData.Max[dat.DataNo];
-				double min = boardData.Min[dat.DataNo];
+				double max = boardData.Max[(int)dat.DataNo];
+				double min = boardData.Min[(int)dat.DataNo];
 				// The selector is always treated as a constant, whatever kind the editor stored,
 				// so that it is checked below rather than skipped.
 				m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind = (byte)DATA_KIND.CONSTANT;
@@ -94,15 +93,15 @@ namespace NX2K_Project_Navigator
 			// Part numbers other than the three pulse-counter parts are ignored and pass.
 			switch( (StepData.PARTS_NO)m_flowTaskData[taskIndex].Step[stepIndex].PartsNo )
 			{
-			case StepData.PARTS_NO.PLS_WRITE :
+			case StepData.PARTS_NO.P_WRITE_CNT_VAL :
 				CheckFlowStepParam_Cnt_pWriteVal( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.PLS_READ :
+			case StepData.PARTS_NO.P_GET_CNT_VAL :
 				CheckFlowStepParam_Cnt_pGetVal( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.PLS_JUDGE :
+			case StepData.PARTS_NO.J_CNT_VAL :
 				CheckFlowStepParam_Cnt_jCntVal( taskIndex, stepIndex );
 				break;
 			}
@@ -194,28 +193,28 @@ namespace NX2K_Project_Navigator
 
 			switch( (StepData.PARTS_NO)m_flowTaskData[taskIndex].Step[stepIndex].PartsNo )
 			{
-			case StepData.PARTS_NO.ADD :
-			case StepData.PARTS_NO.SUB :
+			case StepData.PARTS_NO.P_CALC_ADD :
+			case StepData.PARTS_NO.P_CALC_SUB :
 				CheckFlowStepParam_Calc_pCalc2( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.MULT :
+			case StepData.PARTS_NO.P_CALC_MUL :
 				CheckFlowStepParam_Calc_pCalc2( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.DIV :
+			case StepData.PARTS_NO.P_CALC_DIV :
 				CheckFlowStepParam_Calc_pCalc2( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.REMAIN :
+			case StepData.PARTS_NO.P_CALC_MOD :
 				CheckFlowStepParam_Calc_pCalc2( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.ABS :
+			case StepData.PARTS_NO.P_CALC_ABS :
 				CheckFlowStepParam_Calc_pCalc1( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.SQRT :
+			case StepData.PARTS_NO.P_CALC_SQRT :
 				CheckFlowStepParam_Calc_pCalc1( taskIndex, stepIndex );
 				break;
 
@@ -231,15 +230,15 @@ namespace NX2K_Project_Navigator
 				CheckFlowStepParam_Calc_pCalc1( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.SIN :
+			case StepData.PARTS_NO.P_CALC_SIN :
 				CheckFlowStepParam_Calc_pCalc1( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.COS :
+			case StepData.PARTS_NO.P_CALC_COS :
 				CheckFlowStepParam_Calc_pCalc1( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.TAN :
+			case StepData.PARTS_NO.P_CALC_TAN :
 				CheckFlowStepParam_Calc_pCalc1( taskIndex, stepIndex );
 				break;
 
@@ -269,23 +268,23 @@ namespace NX2K_Project_Navigator
 				CheckFlowStepParam_Calc_pCalc2( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.MOVE :
+			case StepData.PARTS_NO.P_CALC_MOVE :
 				CheckFlowStepParam_Calc_pMove( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.MINA :
+			case StepData.PARTS_NO.P_CALC_MIN :
 				CheckFlowStepParam_Calc_pMin( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.MAXA :
+			case StepData.PARTS_NO.P_CALC_MAX :
 				CheckFlowStepParam_Calc_pMax( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.AVE :
+			case StepData.PARTS_NO.P_CALC_AVG :
 				CheckFlowStepParam_Calc_pAvg( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.NUM_JUDGE :
+			case StepData.PARTS_NO.J_CALC_UM :
 				CheckFlowStepParam_Calc_jUM( taskIndex, stepIndex );
 				break;
 			}
@@ -460,75 +459,75 @@ namespace NX2K_Project_Navigator
 			case StepData.PARTS_NO.TIMER_MODULATION :        ////（タイマー変調）
 				break;
 
-			case StepData.PARTS_NO.TIMER_START :             ////（タイマー開始）
+			case StepData.PARTS_NO.P_TIMER_CTRL :             ////（タイマー開始）
 				ret = CheckFlowStepParam_Other_pTimerCtrl( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.PARAM_COPY :              ////（パラメータコピー）
+			case StepData.PARTS_NO.P_UM_COPY :              ////（パラメータコピー）
 				ret = CheckFlowStepParam_Other_pUMCopy( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.PARAM_SET :               ////（パラメータセット）
+			case StepData.PARTS_NO.P_UM_SET :               ////（パラメータセット）
 				ret = CheckFlowStepParam_Other_pUMSet( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.TP_DATA_WRITE :           ////（TPデータ書き込み）
+			case StepData.PARTS_NO.P_TP_WRITE :           ////（TPデータ書き込み）
 				ret = CheckFlowStepParam_Other_pTPWrite( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.TP_DATA_READ :            ////（TPデータ読み込み）
+			case StepData.PARTS_NO.P_TP_READ :            ////（TPデータ読み込み）
 				ret = CheckFlowStepParam_Other_pTPRead( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.TP_DATA_C_WRITE :         ////（共有TPデータ書き込み）
+			case StepData.PARTS_NO.P_TP_CWRITE :         ////（共有TPデータ書き込み）
 				ret = CheckFlowStepParam_Other_pTPCWrite( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.TP_DATA_C_READ :          ////（共有TPデータ読み込み）
+			case StepData.PARTS_NO.P_TP_CREAD :          ////（共有TPデータ読み込み）
 				ret = CheckFlowStepParam_Other_pTPCRead( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.TASKSELECT :              ////（タスク選択）
+			case StepData.PARTS_NO.P_TASK_CTRL :              ////（タスク選択）
 				ret = CheckFlowStepParam_Other_pTaskCtrl( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.SUBFLOW :                 ////（サブフロー実行）
+			case StepData.PARTS_NO.P_SUB :                 ////（サブフロー実行）
 				ret = CheckFlowStepParam_Other_pSub( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.EMG_READ :                ////（緊急停止読み込み）
+			case StepData.PARTS_NO.P_GET_EMG :                ////（緊急停止読み込み）
 				ret = CheckFlowStepParam_Other_pGetEmg( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.EMG_CLEAR :				////（緊急停止解除）
+			case StepData.PARTS_NO.P_CLR_EMG :				////（緊急停止解除）
 				ret = CheckFlowStepParam_Other_pClrEmg( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.TIMER_JUDGE :				////（タイマー判定）
+			case StepData.PARTS_NO.J_TIMER :				////（タイマー判定）
 				ret = CheckFlowStepParam_Other_jTimer( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.TASK_JUDGE :				////（タスク判定）
+			case StepData.PARTS_NO.J_TASK :				////（タスク判定）
 				ret = CheckFlowStepParam_Other_jTask( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.TP_DATA_JUDGE :			////（TPデータ判定）
+			case StepData.PARTS_NO.J_TP_DATA :			////（TPデータ判定）
 				ret = CheckFlowStepParam_Other_jTPData( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.EMG_JUDGE :				////（緊急停止判定）
+			case StepData.PARTS_NO.J_EMG :				////（緊急停止判定）
 				ret = CheckFlowStepParam_Other_jEmg( taskIndex, stepIndex );
 				break;
 				
-			case StepData.PARTS_NO.EMG_ENABLE_JUDGE:			////（緊急停止解除許可判定）
+			case StepData.PARTS_NO.J_EMG_CLR_EN:			////（緊急停止解除許可判定）
 				ret = CheckFlowStepParam_Other_jEmgClrEn( taskIndex, stepIndex );
 				break;
 
-			case StepData.PARTS_NO.WRITE_CPU_MEMORY:		////（ＣＰＵに直接パラメータ書込み）
+			case StepData.PARTS_NO.P_WRITE_CPU_MEMORY:		////（ＣＰＵに直接パラメータ書込み）
 				ret = CheckFlowStepParam_Other_pWriteCPUMemory(taskIndex, stepIndex);
 				break;
 
-			case StepData.PARTS_NO.READ_CPU_MEMORY:		////（ＣＰＵから直接パラメータ読み込み）
+			case StepData.PARTS_NO.P_READ_CPU_MEMORY:		////（ＣＰＵから直接パラメータ読み込み）
 				ret = CheckFlowStepParam_Other_pReadCPUMemory(taskIndex, stepIndex);
 				break;
 

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using NX_Fit_Lib.Data;
-using NX_Fit_Lib.Analyzer;
 using NX2K_Project_Navigator.FileIO;
-using NX2K_Project_Navigator.Math;
-using NX2K_Project_Navigator.CalibrationTable;
 using NX2K_Project_Navigator.BoardInformation;
 using ExpressionConverter;
 using System.IO;
@@ -1101,11 +1098,10 @@ namespace NX2K_Project_Navigator
                         nextCheck = false;
                         for (int j = 0; j < fileNames[1].Length; j++)
                         {
-                            // The name between the last backslash and the last dot is compared, so
-                            // "A.taskdata" pairs with "A.bindata" and "A.output" regardless of
-                            // extension.
-                            checkFileName[0] = fileNames[0][i].Substring(fileNames[0][i].LastIndexOf("\\") + 1, fileNames[0][i].LastIndexOf(".") - fileNames[0][i].LastIndexOf("\\") - 1);
-                            checkFileName[1] = fileNames[1][j].Substring(fileNames[1][j].LastIndexOf("\\") + 1, fileNames[1][j].LastIndexOf(".") - fileNames[1][j].LastIndexOf("\\") - 1);
+                            // The file name without its extension is compared, so "A.taskdata"
+                            // pairs with "A.bindata" and "A.output" regardless of extension.
+                            checkFileName[0] = Path.GetFileNameWithoutExtension(fileNames[0][i]);
+                            checkFileName[1] = Path.GetFileNameWithoutExtension(fileNames[1][j]);
 
                             if (checkFileName[0] == checkFileName[1])
                             {
@@ -1122,8 +1118,8 @@ namespace NX2K_Project_Navigator
                         nextCheck = false;
                         for (int j = 0; j < fileNames[2].Length; j++)
                         {
-                            checkFileName[0] = fileNames[0][i].Substring(fileNames[0][i].LastIndexOf("\\") + 1, fileNames[0][i].LastIndexOf(".") - fileNames[0][i].LastIndexOf("\\") - 1);
-                            checkFileName[1] = fileNames[2][j].Substring(fileNames[2][j].LastIndexOf("\\") + 1, fileNames[2][j].LastIndexOf(".") - fileNames[2][j].LastIndexOf("\\") - 1);
+                            checkFileName[0] = Path.GetFileNameWithoutExtension(fileNames[0][i]);
+                            checkFileName[1] = Path.GetFileNameWithoutExtension(fileNames[2][j]);
 
                             if (checkFileName[0] == checkFileName[1])
                             {
@@ -1339,19 +1335,20 @@ namespace NX2K_Project_Navigator
         /// </summary>
         public void OpenFlowEditor(string procType)
         {
-            // The input-diff request raises hs; every other procType raises hr.
+            // The input-diff request raises evh_Show_FlowChartEditor_Merge; every other procType raises
+            // evh_Show_FlowChartEditor.
             if (procType == EDITOR_PROC_INPUT_DIFF)
             {
-                if (this.hs != null)
+                if (this.evh_Show_FlowChartEditor_Merge != null)
                 {
-                    this.hs(this, new EventArgs());
+                    this.evh_Show_FlowChartEditor_Merge(this, new EventArgs());
                 }
             }
             else
             {
-                if (this.hr != null)
+                if (this.evh_Show_FlowChartEditor != null)
                 {
-                    this.hr(this, new EventArgs());
+                    this.evh_Show_FlowChartEditor(this, new EventArgs());
                 }
             }
         }
@@ -1413,9 +1410,9 @@ namespace NX2K_Project_Navigator
                             + m_compileErr.StepID.ToString()
                             + "]";
 
-                // hq is called with no null check, unlike hs and hr in OpenFlowEditor, so it must
-                // be assigned before an error is reported.
-                this.hq("flowchart_editor", message);
+                // m_evhSendMessageToEditor is called with no null check, unlike the events in
+                // OpenFlowEditor, so it must be assigned before an error is reported.
+                this.m_evhSendMessageToEditor("flowchart_editor", message);
             }
         }
 
@@ -1454,7 +1451,7 @@ namespace NX2K_Project_Navigator
             message = "ErrorStepClear";
 
             // Tells the editor to drop any error-step marking after a successful compile.
-            this.hq("flowchart_editor", message);
+            this.m_evhSendMessageToEditor("flowchart_editor", message);
         }
 
         /// <summary>

@@ -1,9 +1,5 @@
 using NX_Fit_Lib;
 using NX_Fit_Lib.Data;
-using NX2K_VarableData;
-using NX2K_Project_Navigator.NX2K_VarableData;
-using flowchart_editor;
-using NX2K_Project_Navigator.Data;
 using Ionic.Zip;
 
 namespace NX2K_Project_Navigator
@@ -31,103 +27,103 @@ namespace NX2K_Project_Navigator
                 /*
                  * ﾋﾞｯﾄ出力
                  */
-                case StepData.PARTS_NO.OUT_BIT:
+                case StepData.PARTS_NO.P_BIT_OUT:
                     SetParam_pBitOut(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * ﾎﾟｰﾄ出力
                  */
-                case StepData.PARTS_NO.OUT_PORT:
+                case StepData.PARTS_NO.P_PORT_OUT:
                     SetParam_pPortOut(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * ﾋﾞｯﾄ出力ﾊﾟﾙｽ
                  */
-                case StepData.PARTS_NO.OUT_BLINK:
+                case StepData.PARTS_NO.P_BLINK_OUT:
                     SetParam_pBlinkOut(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 入力値Read
                  */
-                case StepData.PARTS_NO.READ_INPUT:
+                case StepData.PARTS_NO.P_GET_PORT_IN:
                     SetParam_pGetPortIn(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 出力値Read
                  */
-                case StepData.PARTS_NO.READ_OUTPUT:
+                case StepData.PARTS_NO.P_GET_PORT_OUT:
                     SetParam_pGetOutPort(taskIndex, stepIndex, out err);
                     break;
 
                 /*
                  * 入力ﾋﾞｯﾄの状態判定
                  */
-                case StepData.PARTS_NO.JUDGE_INPUT_BIT:
+                case StepData.PARTS_NO.J_BIT_IN:
                     SetParam_jInBit(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 出力の状態判定
                  */
-                case StepData.PARTS_NO.JUDGE_OUTPUT_BIT:
+                case StepData.PARTS_NO.J_BIT_OUT:
                     SetParam_jOutBit(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * PF ﾊﾟﾙｽ出力状態判定
                  */
-                case StepData.PARTS_NO.JUDGE_OUTPUT_BLINK:
+                case StepData.PARTS_NO.J_BRINK_STATUS:
                     SetParam_jBrinkStatus(taskIndex, stepIndex, out err);
                     break;
 
                 /*
                  * 位置決め移動
                  */
-                case StepData.PARTS_NO.AXIS_MOVE:
+                case StepData.PARTS_NO.P_AXIS_JOG:
                 // All three move variants share one setter, so any parameter layout change in it
                 // affects every one of them.
-                case StepData.PARTS_NO.AXIS_MOVE_A: // 120706 ACSﾊﾟﾗ追加対応
-                case StepData.PARTS_NO.AXIS_MOVE_AR: // 120706 ACSﾊﾟﾗ追加対応
+                case StepData.PARTS_NO.P_AXIS_INCH: // 120706 ACSﾊﾟﾗ追加対応
+                case StepData.PARTS_NO.P_AXIS_ABS: // 120706 ACSﾊﾟﾗ追加対応
                     SetParam_pAxisMove(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め原点復帰
                  */
-                case StepData.PARTS_NO.AXIS_ORG:
+                case StepData.PARTS_NO.P_AXIS_ORG:
                     SetParam_pAxisOrg(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め割り込み移動
                  */
-                case StepData.PARTS_NO.AXIS_INTERRUPT:
+                case StepData.PARTS_NO.P_AXIS_INT:
                     SetParam_pAxisInt(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め減速停止
                  */
-                case StepData.PARTS_NO.AXIS_SLOWSTOP:
+                case StepData.PARTS_NO.P_AXIS_STOP:
                     SetParam_pAxisStop(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め速度ｵｰﾊﾞｰﾗｲﾄﾞ
                  */
-                case StepData.PARTS_NO.AXIS_SPD_OVR:
+                case StepData.PARTS_NO.P_AXIS_SPD_OVRD:
                     SetParam_pAxisSpdOvrd(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め位置ｵｰﾊﾞｰﾗｲﾄﾞ
                  */
-                case StepData.PARTS_NO.AXIS_POS_OVR:
+                case StepData.PARTS_NO.P_AXIS_POS_OVRD:
                     SetParam_pAxisPosOvrd(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め位置あわせ
                  */
-                case StepData.PARTS_NO.AXIS_POSI_SET:
+                case StepData.PARTS_NO.P_WRITE_AXIS_POS:
                     SetParam_pAxisWritePos(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め出力1
                  */
-                case StepData.PARTS_NO.AXIS_OUT1:
+                case StepData.PARTS_NO.P_OUT_AXIS_ALM_CLR:
                     // Outputs 1 to 4 share one setter, which must tell them apart from the step
                     // itself because the case passes no output number.
                     SetParam_pAxisOutput(taskIndex, stepIndex, out err);
@@ -135,31 +131,31 @@ namespace NX2K_Project_Navigator
                 /*
                  * 位置決め出力2
                  */
-                case StepData.PARTS_NO.AXIS_OUT2:
+                case StepData.PARTS_NO.P_OUT_AXIS_SV_ON:
                     SetParam_pAxisOutput(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め出力3
                  */
-                case StepData.PARTS_NO.AXIS_OUT3:
+                case StepData.PARTS_NO.P_OUT_AXIS_BREAK:
                     SetParam_pAxisOutput(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め出力4
                  */
-                case StepData.PARTS_NO.AXIS_OUT4:
+                case StepData.PARTS_NO.P_OUT_AXIS_DEV_CLR:
                     SetParam_pAxisOutput(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め位置取得
                  */
-                case StepData.PARTS_NO.AXIS_POSI_GET:
+                case StepData.PARTS_NO.P_GET_AXIS_POS:
                     SetParam_pAxisGetPos(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め完了
                  */
-                case StepData.PARTS_NO.JUDG_AXIS_COMPLETE:
+                case StepData.PARTS_NO.J_AXIS_INP:
                     // Completion and the other axis signal judgements below all use the same
                     // in/out setter, so they share one parameter layout.
                     SetParam_jAxisInOut(taskIndex, stepIndex, out err);
@@ -167,183 +163,183 @@ namespace NX2K_Project_Navigator
                 /*
                  * 位置決め位置
                  */
-                case StepData.PARTS_NO.JUDG_AXIS_POSITION:
+                case StepData.PARTS_NO.J_AXIS_POS:
                     SetParam_jAxisPos(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め動作中
                  */
-                case StepData.PARTS_NO.JUDG_AXIS_DRIVING:
+                case StepData.PARTS_NO.J_AXIS_BUSY:
                     SetParam_jAxisInOut(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め正常完了信号
                  */
-                case StepData.PARTS_NO.JUDG_AXIS_NORMALCOM:
+                case StepData.PARTS_NO.J_AXIS_ORG_ING:
                     SetParam_jAxisInOut(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め速度ｵｰﾊﾞｰﾗｲﾄﾞ中
                  */
-                case StepData.PARTS_NO.JUDG_AXIS_SPD_OVR:
+                case StepData.PARTS_NO.J_AXIS_ELP:
                     SetParam_jAxisInOut(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め位置ｵｰﾊﾞｰﾗｲﾄﾞ中
                  */
-                case StepData.PARTS_NO.JUDG_AXIS_POS_OVR:
+                case StepData.PARTS_NO.J_AXIS_ELM:
                     SetParam_jAxisInOut(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め出力信号1
                  */
-                case StepData.PARTS_NO.JUDG_AXIS_OUT1:
+                case StepData.PARTS_NO.J_AXIS_ALM_CLR:
                     SetParam_jAxisInOut(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め出力信号2
                  */
-                case StepData.PARTS_NO.JUDG_AXIS_OUT2:
+                case StepData.PARTS_NO.J_AXIS_SV_ON:
                     SetParam_jAxisInOut(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め出力信号3
                  */
-                case StepData.PARTS_NO.JUDG_AXIS_OUT3:
+                case StepData.PARTS_NO.J_AXIS_BREAK:
                     SetParam_jAxisInOut(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 位置決め出力信号4
                  */
-                case StepData.PARTS_NO.JUDG_AXIS_OUT4:
+                case StepData.PARTS_NO.J_AXIS_DEV_CLR:
                     SetParam_jAxisInOut(taskIndex, stepIndex, out err);
                     break;
-                case StepData.PARTS_NO.JUDG_AXIS_ALARM:
+                case StepData.PARTS_NO.J_AXIS_ALM:
                     SetParam_jAxisInOut(taskIndex, stepIndex, out err);
                     break;
-                case StepData.PARTS_NO.JUDG_AXIS_ORG:
+                case StepData.PARTS_NO.J_AXIS_ORG:
                     SetParam_jAxisInOut(taskIndex, stepIndex, out err);
                     break;
 
                 /*
                  * AD出力値設定
                  */
-                case StepData.PARTS_NO.AD_DATAWRITE:
+                case StepData.PARTS_NO.P_AD_PRESET:
                     SetParam_pADPreset(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * AD入力値取得
                  */
-                case StepData.PARTS_NO.AD_DATAREAD:
+                case StepData.PARTS_NO.P_GET_AD_VAL:
                     SetParam_pADGetVal(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * AD取得値の判定
                  */
-                case StepData.PARTS_NO.JUDGE_AD_VALUE:
+                case StepData.PARTS_NO.J_AD_VAL:
                     SetParam_jADVal(taskIndex, stepIndex, out err);
                     break;
 
                 /*
                  * DA出力値設定
                  */
-                case StepData.PARTS_NO.DA_DATAWRITE:
+                case StepData.PARTS_NO.P_OUT_DA:
                     SetParam_pDAOutput(taskIndex, stepIndex, out err);
                     break;
 
-                case StepData.PARTS_NO.DA_SLOPE_WRITE:
+                case StepData.PARTS_NO.P_SLOPE_DA:
                     SetParam_pDASlope(taskIndex, stepIndex, out err);
                     break;
 
-                case StepData.PARTS_NO.DA_SLOPE_STOP:
+                case StepData.PARTS_NO.P_SLOPE_STOP_DA:
                     SetParam_pDASlopeStop(taskIndex, stepIndex, out err);
                     break;
 
                 /*
                  * DA取得値Read
                  */
-                case StepData.PARTS_NO.DA_DATAREAD:
+                case StepData.PARTS_NO.P_GET_DA_VAL:
                     SetParam_pDAGetVal(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * DA取得値の判定
                  */
-                case StepData.PARTS_NO.JUDGE_DA_VALUE:
+                case StepData.PARTS_NO.J_DA_VAL:
                     SetParam_jDAVal(taskIndex, stepIndex, out err);
                     break;
 
                 /*
                  * CNT実行値設定
                  */
-                case StepData.PARTS_NO.CNT_SETVALUE:
+                case StepData.PARTS_NO.P_WRITE_CNT_VAL:
                     SetParam_pCNTWriteCnt(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * CNT取得値Read
                  */
-                case StepData.PARTS_NO.CNT_READVALUE:
+                case StepData.PARTS_NO.P_GET_CNT_VAL:
                     SetParam_pCNTGetVal(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * CNT取得値の判定
                  */
-                case StepData.PARTS_NO.CNT_COMP:
+                case StepData.PARTS_NO.J_CNT_VAL:
                     SetParam_jCNTVal(taskIndex, stepIndex, out err);
                     break;
 
                 /*
                  * SCI送信
                  */
-                case StepData.PARTS_NO.SCI_TRANS:
+                case StepData.PARTS_NO.P_SCI_SEND:
                     SetParam_pSCISend(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * SCI受信ﾃﾞｰﾀｸﾘｱ
                  */
-                case StepData.PARTS_NO.SCI_CLRBUFF:
+                case StepData.PARTS_NO.P_SCI_DATA_CLEAR:
                     SetParam_pSCIDataClear(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * SCIﾃﾞｰﾀ取得
                  */
-                case StepData.PARTS_NO.SCI_READBUFF:
+                case StepData.PARTS_NO.P_SCI_GET_DATA:
                     SetParam_pSCIGetData(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * SCI受信数取得
                  */
-                case StepData.PARTS_NO.SCI_READRECNUM:
+                case StepData.PARTS_NO.P_SCI_GET_RECEIVE_COUNT:
                     SetParam_pSCIGetReceiveCount(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * SCI受信数判定
                  */
-                case StepData.PARTS_NO.SCI_JUDGERECNUM:
+                case StepData.PARTS_NO.J_SCI_RECEIVE_COUNT:
                     SetParam_jSCIReceiveCount(taskIndex, stepIndex, out err);
                     break;
-                case StepData.PARTS_NO.SCI_READLT:
+                case StepData.PARTS_NO.P_SCI_GET_EMG:
                     SetParam_pSCIGetEmg(taskIndex, stepIndex, out err);
                     break;
-                case StepData.PARTS_NO.SCI_JUDGELT:
+                case StepData.PARTS_NO.J_SCI_EMG:
                     SetParam_jSCIGetEmg(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * SCI送信完了検出
                  */
-                case StepData.PARTS_NO.SCI_SENDFINISH:
+                case StepData.PARTS_NO.J_SCI_CHECK_SENT:
                     SetParam_jSCICheckSent(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * SCIエラークリア
                  */
-                case StepData.PARTS_NO.SCI_RESETERROR:
+                case StepData.PARTS_NO.P_SCI_SET_EMG:
                     SetParam_pSCIErrorClear(taskIndex, stepIndex, out err);
                     break;
 
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_ADDITION:
+                case StepData.PARTS_NO.P_CALC_ADD:
                     // Two-operand operations use pCalc2 and one-operand operations use pCalc1.
                     // Note that the arithmetic shifts use pCalc2 while the logical shifts use
                     // pCalc1.
@@ -352,31 +348,31 @@ namespace NX2K_Project_Navigator
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_SUBTRACT:
+                case StepData.PARTS_NO.P_CALC_SUB:
                     SetParam_pCalc2(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_MULTIPY:
+                case StepData.PARTS_NO.P_CALC_MUL:
                     SetParam_pCalc2(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_DIVID:
+                case StepData.PARTS_NO.P_CALC_DIV:
                     SetParam_pCalc2(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_MODULUS:
+                case StepData.PARTS_NO.P_CALC_MOD:
                     SetParam_pCalc2(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_NOT:
+                case StepData.PARTS_NO.P_CALC_NOT:
                     SetParam_pCalc1(taskIndex, stepIndex, out err);
                     break;
                 /*
@@ -388,37 +384,37 @@ namespace NX2K_Project_Navigator
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_AND:
+                case StepData.PARTS_NO.P_CALC_AND:
                     SetParam_pCalc1(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_OR:
+                case StepData.PARTS_NO.P_CALC_OR:
                     SetParam_pCalc1(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_EOR:
+                case StepData.PARTS_NO.P_CALC_XOR:
                     SetParam_pCalc1(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_LS_LEFT:
+                case StepData.PARTS_NO.P_CALC_SHIFTL:
                     SetParam_pCalc1(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_LS_RIGHT:
+                case StepData.PARTS_NO.P_CALC_SHIFTR:
                     SetParam_pCalc1(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 四則演算(整数)
                  */
-                case StepData.PARTS_NO.MATH_ABS:
+                case StepData.PARTS_NO.P_CALC_ABS:
                     SetParam_pCalc1(taskIndex, stepIndex, out err);
                     break;
                 /*
@@ -467,14 +463,14 @@ namespace NX2K_Project_Navigator
                 /*
                  * ﾕｰｻﾞ断
                  */
-                case StepData.PARTS_NO.BREAK_POINT:
+                case StepData.PARTS_NO.J_CALC_UM:
                     SetParam_jUM(taskIndex, stepIndex, out err);
                     break;
                 
                 /*
                  * 数式計算
                  */
-                case StepData.PARTS_NO.CALC_EXP:
+                case StepData.PARTS_NO.P_CALC_EXP:
                     string buff;
                     // This is the only setter here whose own failure is checked. On failure the
                     // message it returns in buff is stored with the error.
@@ -492,157 +488,157 @@ namespace NX2K_Project_Navigator
                     break;
 
 
-                case StepData.PARTS_NO.CTRL_TIMER:
+                case StepData.PARTS_NO.P_TIMER_CTRL:
                     SetParam_pTimerCtrl(taskIndex, stepIndex, out err);
                     break;
 
-                case StepData.PARTS_NO.ELAPSED_TIMER_STEP:
+                case StepData.PARTS_NO.P_TIMER_DWELL:
                     SetParam_pTimerDwell(taskIndex, stepIndex, out err);
                     break;
 
-                case StepData.PARTS_NO.ELAPSED_TIMER:
+                case StepData.PARTS_NO.P_GET_TIMER_VALUE:
                     SetParam_pGetTimerValue(taskIndex, stepIndex, out err);
                     break;
 
-                case StepData.PARTS_NO.UM_COPY:
+                case StepData.PARTS_NO.P_UM_COPY:
                     SetParam_pUMCopy(taskIndex, stepIndex, out err);
                     break;
 
-                case StepData.PARTS_NO.UM_SET:
+                case StepData.PARTS_NO.P_UM_SET:
                     SetParam_pUMSet(taskIndex, stepIndex, out err);
                     break;
 
                 /*
                  * TASK変数への書込み
                  */
-                case StepData.PARTS_NO.TASK_WRITE:
+                case StepData.PARTS_NO.P_TP_WRITE:
                     SetParam_pTPWrite(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * TASK変数から読み出し
                  */
-                case StepData.PARTS_NO.TASK_READ:
+                case StepData.PARTS_NO.P_TP_READ:
                     SetParam_pTPRead(taskIndex, stepIndex, out err);
                     break;
 
-                case StepData.PARTS_NO.TASK_COMMON_WRITE:
+                case StepData.PARTS_NO.P_TP_CWRITE:
                     SetParam_pTPCWrite(taskIndex, stepIndex, out err);
                     break;
 
-                case StepData.PARTS_NO.TASK_COMMON_READ:
+                case StepData.PARTS_NO.P_TP_CREAD:
                     SetParam_pTPCRead(taskIndex, stepIndex, out err);
                     break;
 
-                case StepData.PARTS_NO.TASK_CTRL:
+                case StepData.PARTS_NO.P_TASK_CTRL:
                     SetParam_pTaskCtrl(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * サブルーチン呼び出し
                  */
-                case StepData.PARTS_NO.SUB_CALL:
+                case StepData.PARTS_NO.P_SUB:
                     SetParam_pSubCall(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * ﾀｽｸ非常停止状態参照
                  */
-                case StepData.PARTS_NO.TASK_EMG_REF:
+                case StepData.PARTS_NO.P_GET_EMG:
                     SetParam_pGetEmg(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * ﾀｽｸ非常停止状態ﾘｾｯﾄ
                  */
-                case StepData.PARTS_NO.TASK_EMG_CLR:
+                case StepData.PARTS_NO.P_CLR_EMG:
                     SetParam_pClrEmg(taskIndex, stepIndex, out err);
                     break;
 
-                case StepData.PARTS_NO.GLOBALVAL_WRITE:
+                case StepData.PARTS_NO.P_WRITE_CPU_MEMORY:
                     SetParam_pWriteCPUMemory(taskIndex, stepIndex, out err);
                     break;
-                case StepData.PARTS_NO.GLOBALVAL_READ:
+                case StepData.PARTS_NO.P_READ_CPU_MEMORY:
                     SetParam_pReadCPUMemory(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * ﾀｲﾏｰ経過時間判定
                  */
-                case StepData.PARTS_NO.ELAPSED_TIME:
+                case StepData.PARTS_NO.J_TIMER:
                     SetParam_jTimer(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * ﾀｽｸ状態判定
                  */
-                case StepData.PARTS_NO.JUDGE_TASK:
+                case StepData.PARTS_NO.J_TASK:
                     SetParam_jTask(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * ﾀｽｸ変数判定
                  */
-                case StepData.PARTS_NO.JUDGE_TP:
+                case StepData.PARTS_NO.J_TP_DATA:
                     SetParam_jTPData(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 非常停止状態判定
                  */
-                case StepData.PARTS_NO.JUDGE_EMG:
+                case StepData.PARTS_NO.J_EMG:
                     SetParam_jEmg(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * ﾀｽｸ非常停止状態参照無効ﾌﾗｸﾞ判定
                  */
-                case StepData.PARTS_NO.JUDEG_EMG_ENA:
+                case StepData.PARTS_NO.J_EMG_CLR_EN:
                     SetParam_jClrEmgEnable(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 文字列連結
                  */
-                case StepData.PARTS_NO.STR_CONCAT:
+                case StepData.PARTS_NO.P_STR_CONCAT:
                     SetPram_pStrConcat(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 文字列分解
                  */
-                case StepData.PARTS_NO.STR_SUB:
+                case StepData.PARTS_NO.P_STR_SUB:
                     SetPram_pStrSub(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 文字列変換(atoi)
                  */
-                case StepData.PARTS_NO.STR_ATO:
+                case StepData.PARTS_NO.P_ATOI:
                     SetPram_pAtoi(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 文字列変換(itoa)
                  */
-                case StepData.PARTS_NO.STR_ITO:
+                case StepData.PARTS_NO.P_ITOA:
                     SetPram_pItoa(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 文字列長取得
                  */
-                case StepData.PARTS_NO.STR_LEN:
+                case StepData.PARTS_NO.P_GET_STR_LEN:
                     SetPram_pGetStrLen(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 文字列比較
                  */
-                case StepData.PARTS_NO.STR_COMP:
+                case StepData.PARTS_NO.J_STR_CMP:
                     SetPram_jStrCmp(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 文字列検索
                  */
-                case StepData.PARTS_NO.STR_FIND:
+                case StepData.PARTS_NO.P_STR_FIND:
                     SetPram_pStrFind(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 文字列複写
                  */
-                case StepData.PARTS_NO.STR_COPY:
+                case StepData.PARTS_NO.P_STR_COPY:
                     SetPram_pStrCopy(taskIndex, stepIndex, out err);
                     break;
                 /*
                  * 文字列設定
                  */
-                case StepData.PARTS_NO.STR_SET:
+                case StepData.PARTS_NO.P_STR_SET:
                     SetPram_pSetStr(taskIndex, stepIndex, out err);
                     break;
 

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NX2K_Project_Navigator.ResourceStrings;
-using NX_Fit_Common;
-using NX_Fit_Common.PowerManagement;
-using flowchart_editor.UI;
 using NX_Fit_Lib.Data;
 using System.Globalization;
 
@@ -99,7 +95,7 @@ namespace NX2K_Project_Navigator
 					// overrides whatever SearchParam set above.
 					resDevice = DEVICE_SEL.NONE;
 					break;
-				case (byte)TypeBase.DATA_KIND.constant:
+				case (byte)TypeBase.DATA_KIND.IMM:
 				case (byte)TypeBase.DATA_KIND.boardString:
 					TypeBaseSt constSt = new TypeBaseSt();
 					// The trailing true is passed only for constants and board strings; user

@@ -53,7 +53,7 @@ namespace NX2K_Project_Navigator
                 // The start axis is always resolved as a combo against the axis board, whatever
                 // kind the flow data held.
                 param_wk.DataKind = (byte)(NX_Fit_Lib.Data.TypeBase.DATA_KIND.COMBO);
-                SearchParam(ref param_wk, out resDevice[d + 0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
+                SearchParam(ref param_wk, ref resDevice[d + 0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
                 step_wk.unionCmd.typebaseIdx[d + 0].datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.COMBOVAL;
                 step_wk.unionCmd.typebaseIdx[d + 0].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 0].boardID = param_wk.BoardID;
@@ -81,7 +81,7 @@ namespace NX2K_Project_Navigator
 
                 // パラメータ３
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 2];
-                SearchParam(ref param_wk, out resDevice[d + 2], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[d + 2], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[d + 2].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[d + 2].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 2].boardID = param_wk.BoardID;
@@ -90,7 +90,7 @@ namespace NX2K_Project_Navigator
 
                 // パラメータ４
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 3];
-                SearchParam(ref param_wk, out resDevice[d + 3], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[d + 3], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[d + 3].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[d + 3].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 3].boardID = param_wk.BoardID;
@@ -121,7 +121,7 @@ namespace NX2K_Project_Navigator
 
                 // パラメータ７
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 6];
-                SearchParam(ref param_wk, out resDevice[d + 6], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[d + 6], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[d + 6].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[d + 6].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 6].boardID = param_wk.BoardID;
@@ -130,7 +130,7 @@ namespace NX2K_Project_Navigator
 
                 // パラメータ７２
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 6];
-                SearchParam(ref param_wk, out resDevice[d + 7], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[d + 7], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[d + 7].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[d + 7].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 7].boardID = param_wk.BoardID;
@@ -141,7 +141,7 @@ namespace NX2K_Project_Navigator
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 1];
                 // Input parameter 2 is written last, at slot 8, so the output order differs from
                 // the input order.
-                SearchParam(ref param_wk, out resDevice[d + 8], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[d + 8], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[d + 8].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[d + 8].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 8].boardID = param_wk.BoardID;
@@ -215,7 +215,7 @@ namespace NX2K_Project_Navigator
                 // パラメータ１：開始軸（FW）
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 0];
                 // Unlike the move step, DataKind is not forced to combo before the lookup here.
-                SearchParam(ref param_wk, out resDevice[d + 0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
+                SearchParam(ref param_wk, ref resDevice[d + 0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
                 step_wk.unionCmd.typebaseIdx[d + 0].datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.COMBOVAL;
                 step_wk.unionCmd.typebaseIdx[d + 0].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 0].boardID = param_wk.BoardID;
@@ -232,7 +232,7 @@ namespace NX2K_Project_Navigator
 
                 // パラメータ２
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 1];
-                SearchParam(ref param_wk, out resDevice[d + 1], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[d + 1], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[d + 1].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[d + 1].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 1].boardID = param_wk.BoardID;
@@ -243,7 +243,7 @@ namespace NX2K_Project_Navigator
 
                 // パラメータ３
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 2];
-                SearchParam(ref param_wk, out resDevice[d + 2], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[d + 2], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[d + 2].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[d + 2].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 2].boardID = param_wk.BoardID;
@@ -274,7 +274,7 @@ namespace NX2K_Project_Navigator
 
                 // パラメータ７
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 6];
-                SearchParam(ref param_wk, out resDevice[d + 5], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[d + 5], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[d + 5].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[d + 5].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 5].boardID = param_wk.BoardID;
@@ -283,7 +283,7 @@ namespace NX2K_Project_Navigator
 
                 // パラメータ７２
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 6];
-                SearchParam(ref param_wk, out resDevice[d + 6], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[d + 6], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[d + 6].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[d + 6].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 6].boardID = param_wk.BoardID;
@@ -293,7 +293,7 @@ namespace NX2K_Project_Navigator
                 // パラメータ４（サイクルタイム）
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 3];
                 // Input parameter 4 is written at slot 7, after the parameter 7 records.
-                SearchParam(ref param_wk, out resDevice[d + 7], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[d + 7], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[d + 7].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[d + 7].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 7].boardID = param_wk.BoardID;
@@ -371,7 +371,7 @@ namespace NX2K_Project_Navigator
 
                 // パラメータ１：開始軸（FW）
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 0];
-                SearchParam(ref param_wk, out resDevice[d + 0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
+                SearchParam(ref param_wk, ref resDevice[d + 0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
                 step_wk.unionCmd.typebaseIdx[d + 0].datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.COMBOVAL;
                 step_wk.unionCmd.typebaseIdx[d + 0].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 0].boardID = param_wk.BoardID;
@@ -410,7 +410,7 @@ namespace NX2K_Project_Navigator
 
                 // パラメータ４
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[s + 3];
-                SearchParam(ref param_wk, out resDevice[d + 3], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[d + 3], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[d + 3].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[d + 3].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[d + 3].boardID = param_wk.BoardID;
@@ -466,7 +466,7 @@ namespace NX2K_Project_Navigator
 
             // パラメータ１：目標軸（FW）
             param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
-            SearchParam(ref param_wk, out resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
+            SearchParam(ref param_wk, ref resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
             step_wk.unionCmd.typebaseIdx[0].datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.COMBOVAL;
             step_wk.unionCmd.typebaseIdx[0].unitID = param_wk.UnitID;
             step_wk.unionCmd.typebaseIdx[0].boardID = param_wk.BoardID;
@@ -477,7 +477,7 @@ namespace NX2K_Project_Navigator
 
             // パラメータ２：速度オーバーライド設定値
             param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
-            SearchParam(ref param_wk, out resDevice[1], new DEVICE_SEL[] { DEVICE_SEL.UM });
+            SearchParam(ref param_wk, ref resDevice[1], new DEVICE_SEL[] { DEVICE_SEL.UM });
             step_wk.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
             step_wk.unionCmd.typebaseIdx[1].unitID = param_wk.UnitID;
             step_wk.unionCmd.typebaseIdx[1].boardID = param_wk.BoardID;
@@ -522,7 +522,7 @@ namespace NX2K_Project_Navigator
 
             // パラメータ１：目標軸（FW）
             param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
-            SearchParam(ref param_wk, out resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
+            SearchParam(ref param_wk, ref resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
             step_wk.unionCmd.typebaseIdx[0].datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.COMBOVAL;
             step_wk.unionCmd.typebaseIdx[0].unitID = param_wk.UnitID;
             step_wk.unionCmd.typebaseIdx[0].boardID = param_wk.BoardID;
@@ -544,7 +544,7 @@ namespace NX2K_Project_Navigator
 
             // パラメータ３：位置オーバーライド量
             param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[2];
-            SearchParam(ref param_wk, out resDevice[2], new DEVICE_SEL[] { DEVICE_SEL.UM });
+            SearchParam(ref param_wk, ref resDevice[2], new DEVICE_SEL[] { DEVICE_SEL.UM });
             step_wk.unionCmd.typebaseIdx[2].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
             step_wk.unionCmd.typebaseIdx[2].unitID = param_wk.UnitID;
             step_wk.unionCmd.typebaseIdx[2].boardID = param_wk.BoardID;
@@ -598,7 +598,7 @@ namespace NX2K_Project_Navigator
 
             // パラメータ１：書き換えを行なう軸
             param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
-            SearchParam(ref param_wk, out resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
+            SearchParam(ref param_wk, ref resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.AXIS_BOARD });
             step_wk.unionCmd.typebaseIdx[0].datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.COMBOVAL;
             step_wk.unionCmd.typebaseIdx[0].unitID = param_wk.UnitID;
             step_wk.unionCmd.typebaseIdx[0].boardID = param_wk.BoardID;
@@ -610,7 +610,7 @@ namespace NX2K_Project_Navigator
 
             // パラメータ２：書き換え値orコンスタント値
             param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[2];
-            SearchParam(ref param_wk, out resDevice[1], new DEVICE_SEL[] { DEVICE_SEL.UM });
+            SearchParam(ref param_wk, ref resDevice[1], new DEVICE_SEL[] { DEVICE_SEL.UM });
             step_wk.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
             step_wk.unionCmd.typebaseIdx[1].unitID = param_wk.UnitID;
             step_wk.unionCmd.typebaseIdx[1].boardID = param_wk.BoardID;
@@ -622,7 +622,7 @@ namespace NX2K_Project_Navigator
             if (step_wk.cmdStNum == 3)
             {
                 param_wk = m_flowTaskData[taskIndex].Step[stepIndex].Param[2];
-                SearchParam(ref param_wk, out resDevice[2], new DEVICE_SEL[] { DEVICE_SEL.UM });
+                SearchParam(ref param_wk, ref resDevice[2], new DEVICE_SEL[] { DEVICE_SEL.UM });
                 step_wk.unionCmd.typebaseIdx[2].datatype_l = getTypeBaseDataKind(param_wk.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.EXPRESSION);
                 step_wk.unionCmd.typebaseIdx[2].unitID = param_wk.UnitID;
                 step_wk.unionCmd.typebaseIdx[2].boardID = param_wk.BoardID;

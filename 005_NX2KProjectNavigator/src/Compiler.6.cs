@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using NX_Fit_Lib.Data;
 using NX2K_Project_Navigator.BoardInformation;
-using NX_Fit_Lib.Conv;
 using ExpressionConverter.INEpression;
 using ExpressionConverter;
 
@@ -72,7 +71,7 @@ namespace NX2K_Project_Navigator {
 
             // The destination defaults to VARIABLE, while the operands below default to CONST when
             // no kind is set.
-            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.VARIABLE);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.SET);               // データ種別
             sendCmd.unionCmd.typebaseIdx[0].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[0].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[0].data = param.DataNo;          // データ
@@ -81,7 +80,7 @@ namespace NX2K_Project_Navigator {
             param = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
             SearchParam(ref param, ref resDevice[1], DEVICE_SEL.UM);
 
-            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.CONST);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);               // データ種別
             sendCmd.unionCmd.typebaseIdx[1].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[1].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[1].data = param.DataNo;          // データ
@@ -91,7 +90,7 @@ namespace NX2K_Project_Navigator {
             param = m_flowTaskData[taskIndex].Step[stepIndex].Param[2];
             SearchParam(ref param, ref resDevice[2], DEVICE_SEL.UM);
 
-            sendCmd.unionCmd.typebaseIdx[2].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.CONST);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[2].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);               // データ種別
             sendCmd.unionCmd.typebaseIdx[2].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[2].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[2].data = param.DataNo;          // データ
@@ -117,7 +116,7 @@ namespace NX2K_Project_Navigator {
             TypeBase param = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
             SearchParam(ref param, ref resDevice[0], DEVICE_SEL.UM);
 
-            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.VARIABLE);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.SET);               // データ種別
             sendCmd.unionCmd.typebaseIdx[0].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[0].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[0].data = param.DataNo;          // データ
@@ -126,7 +125,7 @@ namespace NX2K_Project_Navigator {
             param = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
             SearchParam(ref param, ref resDevice[1], DEVICE_SEL.UM);
 
-            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.CONST);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);               // データ種別
             sendCmd.unionCmd.typebaseIdx[1].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[1].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[1].data = param.DataNo;          // データ
@@ -156,7 +155,7 @@ namespace NX2K_Project_Navigator {
             SearchParam(ref param, ref resDevice[0], DEVICE_SEL.UM);
 
             // 1番目のパラメータ
-            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.CONST);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);               // データ種別
             sendCmd.unionCmd.typebaseIdx[0].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[0].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[0].data = param.DataNo;          // データ
@@ -165,7 +164,7 @@ namespace NX2K_Project_Navigator {
             param = m_flowTaskData[taskIndex].Step[stepIndex].Param[2];
             SearchParam(ref param, ref resDevice[1], DEVICE_SEL.UM);
             // 2番目のパラメータ
-            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.CONST);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);               // データ種別
             sendCmd.unionCmd.typebaseIdx[1].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[1].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[1].data = param.DataNo;          // データ
@@ -200,19 +199,19 @@ namespace NX2K_Project_Navigator {
                 case StepData.PARTS_NO.pCalcVV_mod:      // 変数％変数を変数に代入
                     subType = 0x04;
                     break;
-                case StepData.PARTS_NO.pCalcVVV_add:     // 変数＋変数を変数に代入
+                case StepData.PARTS_NO.P_CALC_ADD:     // 変数＋変数を変数に代入
                     subType = 0x00;
                     break;
-                case StepData.PARTS_NO.pCalcVVV_min:     // 変数－変数を変数に代入
+                case StepData.PARTS_NO.P_CALC_SUB:     // 変数－変数を変数に代入
                     subType = 0x01;
                     break;
-                case StepData.PARTS_NO.pCalcVVV_mlt:     // 変数×変数を変数に代入
+                case StepData.PARTS_NO.P_CALC_MUL:     // 変数×変数を変数に代入
                     subType = 0x02;
                     break;
-                case StepData.PARTS_NO.pCalcVVV_div:     // 変数÷変数を変数に代入
+                case StepData.PARTS_NO.P_CALC_DIV:     // 変数÷変数を変数に代入
                     subType = 0x03;
                     break;
-                case StepData.PARTS_NO.pCalcVVV_mod:     // 変数％変数を変数に代入
+                case StepData.PARTS_NO.P_CALC_MOD:     // 変数％変数を変数に代入
                     subType = 0x04;
                     break;
                 case StepData.PARTS_NO.pCalcVVV_cmp:     // 変数と変数を比較して、比較結果を演算フラグにセット
@@ -251,24 +250,24 @@ namespace NX2K_Project_Navigator {
             this.m_expParser = new Parser();
             // 「演算演算子分類」のそれぞれkindを、NX_Fit_Lib.Data.StepSt.OP_DATAと結びつける辞書を作成
             this.m_OP_Dic = new Dictionary<ExpTokenKind, StepSt.OP_DATA>();
-            m_OP_Dic[ExpTokenKind.EXP_OP_BITNOT] = StepSt.OP_DATA.OP_DATA_BITNOT;
-            m_OP_Dic[ExpTokenKind.EXP_OP_MUL] = StepSt.OP_DATA.OP_DATA_MUL;
-            m_OP_Dic[ExpTokenKind.EXP_OP_DIV] = StepSt.OP_DATA.OP_DATA_DIV;
-            m_OP_Dic[ExpTokenKind.EXP_OP_MOD] = StepSt.OP_DATA.OP_DATA_MOD;
-            m_OP_Dic[ExpTokenKind.EXP_OP_ADD] = StepSt.OP_DATA.OP_DATA_ADD;
-            m_OP_Dic[ExpTokenKind.EXP_OP_SUB] = StepSt.OP_DATA.OP_DATA_SUB;
-            m_OP_Dic[ExpTokenKind.EXP_OP_SHIFTL] = StepSt.OP_DATA.OP_DATA_SHIFTL;
-            m_OP_Dic[ExpTokenKind.EXP_OP_BITAND] = StepSt.OP_DATA.OP_DATA_BITAND;
-            m_OP_Dic[ExpTokenKind.EXP_OP_BITXOR] = StepSt.OP_DATA.OP_DATA_BITXOR;
-            m_OP_Dic[ExpTokenKind.EXP_OP_BITOR] = StepSt.OP_DATA.OP_DATA_BITOR;
-            m_OP_Dic[ExpTokenKind.EXP_CMP_LT] = StepSt.OP_DATA.OP_DATA_LT;
-            m_OP_Dic[ExpTokenKind.EXP_CMP_GT] = StepSt.OP_DATA.OP_DATA_GT;
-            m_OP_Dic[ExpTokenKind.EXP_CMP_LE] = StepSt.OP_DATA.OP_DATA_LE;
-            m_OP_Dic[ExpTokenKind.EXP_CMP_GE] = StepSt.OP_DATA.OP_DATA_GE;
-            m_OP_Dic[ExpTokenKind.EXP_CMP_EQ] = StepSt.OP_DATA.OP_DATA_EQ;
-            m_OP_Dic[ExpTokenKind.EXP_CMP_NE] = StepSt.OP_DATA.OP_DATA_NE;
-            m_OP_Dic[ExpTokenKind.EXP_CMP_AN] = StepSt.OP_DATA.OP_DATA_AN;
-            m_OP_Dic[ExpTokenKind.EXP_CMP_OR] = StepSt.OP_DATA.OP_DATA_OR;        
+            m_OP_Dic[ExpTokenKind.EXP_OP_BITNOT] = StepSt.OP_DATA.BITNOT;
+            m_OP_Dic[ExpTokenKind.MUL] = StepSt.OP_DATA.MUL;
+            m_OP_Dic[ExpTokenKind.DIV] = StepSt.OP_DATA.DIV;
+            m_OP_Dic[ExpTokenKind.MOD] = StepSt.OP_DATA.MOD;
+            m_OP_Dic[ExpTokenKind.ADD] = StepSt.OP_DATA.ADD;
+            m_OP_Dic[ExpTokenKind.SUB] = StepSt.OP_DATA.SUB;
+            m_OP_Dic[ExpTokenKind.EXP_OP_SHIFTL] = StepSt.OP_DATA.SHIFTL;
+            m_OP_Dic[ExpTokenKind.EXP_OP_BITAND] = StepSt.OP_DATA.BITAND;
+            m_OP_Dic[ExpTokenKind.EXP_OP_BITXOR] = StepSt.OP_DATA.BITXOR;
+            m_OP_Dic[ExpTokenKind.EXP_OP_BITOR] = StepSt.OP_DATA.BITOR;
+            m_OP_Dic[ExpTokenKind.EXP_CMP_LT] = StepSt.OP_DATA.LT;
+            m_OP_Dic[ExpTokenKind.EXP_CMP_GT] = StepSt.OP_DATA.GT;
+            m_OP_Dic[ExpTokenKind.EXP_CMP_LE] = StepSt.OP_DATA.LE;
+            m_OP_Dic[ExpTokenKind.EXP_CMP_GE] = StepSt.OP_DATA.GE;
+            m_OP_Dic[ExpTokenKind.EXP_CMP_EQ] = StepSt.OP_DATA.EQ;
+            m_OP_Dic[ExpTokenKind.EXP_CMP_NE] = StepSt.OP_DATA.NE;
+            m_OP_Dic[ExpTokenKind.EXP_CMP_AN] = StepSt.OP_DATA.AN;
+            m_OP_Dic[ExpTokenKind.EXP_CMP_OR] = StepSt.OP_DATA.OR;        
         }
         private bool SetParam_pCalcExp(int taskIndex, int stepIndex, out DEVICE_SEL[] resDevice, out string errorMsg) {
             StepSt sendCmd = new StepSt();  //コマンド格納クラス
@@ -284,7 +283,7 @@ namespace NX2K_Project_Navigator {
             DEVICE_SEL tmpDeviceSel = DEVICE_SEL.NONE;
             param = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
             SearchParam(ref param, ref tmpDeviceSel, DEVICE_SEL.UM);
-            inputParam.datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.VARIABLE);               // データ種別
+            inputParam.datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.SET);               // データ種別
             inputParam.unitID = param.UnitID;        // 実行ユニットID
             inputParam.boardID = param.BoardID;       // 実行ボードID
             inputParam.data = param.DataNo;          // データ
@@ -300,11 +299,11 @@ namespace NX2K_Project_Navigator {
 
             // 保険で代入式の最後(Exp関数では必須)に空のトークンを加えておく
             inputParam = new TypeBaseSt();
-            inputParam.datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.OP_DATA;             // データ種別
+            inputParam.datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.OPERAND;             // データ種別
             inputParam.unitID = 0x00;        // 実行ユニットID
             inputParam.boardID = 0x00;       // 実行ボードID
-            inputParam.data = (double)StepSt.OP_DATA.OP_DATA_NON;          // データ
-            inputParam.val = StepSt.OP_DATA.OP_DATA_NON.ToString();         // バリュー
+            inputParam.data = (double)StepSt.OP_DATA.NON;          // データ
+            inputParam.val = StepSt.OP_DATA.NON.ToString();         // バリュー
             sendCmdList.Add(inputParam);// 格納
             deviceList.Add(DEVICE_SEL.NONE);
 
@@ -372,12 +371,12 @@ namespace NX2K_Project_Navigator {
             TypeBase tmpParam;
             UserMemory addrUM;
             switch (token.Kind) {
-                case ExpTokenKind.EXP_VAL_VAR:
+                case ExpTokenKind.ID:
                     tmpParam = new TypeBase();
                     if (token.IsPointer) {
-                        tmpParam.DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.POINT;
+                        tmpParam.DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IN_GET;
                     } else {
-                        tmpParam.DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.VARIABLE;
+                        tmpParam.DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.SET;
                     }
                     tmpParam.DataVal = token.GetValueAsString();
 
@@ -399,7 +398,7 @@ namespace NX2K_Project_Navigator {
                     param.val = tmpParam.DataVal;
                     param.data = tmpParam.DataNo;
                     break;
-                case ExpTokenKind.EXP_VAL_ADDR:
+                case ExpTokenKind.UM_NUMBER:
                     addrUM = new UserMemory();
                     // A numeric address goes through UserMemory to get its unit and controller
                     // address. The board is always 0 and no device is recorded, so the address is
@@ -408,18 +407,18 @@ namespace NX2K_Project_Navigator {
                     param.unitID = (byte)addrUM.UnitID;
                     param.boardID = 0x00;
                     if (token.IsPointer) {
-                        param.datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.POINT;
+                        param.datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IN_GET;
                     } else {
-                        param.datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.VARIABLE;
+                        param.datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.SET;
                     }
                     param.val = token.GetValueAsString();
                     param.data = addrUM.NX2KAddress;
                     resDevice = DEVICE_SEL.NONE;    // 使ってない
                     break;
-                case ExpTokenKind.EXP_VAL_NUM:
+                case ExpTokenKind.NUMBER:
                     param.unitID = 0x00;
                     param.boardID = 0x00;
-                    param.datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.CONST;
+                    param.datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
                     param.val = token.GetValueAsString();
                     param.data = token.GetValueAsDouble();
                     resDevice = DEVICE_SEL.NONE;    // 使ってない
@@ -433,7 +432,7 @@ namespace NX2K_Project_Navigator {
                     // 演算演算子分類
                     param.unitID = 0x00;
                     param.boardID = 0x00;
-                    param.datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.OP_DATA;
+                    param.datatype_l = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.OPERAND;
                     // val carries the enum name and data its numeric value, so both stay tied to
                     // the same OP_DATA entry.
                     param.val = m_OP_Dic[token.Kind].ToString();
@@ -496,7 +495,7 @@ namespace NX2K_Project_Navigator {
             // 1番目のパラメータ
             TypeBase param = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
             SearchParam(ref param, ref resDevice[0], DEVICE_SEL.UM);
-            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.CONST);                  // データ種別
+            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);                  // データ種別
             sendCmd.unionCmd.typebaseIdx[0].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[0].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[0].data = param.DataNo;          // データ
@@ -516,7 +515,7 @@ namespace NX2K_Project_Navigator {
             // 1番目のパラメータ
             TypeBase param = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
             SearchParam(ref param, ref resDevice[0], DEVICE_SEL.UM);
-            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.VARIABLE);    // データ種別
+            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.SET);    // データ種別
             sendCmd.unionCmd.typebaseIdx[0].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[0].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[0].data = param.DataNo;          // データ

@@ -107,9 +107,18 @@ namespace NX2K_Project_Navigator
         /// <param name="resDevice"></param>
         private void SetParam_pUMSet(int taskIndex, int stepIndex, out DEVICE_SEL[] resDevice)
         {
-            // pUMSet builds no record. resDevice is returned empty, and m_flowBinData and
-            // StartEvent for this step are left untouched.
+            // pUMSet has no parameters: like the end step, it gets a record without operands that
+            // runs on no particular unit, and resDevice is returned empty.
+            StepSt tempSt = new StepSt();
             resDevice = new DEVICE_SEL[0];
+
+            tempSt.cmdID = (byte)m_flowTaskData[taskIndex].Step[stepIndex].CommandNo;
+            tempSt.cmdStNum = 0;
+            tempSt.unionCmd.typebaseIdx = new TypeBaseSt[tempSt.cmdStNum];
+            GenerationInstance(tempSt);
+
+            m_flowTaskData[taskIndex].Step[stepIndex].StartEvent.UnitID = (ushort)tempSt.unitID;
+            m_flowBinData[taskIndex].StepSt[stepIndex] = tempSt;
         }
 
         /// <summary>
@@ -358,7 +367,7 @@ namespace NX2K_Project_Navigator
 
                 // Both halves of each pair are encoded as Constant0 with unit and board 0, so no
                 // device lookup is made and resDevice stays at its default entries.
-                tempSt.unionCmd.typebaseIdx[paramCnt * 2].datatype_l = (byte)TypeBase.DATA_KIND.Constant0;
+                tempSt.unionCmd.typebaseIdx[paramCnt * 2].datatype_l = (byte)TypeBase.DATA_KIND.IMM;
                 tempSt.unionCmd.typebaseIdx[paramCnt * 2].unitID = 0;
                 tempSt.unionCmd.typebaseIdx[paramCnt * 2].boardID = 0;
                 tempSt.unionCmd.typebaseIdx[paramCnt * 2].data = tempTaskNo;
@@ -367,13 +376,13 @@ namespace NX2K_Project_Navigator
                 tempTypeBase = m_flowTaskData[taskIndex].Step[stepIndex].Param[paramCnt * 2 + 1];
                 // The control kind is forced to Constant0 whatever kind the parameter was entered
                 // with.
-                tempTypeBase.DataKind = (byte)TypeBase.DATA_KIND.Constant0;
+                tempTypeBase.DataKind = (byte)TypeBase.DATA_KIND.IMM;
 
                 //定数の場合はDataValにで扱うので
                 //ParamNameでみないといけない
                 tempTypeBase.ParamName = tempTypeBase.DataVal;
 
-                tempSt.unionCmd.typebaseIdx[paramCnt * 2 + 1].datatype_l = (byte)TypeBase.DATA_KIND.Constant0;
+                tempSt.unionCmd.typebaseIdx[paramCnt * 2 + 1].datatype_l = (byte)TypeBase.DATA_KIND.IMM;
                 tempSt.unionCmd.typebaseIdx[paramCnt * 2 + 1].unitID = 0;
                 tempSt.unionCmd.typebaseIdx[paramCnt * 2 + 1].boardID = 0;
                 tempSt.unionCmd.typebaseIdx[paramCnt * 2 + 1].data = tempTypeBase.DataNo;
@@ -529,9 +538,9 @@ namespace NX2K_Project_Navigator
             SearchParam(ref tempTypeBase, ref resDevice[1], new DEVICE_SEL[] { DEVICE_SEL.UM, });
             // A constant unit number is encoded as Constant0 on unit 1 instead of its own UnitID;
             // other kinds keep the parameter's unit.
-            if (tempTypeBase.DataKind == (byte)TypeBase.DATA_KIND.Constant0)
+            if (tempTypeBase.DataKind == (byte)TypeBase.DATA_KIND.IMM)
             {
-                tempSt.unionCmd.typebaseIdx[1].datatype_l = (byte)TypeBase.DATA_KIND.Constant0;
+                tempSt.unionCmd.typebaseIdx[1].datatype_l = (byte)TypeBase.DATA_KIND.IMM;
                 tempSt.unionCmd.typebaseIdx[1].unitID = 1;
             }
             else if (tempTypeBase.DataKind == (byte)TypeBase.DATA_KIND.Number)
@@ -629,9 +638,9 @@ namespace NX2K_Project_Navigator
             SearchParam(ref tempTypeBase, ref resDevice[2], new DEVICE_SEL[] { DEVICE_SEL.UM, });
             // In the read, the constant-to-unit-1 rule applies to the third argument, the reverse
             // of pWriteCPUMemory where it applies to the second.
-            if (tempTypeBase.DataKind == (byte)TypeBase.DATA_KIND.Constant0)
+            if (tempTypeBase.DataKind == (byte)TypeBase.DATA_KIND.IMM)
             {
-                tempSt.unionCmd.typebaseIdx[2].datatype_l = (byte)TypeBase.DATA_KIND.Constant0;
+                tempSt.unionCmd.typebaseIdx[2].datatype_l = (byte)TypeBase.DATA_KIND.IMM;
                 tempSt.unionCmd.typebaseIdx[2].unitID = 1;
             }
             else if (tempTypeBase.DataKind == (byte)TypeBase.DATA_KIND.Number)

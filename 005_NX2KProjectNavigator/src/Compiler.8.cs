@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NX_Fit_Lib.Data;
-using NX_Fit_Lib.Table;
 using System.Windows.Forms;
 
 namespace NX2K_Project_Navigator
@@ -245,7 +244,7 @@ namespace NX2K_Project_Navigator
             resDevice = new DEVICE_SEL[3];
             stepSt.cmdID = (byte)m_flowTaskData[taskIndex].Step[stepIndex].CommandNo;
             // The string subtypes here are written as literal numbers 2, 3 and 9, while the others
-            // use SUB_COMMAND_KIND; keep both in step if the enum changes.
+            // use StepSt.CMD_SUB_TYPE_STR; keep both in step if the enum changes.
             stepSt.cmdSubType = (byte)2;
 
             // TYPEBASE データ生成
@@ -259,7 +258,7 @@ namespace NX2K_Project_Navigator
             // The device kind depends on the stored kind: a BIN parameter is a string variable,
             // anything else a string constant; this test must run before SearchParam can change
             // the kind.
-            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.STR_VAR : DEVICE_SEL.STR_CST });
+            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
 
             TypeBaseSt tyBaseSt;
             tyBaseSt = new TypeBaseSt();
@@ -310,7 +309,7 @@ namespace NX2K_Project_Navigator
 
             // 文字列選択
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
-            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.STR_VAR : DEVICE_SEL.STR_CST });
+            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.UM, true);
             stepSt.unionCmd.typebaseIdx[0].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[0].boardID = ty.BoardID;
@@ -318,7 +317,7 @@ namespace NX2K_Project_Navigator
             stepSt.unionCmd.typebaseIdx[0].val = ty.DataVal;
 
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
-            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.STR_VAR : DEVICE_SEL.STR_CST });
+            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             // The cut-out destination defaults to BIN while the source defaults to UM, both with
             // the string flag.
             stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.BIN, true);
@@ -357,7 +356,7 @@ namespace NX2K_Project_Navigator
             StepSt stepSt = new StepSt();
             resDevice = new DEVICE_SEL[3];
             stepSt.cmdID = (byte)m_flowTaskData[taskIndex].Step[stepIndex].CommandNo;
-            stepSt.cmdSubType = (byte)SUB_COMMAND_KIND.ATOI;
+            stepSt.cmdSubType = (byte)StepSt.CMD_SUB_TYPE_STR.ATOI;
 
             // コマンドパラメータ数セット
             stepSt.cmdStNum = 3;
@@ -380,7 +379,7 @@ namespace NX2K_Project_Navigator
             stepSt.unionCmd.typebaseIdx[0].val = ty.DataVal;
 
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
-            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.STR_VAR : DEVICE_SEL.STR_CST });
+            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.BIN, true);
             stepSt.unionCmd.typebaseIdx[1].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[1].boardID = ty.BoardID;
@@ -409,7 +408,7 @@ namespace NX2K_Project_Navigator
             StepSt stepSt = new StepSt();
             resDevice = new DEVICE_SEL[3];
             stepSt.cmdID = (byte)m_flowTaskData[taskIndex].Step[stepIndex].CommandNo;
-            stepSt.cmdSubType = (byte)SUB_COMMAND_KIND.ITOA;
+            stepSt.cmdSubType = (byte)StepSt.CMD_SUB_TYPE_STR.ITOA;
 
             // コマンドパラメータ数セット
             stepSt.cmdStNum = 3;
@@ -422,7 +421,7 @@ namespace NX2K_Project_Navigator
 
             // 文字列選択
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
-            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.STR_VAR : DEVICE_SEL.STR_CST });
+            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.UM, true);
             stepSt.unionCmd.typebaseIdx[0].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[0].boardID = ty.BoardID;
@@ -457,7 +456,7 @@ namespace NX2K_Project_Navigator
             StepSt stepSt = new StepSt();
             resDevice = new DEVICE_SEL[3];
             stepSt.cmdID = (byte)m_flowTaskData[taskIndex].Step[stepIndex].CommandNo;
-            stepSt.cmdSubType = (byte)SUB_COMMAND_KIND.GET_STR_LEN;
+            stepSt.cmdSubType = (byte)StepSt.CMD_SUB_TYPE_STR.LEN;
 
             // コマンドパラメータ数セット
             stepSt.cmdStNum = 2;
@@ -479,7 +478,7 @@ namespace NX2K_Project_Navigator
             stepSt.unionCmd.typebaseIdx[0].val = ty.DataVal;
 
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
-            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.STR_VAR : DEVICE_SEL.STR_CST });
+            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.BIN, true);
             stepSt.unionCmd.typebaseIdx[1].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[1].boardID = ty.BoardID;
@@ -502,9 +501,9 @@ namespace NX2K_Project_Navigator
             // Only "0" and "1" set a subtype; any other value leaves cmdSubType at its default of
             // zero, so the record goes out without a comparison kind.
             if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataVal == "0") {
-                stepSt.cmdSubType = (byte)SUB_COMMAND_KIND.STRCMP_SAME;
+                stepSt.cmdSubType = (byte)StepSt.CMD_SUB_TYPE_CONDOP.EQUAL;
             } else if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataVal == "1") {
-                stepSt.cmdSubType = (byte)SUB_COMMAND_KIND.STRCMP_NOT_SAME;
+                stepSt.cmdSubType = (byte)StepSt.CMD_SUB_TYPE_CONDOP.UNEQUAL;
             }
 
             // TYPEBASE データ生成
@@ -554,7 +553,7 @@ namespace NX2K_Project_Navigator
 
             // 検索パターン
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
-            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.STR_VAR : DEVICE_SEL.STR_CST });
+            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             tyBaseSt = new TypeBaseSt();
             tyBaseSt.datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.BIN, true);
             tyBaseSt.unitID = ty.UnitID;
@@ -565,7 +564,7 @@ namespace NX2K_Project_Navigator
 
             // 検索対象
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[2];
-            SearchParam(ref ty, ref resDevice[2], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.STR_VAR : DEVICE_SEL.STR_CST });
+            SearchParam(ref ty, ref resDevice[2], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             // The search target goes through SetStringDataParam, which sets resDevice[2] again
             // after the SearchParam call just before it.
             this.SetStringDataParam(ref ls, ref resDevice[2], ty);

@@ -176,13 +176,13 @@ namespace NX2K_Project_Navigator
             byte moveMode = 0;      // 軸移動処理モード(実行モード)
             switch (partsNo)
             {
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.MOVETO:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_JOG:
                     moveMode = 2;
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.MOVEO_ORIGIN:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_INCH:
                     moveMode = 0;
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.MOVETO_STOP:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_ABS:
                     moveMode = 1;
                     break;
             }
@@ -202,12 +202,12 @@ namespace NX2K_Project_Navigator
 
             switch (partsNo)
             {
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.IO_BIT_SET:      // 汎用入出力(ビット出力)
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.IO_BYTE_SET:     // 汎用入出力(バイト出力)
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_BIT_OUT:      // 汎用入出力(ビット出力)
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_PORT_OUT:     // 汎用入出力(バイト出力)
                     // Output bit and output byte parts share the output port entry.
                     baseP.ParamName = "IO:出力ポート";      // ポート情報(出力)
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.IO_BIT_GET:      // 汎用入出力(ビット入力)
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_PORT_IN:      // 汎用入出力(ビット入力)
                     baseP.ParamName = "IO:入力ポート";      // ポート情報(入力)
                     break;
             }
@@ -231,29 +231,29 @@ namespace NX2K_Project_Navigator
 
             switch (partsNo)
             {
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_STATE:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_BUSY:
                     // Names follow the form "AXIS:<axis>:<label>". For example, axis 2 gives
                     // "AXIS:2:軸動作ステータス".
                     baseP.ParamName = "AXIS:" + axisNo + ":軸動作ステータス";     // ステータス情報(AXIS ~ 軸動作ステータス)
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_ALARM_GE:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ALM:
                     baseP.ParamName = "AXIS:" + axisNo + ":アラーム入力ステータス";     // ステータス情報(AXIS ~ アラーム入力ステータス)
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_P_END_LIMIT:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ELP:
                     baseP.ParamName = "AXIS:" + axisNo + ":＋エンドリミットステータス";     // ステータス情報(AXIS ~ ＋エンドリミットステータス)
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_M_END_LIMIT:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ELM:
                     baseP.ParamName = "AXIS:" + axisNo + ":－エンドリミットステータス";     // ステータス情報(AXIS ~ －エンドリミットステータス)
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_POINT:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ORG:
                     baseP.ParamName = "AXIS:" + axisNo + ":原点センサ入力ステータス";     // ステータス情報(AXIS ~ 原点センサ入力ステータス)
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_POS:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_INP:
                     baseP.ParamName = "AXIS:" + axisNo + ":インポジション入力ステータス";     // ステータス情報(AXIS ~ インポジション入力ステータス)
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_OP_TARGET:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_TARGET:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_GE_TARGET:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_AXIS_POS:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_POS:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_WRITE_AXIS_POS:
                     // For target parts, dataVal must hold at least one element. "0" and "2" both
                     // select the command value, "1" selects the feedback value, and any other
                     // value leaves ParamName unset.
@@ -271,24 +271,24 @@ namespace NX2K_Project_Navigator
                     }
 
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_OP_ALARM_RESET:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_ALM_CLR:
                 // Each output item is shared by its OP_ and O_ part variants.
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_O_ALARM_RESET:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ALM_CLR:
                     baseP.ParamName = "AXIS:" + axisNo + ":アラームクリア出力";     // 出力情報(AXIS ~ アラームクリア出力)
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_OP_SON:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_O_SON:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_SV_ON:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_SV_ON:
                     baseP.ParamName = "AXIS:" + axisNo + ":サーボ出力";     // 出力情報(AXIS ~サーボ出力)
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_OP_BRAKE:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_O_BRAKE:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_BREAK:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_BREAK:
                     baseP.ParamName = "AXIS:" + axisNo + ":ブレーキ解除出力";     // 出力情報(AXIS ~ブレーキ解除出力)
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_OP_CLR:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AXIS_BY_O_CLR:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_DEV_CLR:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_DEV_CLR:
                     baseP.ParamName = "AXIS:" + axisNo + ":偏差カウンタクリア出力";     // 出力情報(AXIS ~偏差カウンタクリア出力)
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.MOVEO_ORIGIN_END_GE:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ORG_ING:
                     baseP.ParamName = "AXIS:" + axisNo + ":原点復帰中ステータス";     // ステータス情報(AXIS ~ 原点復帰中ステータス)
                     break;
             }
@@ -310,13 +310,13 @@ namespace NX2K_Project_Navigator
 
             switch (partsNo)
             {
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AD_GET_PRESET:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_AD_PRESET:
                     // Names follow the form "AD:<ch>:<label>". The raw and filtered input parts
                     // share the input value entry.
                     baseP.ParamName = "AD:" + CHNo.ToString() + ":プリセット値";  // AD ~ プリセット値
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AD_GET_IN:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AD_GET_FIL:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_AD_VAL:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AD_VAL:
                     baseP.ParamName = "AD:" + CHNo.ToString() + ":入力値";  // AD ~ 入力値
                     break;
             }
@@ -338,13 +338,13 @@ namespace NX2K_Project_Navigator
 
             switch (partsNo)
             {
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AD_GET_PRESET:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_AD_PRESET:
                     // This is the same as GetADBoardData, but with the "AD2:" prefix for the
                     // second analog input board kind.
                     baseP.ParamName = "AD2:" + CHNo.ToString() + ":プリセット値";  // AD ~ プリセット値
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AD_GET_IN:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.AD_GET_FIL:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_AD_VAL:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AD_VAL:
                     baseP.ParamName = "AD2:" + CHNo.ToString() + ":入力値";  // AD ~ 入力値
                     break;
             }
@@ -366,9 +366,9 @@ namespace NX2K_Project_Navigator
             
             switch (partsNo)
             {
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.DA_OUT:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.DA_OUT_TIM:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.DA_OUT_SLP:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_DA:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_DA_VAL:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_DA_VAL:
                     // All three output parts share the single output value entry per channel.
                     baseP.ParamName = "DA:" + CHNo.ToString() + ":出力値";  // DA ~ 出力値
                     break;
@@ -390,9 +390,9 @@ namespace NX2K_Project_Navigator
 
             switch (partsNo)
             {
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.CNT_WRITE:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.CNT_READ:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.CNT_GATE_STOP:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_WRITE_CNT_VAL:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_CNT_VAL:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_CNT_VAL:
                     // Write, read and gate-stop parts all refer to the channel's count value.
                     baseP.ParamName = "CNT:" + CHNo.ToString() + ":カウント値";   // CNT ~ カウント値
                     break;
@@ -415,25 +415,25 @@ namespace NX2K_Project_Navigator
 
             switch (partsNo)
             {
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.SCI_TRNS_STRB:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.SCI_TRNS_STRB_NW:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_SCI_CHECK_SENT:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SCI_SEND:
                     // Transmit parts with and without wait share the transmit trigger. The three
                     // status-check variants share the communication status.
                     baseP.ParamName = "SCI:" + CHNo.ToString() + ":送信トリガ";     // SCI ~ 送信トリガ
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.SCI_READ_CHR:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SCI_GET_DATA:
                     baseP.ParamName = "SCI:" + CHNo.ToString() + ":取得値";     // SCI ~ 取得値
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.SCI_READ_REC:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SCI_DATA_CLEAR:
                     baseP.ParamName = "SCI:" + CHNo.ToString() + ":受信バッファクリア用変数";     // SCI ~ 受信バッファクリア用変数
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.SCI_GET_LENGTH:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.SCI_GET_LENGTH_NW:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SCI_GET_RECEIVE_COUNT:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_SCI_RECEIVE_COUNT:
                     baseP.ParamName = "SCI:" + CHNo.ToString() + ":受信データ長";     // SCI ~ 受信データ長
                     break;
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.SCI_TRNS_STRB_CHK_F:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.SCI_TRNS_STRB_CHK_W:
-                case NX_Fit_Lib.Data.StepData.PARTS_NO.SCI_TRNS_STRB_CHK_NW:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.J_SCI_EMG:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SCI_GET_EMG:
+                case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SCI_SET_EMG:
                     baseP.ParamName = "SCI:" + CHNo.ToString() + ":通信ステータス";     // SCI ~ 通信ステータス
                     break;
             }
@@ -509,7 +509,7 @@ namespace NX2K_Project_Navigator
             string search = "";
 
             // ラベルか数値か
-            if (baseSt1.DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMMED)
+            if (baseSt1.DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
             {
                 // An immediate argument is never looked up. Its literal text becomes ParamName,
                 // and resDevice and the unit and board IDs are left untouched.
@@ -664,7 +664,7 @@ namespace NX2K_Project_Navigator
                                             // The argument is turned into an immediate value whose
                                             // text is the member number. Later stages therefore
                                             // see a plain number, not a label.
-                                            baseSt2.DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMMED;
+                                            baseSt2.DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
                                             baseSt2.ParamName = this.m_cmplInitData.UnitData[searchCmp].TPData[searchCmp2].MemNo[searchCmp3].ToString();
                                             resDevice = DEVICE_SEL.TP;
                                             return;
@@ -677,7 +677,7 @@ namespace NX2K_Project_Navigator
                                     {
                                         baseSt2.UnitID = Convert.ToByte(this.m_cmplInitData.UnitData[searchCmp].TPData[searchCmp2].UnitID);
                                         baseSt2.BoardID = Convert.ToByte(this.m_cmplInitData.UnitData[searchCmp].TPData[searchCmp2].BoardID);
-                                        baseSt2.DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMMED;
+                                        baseSt2.DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
                                         baseSt2.ParamName = memNo.ToString();
                                         resDevice = DEVICE_SEL.TP;
                                         return;

@@ -4,9 +4,6 @@ namespace NX2K_Project_Navigator
     using ExpressionConverter.INEpression;
     using NX_Fit_Lib;
     using NX_Fit_Lib.Data;
-    using NX_Fit_Lib.Data.ParameterObject;
-    using NX_Fit_Lib.Data.ParameterObject.StringData;
-    using NX_Fit_Lib.Defines;
     using NX_Fit_Lib.Log;
     using NX_Fit_Lib.Timer;
     using NX2K_Project_Navigator;
@@ -358,7 +355,7 @@ namespace NX2K_Project_Navigator
                     }
                 }
             }
-            if (this.m_compileErr.CompileError != CompileErrorInfo.COMPILE_ERROR.NONE)
+            if (this.m_compileErr.CompileError != CompileErrorInfo.COMPILE_ERROR.OK)
             {
                 this.SetMessage("プログラムチェック異常終了", Color.Red);
                 this.SetMessage(this.m_compileErr.GetErrString(this.m_compileErr.CompileError), Color.Red);
@@ -508,7 +505,7 @@ namespace NX2K_Project_Navigator
                         // The flow name is the file name without folder or extension. Example:
                         // "...\FlowChart\Main.output" gives "Main". Call steps and the recursion
                         // check match on this name.
-                        flowTaskData[i].FlowName = files[i].Substring(files[i].LastIndexOf(@"\") + 1, (files[i].LastIndexOf(".") - files[i].LastIndexOf(@"\")) - 1);
+                        flowTaskData[i].FlowName = System.IO.Path.GetFileNameWithoutExtension(files[i]);
                         input.Close();
                         // num keeps only the result of the last file, and the loop goes on after a
                         // file fails, so a failure on an earlier flow can be overwritten by a
@@ -693,97 +690,6 @@ namespace NX2K_Project_Navigator
             get
             {
                 return this.m_state;
-            }
-        }
-
-        public delegate void delgCompileErrEventHandler(string errString);
-
-        private enum COMPILE_BEFORE_PROC_STEP
-        {
-            STANDBY,
-            INPUT_MERGE,
-            INPUT_MERGE_WAIT,
-            START_COMPILE
-        }
-
-        private enum COMPILE_ERROR_STEP
-        {
-            STANDBY,
-            SHOW_EDITOR
-        }
-
-        private enum COMPILE_OK_END_STEP
-        {
-            STANDBY,
-            SHOW_EDITOR,
-            SHOW_EDITOR_MERGE,
-            SHOW_EDITOR_MERGE_END
-        }
-
-        public delegate void delgSendMessageEventHandler(string procName, string param1, string param2, string param3);
-
-        /// <summary>
-        /// Per-step record filled during optimization of UM parts and written out by SaveUMInfo.
-        /// </summary>
-        private struct UM_INFO
-        {
-            public NX_Fit_Lib.Data.StepData Step;
-            public NX_Fit_Lib.Data.StepSt.OP_DATA Operator;
-            public NX_Fit_Lib.Data.StepData Step2;
-            public uint HitStep;
-            public UM_INFO(NX_Fit_Lib.Data.StepData step, NX_Fit_Lib.Data.StepSt.OP_DATA op, NX_Fit_Lib.Data.StepData step2, uint hitstep)
-            {
-                this.Step = step;
-                this.Operator = op;
-                this.Step2 = step2;
-                this.HitStep = hitstep;
-            }
-        }
-
-        /// <summary>
-        /// Same as UM_INFO with a third step, a false branch and the step that came before, for USM
-        /// parts.
-        /// </summary>
-        private struct USM_INFO
-        {
-            public NX_Fit_Lib.Data.StepData Step;
-            public NX_Fit_Lib.Data.StepSt.OP_DATA Operator;
-            public NX_Fit_Lib.Data.StepData Step2;
-            public NX_Fit_Lib.Data.StepData Step3;
-            public uint HitStep;
-            public uint FalseStep;
-            public uint PreNextStep;
-            public USM_INFO(NX_Fit_Lib.Data.StepData step, NX_Fit_Lib.Data.StepSt.OP_DATA op, NX_Fit_Lib.Data.StepData step2, NX_Fit_Lib.Data.StepData step3, uint hitstep, uint falsestep, uint prenextstep)
-            {
-                this.Step = step;
-                this.Operator = op;
-                this.Step2 = step2;
-                this.Step3 = step3;
-                this.HitStep = hitstep;
-                this.FalseStep = falsestep;
-                this.PreNextStep = prenextstep;
-            }
-        }
-
-        /// <summary>
-        /// Record for UT parts with a true and a false branch target.
-        /// </summary>
-        private struct UT_INFO
-        {
-            public NX_Fit_Lib.Data.StepData Step;
-            public NX_Fit_Lib.Data.StepSt.OP_DATA Operator;
-            public NX_Fit_Lib.Data.StepData Step2;
-            public NX_Fit_Lib.Data.StepData Step3;
-            public uint HitStep;
-            public uint FalseStep;
-            public UT_INFO(NX_Fit_Lib.Data.StepData step, NX_Fit_Lib.Data.StepSt.OP_DATA op, NX_Fit_Lib.Data.StepData step2, NX_Fit_Lib.Data.StepData step3, uint hitstep, uint falsestep)
-            {
-                this.Step = step;
-                this.Operator = op;
-                this.Step2 = step2;
-                this.Step3 = step3;
-                this.HitStep = hitstep;
-                this.FalseStep = falsestep;
             }
         }
     }

@@ -176,16 +176,16 @@ namespace NX2K_Project_Navigator
 
         private void WriteWaitTimer_Tick(object sender, EventArgs e)
         {
-            if (this.m_pm.StepSetVar == ProjectManager.ProjectManagerStep.Non)
+            if (this.m_pm.StepSetVar == Loader.STEP_SET_VAR.STANDBY)
                 this.WriteWaitTimer.Enabled = false;
         }
 
         private void ReadWaitTimer_Tick(object sender, EventArgs e)
         {
-            if (this.m_pm.StepGetMAC == ProjectManager.ProjectManagerStep.Non)
+            if (this.m_pm.StepGetMAC == Loader.STEP_GET_VAR.STANDBY)
             {
                 this.ReadWaitTimer.Enabled = false;
-                // The read result is taken from GetVer only after StepGetMAC returns to Non.
+                // The read result is taken from GetVer only after StepGetMAC returns to STANDBY.
                 string mac = this.m_pm.GetVer.ToString();
                 this.ReadValidationCodeTextBox.Text = mac;
                 long val1, val2;
@@ -209,20 +209,20 @@ namespace NX2K_Project_Navigator
         /// </summary>
         private void InterlockTimer_Tick(object sender, EventArgs e)
         {
-            if (this.m_pm.StepWriteValidationCode == ProjectManager.ProjectManagerStep.Non 
-                && this.m_pm.StepReadValidationCode == ProjectManager.ProjectManagerStep.Non)
+            if (this.m_pm.StepWriteValidationCode == Loader.STEP_WRITE_VALIDATION_CODE.STANDBY 
+                && this.m_pm.StepReadValidationCode == Loader.STEP_READ_VALIDATION_CODE.STANDBY)
                 this.WriteValidationCodeTextBox.Enabled = true;
             else
                 this.WriteValidationCodeTextBox.Enabled = false;
 
-            if (this.m_pm.StepWriteValidationCode == ProjectManager.ProjectManagerStep.Non
-                && this.m_pm.StepReadValidationCode == ProjectManager.ProjectManagerStep.Non)
+            if (this.m_pm.StepWriteValidationCode == Loader.STEP_WRITE_VALIDATION_CODE.STANDBY
+                && this.m_pm.StepReadValidationCode == Loader.STEP_READ_VALIDATION_CODE.STANDBY)
                 this.WriteButton.Enabled = true;
             else
                 this.WriteButton.Enabled = false;
 
-            if (this.m_pm.StepWriteValidationCode == ProjectManager.ProjectManagerStep.Non
-                && this.m_pm.StepReadValidationCode == ProjectManager.ProjectManagerStep.Non)
+            if (this.m_pm.StepWriteValidationCode == Loader.STEP_WRITE_VALIDATION_CODE.STANDBY
+                && this.m_pm.StepReadValidationCode == Loader.STEP_READ_VALIDATION_CODE.STANDBY)
                 this.ReadButton.Enabled = true;
             else
                 this.ReadButton.Enabled = false;

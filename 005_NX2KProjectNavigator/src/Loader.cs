@@ -957,23 +957,21 @@ namespace NX2K_Project_Navigator
         {
             NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL[] retDataSel = new NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL[] {
 				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.INIT_DATA,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.COMM_INFO,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.PRJ_ID,
 				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.TASK_INFO,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.PARAMGROUP_READ,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.ADR_LIST,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.TASK_ID_LIST,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.STEP_ID_LIST,
 				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.FLOW_DATA,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.ALL_DATA,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.FLASH_WRITE,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.SYSTEM_INITIALIZE,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.ALL_DATA,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.DOWNLOAD_REFLECTION,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.READ_STEPDATA,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.SSTATEINFO,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.ALIVECHECK,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.ACK,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.NAK,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.VALIDATION,
-				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.DIRECT_STEPRUN,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.CLEAR_FLOW_DATA,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.FLASH,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.CLEAR_INIT_DATA,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.CLEAR_FLOW_DATA,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.DL_REFLECTION,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.FLOW_EXE,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.SYS_RESET,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.RUN_STATE,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.MONITOR_DATA,
+				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.MANU_OPE,
 				NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.UPLOAD_DATA
             };
             return retDataSel;
@@ -1877,7 +1875,7 @@ namespace NX2K_Project_Navigator
 
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
 
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.COMM_INFO;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.PRJ_ID;
             double[] param = new double[1 + 4 + 4];	// 1(パラメータ数) + 4(パラメータ) + 4(パラメータ)
 
             // 受信コールバックは、受信用パラメータの場合に使用する。トランザクションIDが00なら、コールバック情報は捨てられる
@@ -1910,7 +1908,7 @@ namespace NX2K_Project_Navigator
                 typeBase.ParamName = "MAIN:対応番号";
                 param[8] = typeBase.DataNo;
 
-                stat = m_commManager[unitCount].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_RESPONSE, param, ref reqRecv);
+                stat = m_commManager[unitCount].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.RECV, param, ref reqRecv);
 
                 if (stat == 1)
                 {
@@ -2070,14 +2068,14 @@ namespace NX2K_Project_Navigator
 
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
 
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.PARAMGROUP_READ;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.TASK_ID_LIST;
 
             double[] param = new double[] { m_taskIDCnt, m_unitID_GetTaskID };
 
             // 受信コールバックは、受信用パラメータの場合に使用する。トランザクションIDが00なら、コールバック情報は捨てられる
             reqRecv.Init(0, false, false, null);
 
-            m_commManager[m_unitID_GetTaskID-1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_RESPONSE, param, ref reqRecv);
+            m_commManager[m_unitID_GetTaskID-1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.RECV, param, ref reqRecv);
             m_getTaskID_ReqID.UnitID = m_unitID_GetTaskID;
             m_getTaskID_ReqID.ReqID = reqRecv.ReqID;
             AddReqRecv(m_getTaskID_ReqID.UnitID, reqRecv);
@@ -2320,19 +2318,19 @@ namespace NX2K_Project_Navigator
 			if (m_dlSel == DOWNLOAD_SEL.BOTH || m_dlSel == DOWNLOAD_SEL.INIT_DATA_DL)
 			{
 				NX_Fit_Lib.Log.Logger.LogFileWrite("全部初期化");
-				m_dataSel_initprj = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.ALL_DATA;
+				m_dataSel_initprj = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.CLEAR_FLOW_DATA;
 				DownLoad_InitPrj_SendData(0x02, m_dataSel_initprj);
 			}
 			else if (m_dlSel == DOWNLOAD_SEL.FLOW_DATA_I_DL || m_dlSel == DOWNLOAD_SEL.FLOW_DATA_I)
 			{
 				NX_Fit_Lib.Log.Logger.LogFileWrite("フローのみ初期化");
-				m_dataSel_initprj = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.ALL_DATA;
+				m_dataSel_initprj = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.CLEAR_FLOW_DATA;
 				DownLoad_InitPrj_SendData(0x01, m_dataSel_initprj);
 			}
 			else if (m_dlSel == DOWNLOAD_SEL.INIT_DATA_I_DL)
 			{
 				NX_Fit_Lib.Log.Logger.LogFileWrite("初期設定のみ初期化");
-				m_dataSel_initprj = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.SYSTEM_INITIALIZE;
+				m_dataSel_initprj = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.CLEAR_INIT_DATA;
 				DownLoad_InitPrj_SendData(0x00, m_dataSel_initprj);
 			}
 			else
@@ -2355,7 +2353,7 @@ namespace NX2K_Project_Navigator
 			double[] param = new double[] { sendData, m_download_UnitCnt+1 };
 
 			reqRecv.Init(0, false, false, null);
-			m_commManager[m_download_UnitCnt].DataComm(dataSel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_SEND, param, ref reqRecv);
+			m_commManager[m_download_UnitCnt].DataComm(dataSel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.SEND, param, ref reqRecv);
 
 			m_initPrj_ReqID[0].UnitID = m_download_UnitCnt+1;		// プロジェクト初期化指令は全ユニットへ送信
 			m_initPrj_ReqID[0].ReqID = reqRecv.ReqID;
@@ -2436,7 +2434,7 @@ namespace NX2K_Project_Navigator
             int ret = SUCCESS;
             int stat;
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.SSTATEINFO;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.SYS_RESET;
 
             double[] param = new double[1];	// ユニットID
             reqRecv.Init(0, false, false, null);
@@ -2446,7 +2444,7 @@ namespace NX2K_Project_Navigator
             {
                 param[0] = unitCount + 1;
 
-                stat = m_commManager[unitCount].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_SEND, param, ref reqRecv);
+                stat = m_commManager[unitCount].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.SEND, param, ref reqRecv);
 
                 if (stat == 1)
                 {
@@ -2503,7 +2501,7 @@ namespace NX2K_Project_Navigator
             int ret = SUCCESS;
             int stat;
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.ALIVECHECK;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.RUN_STATE;
 
             reqRecv.Init(0, false, false, null);
 
@@ -2521,7 +2519,7 @@ namespace NX2K_Project_Navigator
             param[3] = 1;
             param[4] = typeBase.DataNo;
 
-            stat = m_commManager[m_download_UnitCnt].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_RESPONSE, param, ref reqRecv);
+            stat = m_commManager[m_download_UnitCnt].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.RECV, param, ref reqRecv);
 
             if (stat == 1)
             {
@@ -2980,7 +2978,7 @@ namespace NX2K_Project_Navigator
             int ret = SUCCESS;
 
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.PROJECTINFO;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.PRJ_ID;
             double[] param = new double[2];
 
             reqRecv.Init(0, false, false, null);
@@ -2988,7 +2986,7 @@ namespace NX2K_Project_Navigator
             param[0] = m_prjID[0];
             param[1] = m_prjID[1];
 
-            m_commManager[0].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_SEND, param, ref reqRecv);
+            m_commManager[0].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.SEND, param, ref reqRecv);
 
             m_sendPrjID_ReqID.UnitID = 1;		// プロジェクト番号指令は全ユニットへ送信
             m_sendPrjID_ReqID.ReqID = reqRecv.ReqID;
@@ -3016,11 +3014,11 @@ namespace NX2K_Project_Navigator
             int ret = SUCCESS;
             int stat;
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.FLASH_WRITE;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.FLASH;
             double[] param = new double[] { (m_download_UnitCnt + 1), SelFlashWriteData(m_dlSel) };
             reqRecv.Init(0, false, false, null);
 
-            stat = m_commManager[m_download_UnitCnt].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_SEND, param, ref reqRecv);
+            stat = m_commManager[m_download_UnitCnt].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.SEND, param, ref reqRecv);
 
             if (stat == 1)
             {
@@ -3107,12 +3105,12 @@ namespace NX2K_Project_Navigator
             int ret = SUCCESS;
             int stat;
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.DOWNLOAD_REFLECTION;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.DL_REFLECTION;
             reqRecv.Init(0, false, false, null);
 
             double[] param = new double[1] { (m_download_UnitCnt + 1) };
 
-            stat = m_commManager[m_download_UnitCnt].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_SEND, param, ref reqRecv);
+            stat = m_commManager[m_download_UnitCnt].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.SEND, param, ref reqRecv);
 
             if (stat == 1)
             {
@@ -3186,7 +3184,7 @@ namespace NX2K_Project_Navigator
             int ret = SUCCESS;
             int stat;
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.READ_STEPDATA;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.FLOW_EXE;
             reqRecv.Init(0, false, false, null);
 
             m_flowExe_ReqID = new REQ_ID[m_unitNum];
@@ -3194,7 +3192,7 @@ namespace NX2K_Project_Navigator
             {
                 double[] param = new double[1] { (i + 1) };
 
-                stat = m_commManager[i].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_SEND, param, ref reqRecv);
+                stat = m_commManager[i].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.SEND, param, ref reqRecv);
 
                 if (stat == 1)
                 {
@@ -3328,7 +3326,7 @@ namespace NX2K_Project_Navigator
 			int ret = SUCCESS;
 			int stat;
 			NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-			NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.VALIDATION;
+			NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.MONITOR_DATA;
 
 			reqRecv.Init(0, false, false, null);
 
@@ -3346,7 +3344,7 @@ namespace NX2K_Project_Navigator
 			param[3] = 1;
 			param[4] = typeBase.DataNo;
 
-			stat = m_commManager[unitID-1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_RESPONSE, param, ref reqRecv);
+			stat = m_commManager[unitID-1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.RECV, param, ref reqRecv);
 
 			if (stat == 1)
 			{
@@ -3654,7 +3652,7 @@ namespace NX2K_Project_Navigator
             }
 
 			reqRecv.Init(0, false, false, null);
-			m_commManager[unitID - 1].DataComm(GetDataSel(dataSel), NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_SEND, param, ref reqRecv);
+			m_commManager[unitID - 1].DataComm(GetDataSel(dataSel), NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.SEND, param, ref reqRecv);
 
             m_downLoad_ReqID.UnitID = unitID;
             m_downLoad_ReqID.ReqID = reqRecv.ReqID;
@@ -3702,7 +3700,7 @@ namespace NX2K_Project_Navigator
 
             reqRecv.Init(0, false, false, null);
             m_commManager[unitID - 1].DataComm(GetDataSel(DATA_SEL.UPLOAD_DATA),
-                NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_RESPONSE, param, ref reqRecv);
+                NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.RECV, param, ref reqRecv);
 
             m_upLoad_ReqID.UnitID = unitID;
             m_upLoad_ReqID.ReqID = reqRecv.ReqID;
@@ -4016,7 +4014,7 @@ namespace NX2K_Project_Navigator
             opt.Encoding = System.Text.Encoding.GetEncoding("Shift-JIS");
             Ionic.Zip.ZipFile zf = Ionic.Zip.ZipFile.Read(m_upload_FilePath_zip, opt);
 			string extractRoot = System.IO.Path.GetFullPath(name);
-			string extractPrefix = extractRoot.EndsWith("\\") ? extractRoot : extractRoot + "\\";
+			string extractPrefix = extractRoot.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? extractRoot : extractRoot + System.IO.Path.DirectorySeparatorChar;
 			foreach (ZipEntry entry in zf)
 			{
 				string entryPath = System.IO.Path.GetFullPath(System.IO.Path.Combine(extractRoot, entry.FileName));
@@ -4039,7 +4037,7 @@ namespace NX2K_Project_Navigator
 				{
 					string path = dirPath[i];
 					path = path.Replace(".nx2kprj", "");
-					path = path.Replace("upload\\", "");
+					path = path.Replace("upload" + System.IO.Path.DirectorySeparatorChar, "");
 
 					System.IO.Directory.Move(name, path);
 					m_upload_FolderPath_unzip = path;
@@ -4288,7 +4286,7 @@ namespace NX2K_Project_Navigator
 					retStepSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.TASK_INFO;
 					break;
 				case DATA_SEL.ADR_LIST:
-					retStepSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.ADR_LIST;
+					retStepSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.STEP_ID_LIST;
 					break;
 				case DATA_SEL.FLOW_DATA:
 					retStepSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.FLOW_DATA;
@@ -4909,7 +4907,7 @@ namespace NX2K_Project_Navigator
 			double[] sendPacket = new double[5];
 			TypeBase typeBase = new TypeBase();
 			NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-			NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.VALIDATION;
+			NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.MONITOR_DATA;
 
 			typeBase.DataKind = 3;
 			typeBase.UnitID = Convert.ToByte(unitID);
@@ -4922,7 +4920,7 @@ namespace NX2K_Project_Navigator
 			sendPacket[4] = typeBase.DataNo;
 			reqRecv.Init(0, false, false, null);
 
-			m_commManager[unitID - 1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_RESPONSE, sendPacket, ref reqRecv);
+			m_commManager[unitID - 1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.RECV, sendPacket, ref reqRecv);
 			m_getVar_ReqID.UnitID = unitID;
 			m_getVar_ReqID.ReqID = reqRecv.ReqID;
 			AddReqRecv(m_getVar_ReqID.UnitID, reqRecv);
@@ -5142,7 +5140,7 @@ namespace NX2K_Project_Navigator
 			double[] sendPacket = new double[5];
 			TypeBase typeBase = new TypeBase();
 			NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-			NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.VALIDATION;
+			NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.MONITOR_DATA;
 
 			typeBase.DataKind = 3;
 			typeBase.UnitID = Convert.ToByte(unitID);
@@ -5155,7 +5153,7 @@ namespace NX2K_Project_Navigator
 			sendPacket[4] = typeBase.DataNo;
 			reqRecv.Init(0, false, false, null);
 
-			m_commManager[unitID - 1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_RESPONSE, sendPacket, ref reqRecv);
+			m_commManager[unitID - 1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.RECV, sendPacket, ref reqRecv);
 			m_readValidationCode_ReqID.UnitID = unitID;
 			m_readValidationCode_ReqID.ReqID = reqRecv.ReqID;
 			AddReqRecv(m_readValidationCode_ReqID.UnitID, reqRecv);
@@ -5420,7 +5418,7 @@ namespace NX2K_Project_Navigator
             double[] sendPacket = new double[5];
             TypeBase typeBase = new TypeBase();
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.VALIDATION;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.MONITOR_DATA;
 
             typeBase.DataKind = 3;
             typeBase.UnitID = Convert.ToByte(unitID);
@@ -5433,7 +5431,7 @@ namespace NX2K_Project_Navigator
             sendPacket[4] = typeBase.DataNo;
             reqRecv.Init(0, false, false, null);
 
-            m_commManager[unitID - 1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_RESPONSE, sendPacket, ref reqRecv);
+            m_commManager[unitID - 1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.RECV, sendPacket, ref reqRecv);
             m_getDate_ReqID.UnitID = unitID;
             m_getDate_ReqID.ReqID = reqRecv.ReqID;
             AddReqRecv(m_getDate_ReqID.UnitID, reqRecv);
@@ -5495,10 +5493,10 @@ namespace NX2K_Project_Navigator
         {
             int ret = SUCCESS;
             int stat;
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.DIRECT_STEPRUN;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL sel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.MANU_OPE;
             double[] commInfo = CreateDataCommParamFromStepData(stepData);
 
-            stat = m_commManager[stepData.Param[0].UnitID - 1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.DIR_SEND, commInfo, ref reqRecv);
+            stat = m_commManager[stepData.Param[0].UnitID - 1].DataComm(sel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.SEND, commInfo, ref reqRecv);
 
             if (stat != 1)
             {

@@ -4,18 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using NX_Fit_Lib.Network;
-using NX_Fit_Lib.Tool;
 using NX_Fit_Lib.Data;
 using NX_Fit_Lib.Log;
-using NX_Fit_Lib.Enums;
 using NX2K_Project_Navigator.Const;
-using NX2K_Project_Navigator.MonitorData;
-using NX2K_Project_Navigator.LogicTreeEditor;
-using NX2K_Project_Navigator.Unit;
-using NX2K_Project_Navigator.Task;
-using NX2K_Project_Navigator.TaskCycList;
-using VarMonitorWindow = NX2K_Project_Navigator.VarMonitor;
-using Win32Functions;
 using System.Threading.Tasks;
 using NX2K_Project_Navigator;
 
@@ -209,7 +200,7 @@ namespace NX2K_Project_Navigator
             int ret_func = (int)RESULT.OK_;
             int ret;
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL listtask = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.TASK_FIN;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL listtask = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.TASK_END;
             double listtask_val = 1.0;
             double[] paras_listtask = new double[] { listtask_val, m_stepJump_pTaskNo };
             reqRecv.ReqID = 0;
@@ -217,7 +208,7 @@ namespace NX2K_Project_Navigator
 
             // Only this request checks the send result. It is sent through the first communicator
             // and asks the unit to finish the task numbered in m_stepJump_pTaskNo.
-            ret = m_commManager[0].DataComm(listtask, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.OUT, paras_listtask, ref reqRecv, false, (int)COMM_TIMEOUT.NORMAL);
+            ret = m_commManager[0].DataComm(listtask, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.SEND, paras_listtask, ref reqRecv, false, (int)BaseCommunicator.RES_TIMEOUT.NORMAL);
             if (ret != (int)NX_Fit_Lib.Network.BaseCommunicator.NETWORK_SEND_RECV_RESULT.SEND_RECV_OK)
             {
                 ret_func = (int)RESULT.NG;
@@ -233,7 +224,7 @@ namespace NX2K_Project_Navigator
         {
             int ret_func = (int)RESULT.OK_;          // 戻り値
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL DatSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.TASK_STEP;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL DatSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.PRG_CNT;
             // The array has one more element than the PC block because the destination unit ID is
             // placed in front of it.
             double[] d_data = new double[m_stepJump_pcData.Length + 1];  // コマンドに渡すデータ
@@ -255,7 +246,7 @@ namespace NX2K_Project_Navigator
                 d_data[index + 1] = m_stepJump_pcData[index];
             }
 
-            m_commManager[0].DataComm(DatSel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.OUT, d_data, ref reqRecv, false, (int)COMM_TIMEOUT.NORMAL);
+            m_commManager[0].DataComm(DatSel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.SEND, d_data, ref reqRecv, false, (int)BaseCommunicator.RES_TIMEOUT.NORMAL);
             AddReqRecv(1, reqRecv);
 
             // The reply is tracked under unit 1 because the request went through m_commManager[0].
@@ -317,7 +308,7 @@ namespace NX2K_Project_Navigator
             d_data[0] = 1;
             d_data[1] = (double)taskNo;
 
-            m_commManager[0].DataComm(DatSel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.OUT, d_data, ref reqRecv, false, (int)COMM_TIMEOUT.NORMAL);
+            m_commManager[0].DataComm(DatSel, NX_Fit_Lib.Network.BaseCommunicator.DIR_SEL.SEND, d_data, ref reqRecv, false, (int)BaseCommunicator.RES_TIMEOUT.NORMAL);
             AddReqRecv(1, reqRecv);
 
 
@@ -357,7 +348,7 @@ namespace NX2K_Project_Navigator
         {
             int ret_func = (int)RESULT.OK_;
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL datSel = BaseCommunicator.DATA_SEL.TASK_EXEC_STATE;
+            BaseCommunicator.DATA_SEL datSel = BaseCommunicator.DATA_SEL.TASK_STATE;
             double[] paras = new double[2];             // コマンドに渡すデータ
             paras[0] = m_stepJump_pTaskNo;
             paras[1] = m_stepJump_SrcUnitID;
@@ -365,7 +356,7 @@ namespace NX2K_Project_Navigator
             reqRecv.Init((ushort)0, false, false, null);
 
             // The unit ID is 1-based, while the communicator array is 0-based.
-            m_commManager[m_stepJump_SrcUnitID - 1].DataComm(datSel, BaseCommunicator.DIR_SEL.IN, paras, ref reqRecv, false, (int)COMM_TIMEOUT.NORMAL);
+            m_commManager[m_stepJump_SrcUnitID - 1].DataComm(datSel, BaseCommunicator.DIR_SEL.RECV, paras, ref reqRecv, false, (int)BaseCommunicator.RES_TIMEOUT.NORMAL);
 
             m_stepJump_GetUnitSt_ReqID.UnitID = m_stepJump_SrcUnitID;
             m_stepJump_GetUnitSt_ReqID.ReqID = reqRecv.ReqID;
@@ -543,7 +534,7 @@ namespace NX2K_Project_Navigator
                         }
                     }
                 }
-                fx.Invoke();
+                evh_ReadFlowTaskData();
                 m_state = STATE.START_READY;
                 // Debugging always begins with the ping step. Step_DebugStart then advances one
                 // step per call.
@@ -800,7 +791,7 @@ namespace NX2K_Project_Navigator
             double[] paras = new double[5];
             TypeBase type = new TypeBase();
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV connectParam = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL DatSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.PARAMETER;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL DatSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.MONITOR_DATA;
             m_debugStart_SearchUnit_ReqID = new REQ_ID[m_commManager.Length];
             m_unitNum = 0;             //接続できる機器の数
 
@@ -820,7 +811,7 @@ namespace NX2K_Project_Navigator
 
                 connectParam.Init(0, false, false, null);
 
-                ret = m_commManager[i].DataComm(DatSel, BaseCommunicator.DIR_SEL.IN, paras, ref connectParam, false, (int)COMM_TIMEOUT.SHORT);
+                ret = m_commManager[i].DataComm(DatSel, BaseCommunicator.DIR_SEL.RECV, paras, ref connectParam, false, (int)BaseCommunicator.RES_TIMEOUT.SHORT);
                 if (ret == (int)BaseCommunicator.NETWORK_SEND_RECV_RESULT.SEND_RECV_OK)
                 {
                     m_debugStart_SearchUnit_ReqID[i].UnitID = i + 1;
@@ -928,7 +919,7 @@ namespace NX2K_Project_Navigator
             int ret_func = (int)RESULT.OK_;          // 戻り値
             int ret;                        // 送信結果
             NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV reqRecv = new NX_Fit_Lib.Network.BaseCommunicator.REQ_RECV();
-            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL DatSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.PARAMETER_MULTI;
+            NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL DatSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.PRJ_ID;
             double[] d_data = new double[9];    // コマンドに渡すデータ
 
             SetUnitInfo_Data();
@@ -953,7 +944,7 @@ namespace NX2K_Project_Navigator
             type.ParamName = "MAIN:対応番号";
             d_data[8] = type.DataNo;         // データ番号
 
-            ret = m_commManager[m_unitID_DebugStart - 1].DataComm(DatSel, BaseCommunicator.DIR_SEL.IN, d_data, ref reqRecv, false, (int)COMM_TIMEOUT.NORMAL);
+            ret = m_commManager[m_unitID_DebugStart - 1].DataComm(DatSel, BaseCommunicator.DIR_SEL.RECV, d_data, ref reqRecv, false, (int)BaseCommunicator.RES_TIMEOUT.NORMAL);
 
             if (ret == (int)BaseCommunicator.NETWORK_SEND_RECV_RESULT.SEND_RECV_OK)
             {

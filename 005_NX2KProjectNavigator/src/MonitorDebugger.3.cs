@@ -7,20 +7,13 @@ using System.Net.NetworkInformation;
 using System.Drawing;
 
 using NX_Fit_Lib;
-using NX_Fit_Lib.Const;
 using NX_Fit_Lib.Data;
 using NX_Fit_Lib.Log;
 using NX2K_Project_Navigator.Const;
-using NX2K_Project_Navigator.FlowTask;
 using NX_Fit_Lib.Timer;
 using NX2K_Project_Navigator.Network;
-using NX_Fit_Lib.Random;
-using NX_Fit_Lib.Tool;
+using NX2K_Project_Navigator.Tool;
 using NX_Fit_Lib.Network;
-using NX2K_Project_Navigator.FlowEditor;
-using NX_Fit_Lib.Const.EquSetting;
-using NX2K_Project_Navigator.CustomController;
-using NX_Fit_Lib.Message;
 
 namespace NX2K_Project_Navigator
 {
@@ -144,7 +137,7 @@ namespace NX2K_Project_Navigator
             int ret = 1;
 
             BaseCommunicator.REQ_RECV reqRecv = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.READ_UNIT_INFO;
+            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.BOARD_INFO;
             reqRecv.Init(0, false, false, null);
 
             // There is one request ID per real unit, in the same order as m_unitInfo_Real, so the
@@ -154,7 +147,7 @@ namespace NX2K_Project_Navigator
             {
                 double[] param = new double[1] {m_unitInfo_Real[unitCnt].UnitID};
                 // The unit ID is used directly as a 1-based index into m_commManager.
-                m_commManager[m_unitInfo_Real[unitCnt].UnitID - 1].DataComm(dataSel, BaseCommunicator.DIR_SEL.READ,
+                m_commManager[m_unitInfo_Real[unitCnt].UnitID - 1].DataComm(dataSel, BaseCommunicator.DIR_SEL.RECV,
                     param, ref reqRecv, false, 4);
                 m_debugStart_GetBoardInfo_ReqID[unitCnt].UnitID = m_unitInfo_Real[unitCnt].UnitID;
                 m_debugStart_GetBoardInfo_ReqID[unitCnt].ReqID = reqRecv.ReqID;
@@ -413,13 +406,13 @@ namespace NX2K_Project_Navigator
         {
             int ret = 1;
             BaseCommunicator.REQ_RECV reqRecv = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.READ_RUNNING_TASK_UUID;
+            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.TASK_ID_LIST;
             // The first parameter is the 1-based page counter for the task UUID list, and the
             // second is the unit being queried.
             double[] param = new double[2] { m_taskIDCnt, m_unitID_GetTaskID };
             reqRecv.Init(0, false, false, null);
             m_commManager[m_unitID_GetTaskID - 1].DataComm(dataSel,
-                BaseCommunicator.DIR_SEL.READ, param, ref reqRecv, false, 4);
+                BaseCommunicator.DIR_SEL.RECV, param, ref reqRecv, false, 4);
             m_debugStart_GetTaskID_ReqID.UnitID = m_unitID_GetTaskID;
             m_debugStart_GetTaskID_ReqID.ReqID = reqRecv.ReqID;
 
@@ -629,7 +622,7 @@ namespace NX2K_Project_Navigator
                 double[] param = new double[3] { unitNo, threadNo, stepID_Mod };
 
                 reqRecv.Init(0, false, false, null);
-                m_commManager[unitNo - 1].DataComm(dataSel, BaseCommunicator.DIR_SEL.WRITE,
+                m_commManager[unitNo - 1].DataComm(dataSel, BaseCommunicator.DIR_SEL.SEND,
                     param, ref reqRecv, false, 4);
 
                 m_debugStart_SetBP_ReqID[cnt].UnitID = unitNo;
@@ -836,7 +829,7 @@ namespace NX2K_Project_Navigator
                 reqRecv.Init(0, false, false, null);
 
                 double[] param = new double[3] { unitNum, threadNum, stepID_Mod };
-                m_commManager[unitNum - 1].DataComm(dataSel, BaseCommunicator.DIR_SEL.WRITE,
+                m_commManager[unitNum - 1].DataComm(dataSel, BaseCommunicator.DIR_SEL.SEND,
                     param, ref reqRecv, false, 4);
                 m_debugEnd_AllClearBP_ReqID.UnitID = unitNum;
                 m_debugEnd_AllClearBP_ReqID.ReqID = reqRecv.ReqID;
@@ -900,7 +893,7 @@ namespace NX2K_Project_Navigator
             reqRecv.Init(0, false, false, null);
             // The request is recorded and the timer started only if the send succeeded. Otherwise
             // the method returns 0.
-            ret = SendSysCtrlComm(ref reqRecv, BaseCommunicator.DATA_SEL.CONTROL);
+            ret = SendSysCtrlComm(ref reqRecv, BaseCommunicator.DATA_SEL.SYS_RUN);
             if (ret == 1)
             {
                 //UI の問題でUnitIDを1と指定している。異なるユニットでリクエストを送った場合に正常動作しない。
@@ -1024,7 +1017,7 @@ namespace NX2K_Project_Navigator
         {
             int ret = 1;
             BaseCommunicator.REQ_RECV reqRecv = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.GET_DATA;
+            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.RUN_STATE;
 
             //GetData要求
             double[] param = new double[5];
@@ -1041,7 +1034,7 @@ namespace NX2K_Project_Navigator
             param[3] = 1; //システム変数要求数
             param[4] = tData.DataNo; //ユニットマネージャ状態番号
             
-            m_commManager[m_unitID_GetUnitState - 1].DataComm(dataSel, BaseCommunicator.DIR_SEL.READ,
+            m_commManager[m_unitID_GetUnitState - 1].DataComm(dataSel, BaseCommunicator.DIR_SEL.RECV,
                 param, ref reqRecv, false, 4);
             m_unitState_ReqID.UnitID = m_unitID_GetUnitState;
             m_unitState_ReqID.ReqID = reqRecv.ReqID;
@@ -1127,7 +1120,7 @@ namespace NX2K_Project_Navigator
         {
             int ret = 1;
             BaseCommunicator.REQ_RECV reqRecv = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.GET_DATA;
+            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.RUN_STATE;
 
             //GetData要求
             double[] param = new double[5];
@@ -1144,7 +1137,7 @@ namespace NX2K_Project_Navigator
             param[3] = 1; //システム変数要求数
             param[4] = tData.DataNo; //Etherタイムアウト有効番号
 
-            m_commManager[0].DataComm(dataSel, BaseCommunicator.DIR_SEL.READ,
+            m_commManager[0].DataComm(dataSel, BaseCommunicator.DIR_SEL.RECV,
                 param, ref reqRecv, false, 4);
             m_unitState_ReqID.UnitID = 1;
             m_unitState_ReqID.ReqID = reqRecv.ReqID;

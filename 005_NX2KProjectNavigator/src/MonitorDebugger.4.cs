@@ -123,11 +123,11 @@ namespace NX2K_Project_Navigator
             int ret = 1;
 
             BaseCommunicator.REQ_RECV reqRecv = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL data_sel = BaseCommunicator.DATA_SEL.TASK_RUN_STATE_GET;
+            BaseCommunicator.DATA_SEL data_sel = BaseCommunicator.DATA_SEL.TASK_RUN_STATE;
             double[] DStep = { m_count_GetTaskState };
 
             reqRecv.Init(0, false, false, null);
-            m_commManager[0].DataComm(data_sel, BaseCommunicator.DIR_SEL.SEND, DStep, ref reqRecv, false, (ushort)BaseCommunicator.RES_TIMEOUT.NORMAL);
+            m_commManager[0].DataComm(data_sel, BaseCommunicator.DIR_SEL.RECV, DStep, ref reqRecv, false, (ushort)BaseCommunicator.RES_TIMEOUT.NORMAL);
 
             m_getTaskSt_SendTskRunStReq_ReqID.UnitID = 1;
             m_getTaskSt_SendTskRunStReq_ReqID.ReqID = reqRecv.ReqID;
@@ -565,7 +565,7 @@ namespace NX2K_Project_Navigator
 
             //リクエスト生成
             BaseCommunicator.REQ_RECV reqRecv = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL data_sel = BaseCommunicator.DATA_SEL.GET_TYP;
+            BaseCommunicator.DATA_SEL data_sel = BaseCommunicator.DATA_SEL.RUN_STATE;
             double[] Dbuf = new double[5];
 
             reqRecv.Init(0, false, false, null);
@@ -580,7 +580,7 @@ namespace NX2K_Project_Navigator
             Dbuf[3] = 1;
             Dbuf[4] = typeBase.DataNo;
 
-            m_commManager[0].DataComm(data_sel, BaseCommunicator.DIR_SEL.SEND, Dbuf, ref reqRecv, false, (ushort)BaseCommunicator.RES_TIMEOUT.NORMAL);
+            m_commManager[0].DataComm(data_sel, BaseCommunicator.DIR_SEL.RECV, Dbuf, ref reqRecv, false, (ushort)BaseCommunicator.RES_TIMEOUT.NORMAL);
 
             m_getSysState_ReqID.UnitID = 1;
             m_getSysState_ReqID.ReqID = reqRecv.ReqID;
@@ -662,13 +662,13 @@ namespace NX2K_Project_Navigator
 
             //リクエスト生成
             BaseCommunicator.REQ_RECV reqRecv = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL data_sel = BaseCommunicator.DATA_SEL.FLOW_TASK_EXE;
+            BaseCommunicator.DATA_SEL data_sel = BaseCommunicator.DATA_SEL.FLOW_EXE;
             double[] Dbuf = { m_send_UnitCnt };
 
             reqRecv.Init(0, false, false, null);
             // The unit number is also sent as the request value. A return other than 1 from
             // DataComm ends the sequence with 0, which logs an error and sets m_state to STANDBY.
-            comRet = m_commManager[m_send_UnitCnt - 1].DataComm(data_sel, BaseCommunicator.DIR_SEL.RECV, Dbuf, ref reqRecv, false, (ushort)BaseCommunicator.RES_TIMEOUT.NORMAL);
+            comRet = m_commManager[m_send_UnitCnt - 1].DataComm(data_sel, BaseCommunicator.DIR_SEL.SEND, Dbuf, ref reqRecv, false, (ushort)BaseCommunicator.RES_TIMEOUT.NORMAL);
             if (comRet == 1)
             {
                 m_sendFlowTaskExe_ReqID.UnitID = m_send_UnitCnt;
@@ -834,6 +834,8 @@ namespace NX2K_Project_Navigator
                 case STEP_MONITOR.MONITOR_DATA_REQ:
                     if (m_moniDebuggerEnable == true)
                     {
+                        // モニタ対象の登録・削除要求を反映してから要求する
+                        MoniDataAddDel();
                         ret = MonitorDataReq();
                         if (ret == 1)
                         {

@@ -22,7 +22,7 @@ namespace NX2K_Project_Navigator
         {
             int result = 1;
             BaseCommunicator.REQ_RECV reqInf = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL dataSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.MON;
+            BaseCommunicator.DATA_SEL dataSel = NX_Fit_Lib.Network.BaseCommunicator.DATA_SEL.MONITOR_DATA;
             List<TypeBase> reqData = new List<TypeBase>();
             List<int> readsizes = new List<int>();
             TypeBase data;
@@ -50,7 +50,7 @@ namespace NX2K_Project_Navigator
                         if (i == m_monitorData.IO[ii].Inf.unitID)
                         {
                             data = new TypeBase();
-                            data.DataKind = (byte)(BaseCommunicator.DATA_SEL.OUTLINE);
+                            data.DataKind = (byte)(TypeBase.DATA_KIND.MEM_GET);
                             data.UnitID = (byte)(m_monitorData.IO[ii].Inf.unitID);
                             data.BoardID = (byte)(m_monitorData.IO[ii].Inf.boardID);
                             data.ParamName = "IO:入力ポート";
@@ -68,7 +68,7 @@ namespace NX2K_Project_Navigator
                         if (i == m_monitorData.Axis[ii].Inf.unitID)
                         {
                             data = new TypeBase();
-                            data.DataKind = (byte)(BaseCommunicator.DATA_SEL.OUTLINE);
+                            data.DataKind = (byte)(TypeBase.DATA_KIND.MEM_GET);
                             data.UnitID = (byte)(m_monitorData.Axis[ii].Inf.unitID);
                             data.BoardID = (byte)(m_monitorData.Axis[ii].Inf.boardID);
                             data.ParamName = "AXIS:" + m_monitorData.Axis[ii].Inf.param[0].ToString() + ":原点復帰中ステータス";
@@ -83,7 +83,7 @@ namespace NX2K_Project_Navigator
                         if (i == m_monitorData.AD[ii].Inf.unitID)
                         {
                             data = new TypeBase();
-                            data.DataKind = (byte)(BaseCommunicator.DATA_SEL.OUTLINE);
+                            data.DataKind = (byte)(TypeBase.DATA_KIND.MEM_GET);
                             data.UnitID = (byte)(m_monitorData.AD[ii].Inf.unitID);
                             data.BoardID = (byte)(m_monitorData.AD[ii].Inf.boardID);
                             data.ParamName = "AD:1:入力値";
@@ -98,7 +98,7 @@ namespace NX2K_Project_Navigator
                         if (i == m_monitorData.AD2[ii].Inf.unitID)
                         {
                             data = new TypeBase();
-                            data.DataKind = (byte)(BaseCommunicator.DATA_SEL.OUTLINE);
+                            data.DataKind = (byte)(TypeBase.DATA_KIND.MEM_GET);
                             data.UnitID = (byte)(m_monitorData.AD2[ii].Inf.unitID);
                             data.BoardID = (byte)(m_monitorData.AD2[ii].Inf.boardID);
                             data.ParamName = "AD2:1:モニタ";
@@ -113,7 +113,7 @@ namespace NX2K_Project_Navigator
                         if (i == m_monitorData.DA[ii].Inf.unitID)
                         {
                             data = new TypeBase();
-                            data.DataKind = (byte)(BaseCommunicator.DATA_SEL.OUTLINE);
+                            data.DataKind = (byte)(TypeBase.DATA_KIND.MEM_GET);
                             data.UnitID = (byte)(m_monitorData.DA[ii].Inf.unitID);
                             data.BoardID = (byte)(m_monitorData.DA[ii].Inf.boardID);
                             data.ParamName = "DA:1:出力値";
@@ -128,7 +128,7 @@ namespace NX2K_Project_Navigator
                         if (i == m_monitorData.Cnt[ii].Inf.unitID)
                         {
                             data = new TypeBase();
-                            data.DataKind = (byte)(BaseCommunicator.DATA_SEL.OUTLINE);
+                            data.DataKind = (byte)(TypeBase.DATA_KIND.MEM_GET);
                             data.UnitID = (byte)(m_monitorData.Cnt[ii].Inf.unitID);
                             data.BoardID = (byte)(m_monitorData.Cnt[ii].Inf.boardID);
                             data.ParamName = "CNT:1:カウント値";
@@ -144,7 +144,7 @@ namespace NX2K_Project_Navigator
                         if (i == m_monitorData.SCI[ii].Inf.unitID)
                         {
                             data = new TypeBase();
-                            data.DataKind = (byte)(BaseCommunicator.DATA_SEL.OUTLINE);
+                            data.DataKind = (byte)(TypeBase.DATA_KIND.MEM_GET);
                             data.UnitID = (byte)(m_monitorData.SCI[ii].Inf.unitID);
                             data.BoardID = (byte)(m_monitorData.SCI[ii].Inf.boardID);
                             data.ParamName = "SCI:1:送信トリガ";
@@ -197,7 +197,7 @@ namespace NX2K_Project_Navigator
         {
             int result = 1;
             BaseCommunicator.REQ_RECV reqInf = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.MON;
+            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.MONITOR_DATA;
             int i;
             int ii;
             int ss;
@@ -250,7 +250,7 @@ namespace NX2K_Project_Navigator
 
                         data = new TypeBase();
                         readSize.Add(count);
-                        data.DataKind = (byte)(BaseCommunicator.DATA_SEL.OUTLINE);
+                        data.DataKind = (byte)(TypeBase.DATA_KIND.MEM_GET);
                         data.UnitID = (byte)(m_monitorData.UM[i].Inf.unitID);
                         data.BoardID = (byte)(m_monitorData.UM[i].Inf.boardID);
                         data.ParamName = "MAIN:ユーザメモリ";
@@ -292,7 +292,7 @@ namespace NX2K_Project_Navigator
         {
             int result = 1;
             BaseCommunicator.REQ_RECV reqInf = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.MON;
+            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.MONITOR_DATA;
             int i;
             int ii;
             int ss;
@@ -332,7 +332,7 @@ namespace NX2K_Project_Navigator
                         data = new TypeBase();
                         // Each string entry is read as 32 units.
                         readSize.Add(count * 32);
-                        data.DataKind = (byte)(BaseCommunicator.DATA_SEL.USM);
+                        data.DataKind = (byte)(TypeBase.DATA_KIND.MEM_GET_STR);
                         data.UnitID = (byte)(m_monitorData.USM[i].Inf.unitID);
                         data.BoardID = (byte)(m_monitorData.USM[i].Inf.boardID);
                         data.ParamName = "MAIN:ユーザ文字列メモリ";
@@ -370,7 +370,7 @@ namespace NX2K_Project_Navigator
         {
             int result = 1;
             BaseCommunicator.REQ_RECV reqInf = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.MON;
+            BaseCommunicator.DATA_SEL dataSel = BaseCommunicator.DATA_SEL.MONITOR_DATA;
             int i;
             int ii;
             int ss;
@@ -413,7 +413,7 @@ namespace NX2K_Project_Navigator
 
                         data = new TypeBase();
                         readSize.Add(count);
-                        data.DataKind = (byte)(BaseCommunicator.DATA_SEL.OUTLINE);
+                        data.DataKind = (byte)(TypeBase.DATA_KIND.MEM_GET);
                         data.UnitID = (byte)(m_monitorData.Timer[i].Inf.unitID);
                         data.BoardID = (byte)(m_monitorData.Timer[i].Inf.boardID);
                         data.ParamName = "MAIN:ユーザタイマ";

@@ -9,31 +9,8 @@ namespace NX2K_Project_Navigator
     /// <summary>
     ///  指定ボードのデバッガ機能用クラス
     /// </summary>
-    public class MonitorDebugger
+    public partial class MonitorDebugger
     {
-        /// <summary>
-        /// Lock guarding the receive lists. Where both locks are held, this one is always taken
-        /// first and m_syncObj_MonitorData inside it, so new code should keep that order.
-        /// </summary>
-        private object m_syncObject_ReqRecv;                                             //Request要求を保護するためのオブジェクト
-        private MonitorDebugger.MONITOR_DATA m_monitorData;                              //モニタデータ
-        private MonitorDebugger.MONITOR_DATA_ADD_DEL m_moniDataAddDel;                   //モニタ情報追加・削除
-        /// <summary>
-        /// Pending USM requests. Each entry is removed once its response has arrived, so an empty
-        /// list means nothing is outstanding.
-        /// </summary>
-        private List<MonitorDebugger.REQ_ID> m_monitor_USM_ReqID;                        //USMモニタデータ要求のキーを保持し続ける。
-        private List<MonitorDebugger.REQ_ID> m_monitor_Timer_ReqID;                      //Timerモニタデータ要求のキーを保持し続ける。
-        /// <summary>
-        /// Indexed by unitID - 1, because the unit IDs used here start at 1.
-        /// </summary>
-        private List<BaseCommunicator.REQ_RECV>[] m_reqRecv;                             //データの受信保持を行うリスト
-
-        /// <summary>
-        /// Inner lock for m_monitorData. The add and delete helpers take only this lock.
-        /// </summary>
-        private object m_syncObj_MonitorData;                                            //m_monitorDataのアクセスのためのオブジェクト
-
         /// <summary>
         /// USMモニタデータを抜き出し、m_monitorData構造体に設定する
         /// 文字列の場合は、configファイルで指定されたASCIIコード辞書の値に置き換える。
@@ -825,7 +802,7 @@ namespace NX2K_Project_Navigator
 
                 // AD2 entries are built with the AD2 board kind and start with eight channel
                 // values at zero.
-                monitorAD2 = new MonitorDebugger.MONITOR_DATA_AD2((int)NX2kDef.NX2KBoardSp.AD2);
+                monitorAD2 = new MonitorDebugger.MONITOR_DATA_AD2((int)Def.AD2_BOARD.MON_VAL_MAX);
                 monitorAD2.Inf.unitID = unitID;
                 monitorAD2.Inf.boardID = boardID;
                 monitorAD2.Val = new double[8] {0, 0, 0, 0, 0, 0, 0, 0};

@@ -136,7 +136,7 @@ namespace NX2K_Project_Navigator
                     if (m_cmplInitData.UnitData[i].ExtBoard[j] != null)
                         m_unitInfo_Data[i].BoardInfo[j].BoardType = GetBoardType(m_cmplInitData.UnitData[i].ExtBoard[j].BoardSel);
                     else
-                        m_unitInfo_Data[i].BoardInfo[j].BoardType = BoardInfo.BOARD_Type.無し;
+                        m_unitInfo_Data[i].BoardInfo[j].BoardType = BoardInfo.BOARD_Type.NONE;
                 }
             }
         }
@@ -145,20 +145,20 @@ namespace NX2K_Project_Navigator
         private BoardInfo.BOARD_Type GetBoardType(ExtBoardData.BOARD_SEL boardSel)
         {
             // Any BOARD_SEL value not listed below maps to no board (無し).
-            BoardInfo.BOARD_Type ret = BoardInfo.BOARD_Type.無し;
+            BoardInfo.BOARD_Type ret = BoardInfo.BOARD_Type.NONE;
             switch (boardSel)
             {
                 case ExtBoardData.BOARD_SEL.IO:
                     ret = BoardInfo.BOARD_Type.IO;
                     break;
                 case ExtBoardData.BOARD_SEL.IOPNP:
-                    ret = BoardInfo.BOARD_Type.IO_ABS;
+                    ret = BoardInfo.BOARD_Type.IOPNP;
                     break;
                 case ExtBoardData.BOARD_SEL.AXIS1:
-                    ret = BoardInfo.BOARD_Type.AXIS;
+                    ret = BoardInfo.BOARD_Type.P1;
                     break;
                 case ExtBoardData.BOARD_SEL.AXIS4:
-                    ret = BoardInfo.BOARD_Type.AXIS4;
+                    ret = BoardInfo.BOARD_Type.P4;
                     break;
                 case ExtBoardData.BOARD_SEL.AD:
                     ret = BoardInfo.BOARD_Type.AD;
@@ -191,8 +191,8 @@ namespace NX2K_Project_Navigator
         public void OpenFlowEditor()
         {
             // The null check skips raising the event when nothing is subscribed.
-            if (fy != null)
-                fy(this, new EventArgs());
+            if (evh_Show_FlowChartEditor != null)
+                evh_Show_FlowChartEditor(this, new EventArgs());
         }
 
         //パスを分割する
@@ -928,7 +928,7 @@ namespace NX2K_Project_Navigator
             if (m_moniDebuggerEnable)
             {
                 BaseCommunicator.REQ_RECV recv = new BaseCommunicator.REQ_RECV();
-                BaseCommunicator.DATA_SEL dtSel = BaseCommunicator.DATA_SEL.Init;
+                BaseCommunicator.DATA_SEL dtSel = BaseCommunicator.DATA_SEL.MANU_OPE;
                 double[] dArrIn = new double[4];
 
 
@@ -940,7 +940,7 @@ namespace NX2K_Project_Navigator
 
 
                 recv.Init(0);   //受信データ初期化
-                m_commManager[0].DataComm(dtSel, BaseCommunicator.DIR_SEL.Send, dArrIn, ref recv, false, 4);
+                m_commManager[0].DataComm(dtSel, BaseCommunicator.DIR_SEL.SEND, dArrIn, ref recv, false, 4);
             }
         }
 
@@ -949,7 +949,7 @@ namespace NX2K_Project_Navigator
         {
             int ret;
             BaseCommunicator.REQ_RECV recv = new BaseCommunicator.REQ_RECV();
-            BaseCommunicator.DATA_SEL dtSel = BaseCommunicator.DATA_SEL.StepSystemReset;
+            BaseCommunicator.DATA_SEL dtSel = BaseCommunicator.DATA_SEL.SYS_RESET;
             double[] dArrIn = new double[1];
 
             recv.Init(0);   //受信データ初期化
@@ -961,7 +961,7 @@ namespace NX2K_Project_Navigator
             {
                 // Each unit is addressed by its 1-based number through its own comm manager.
                 dArrIn[0] = n + 1;                      //ユニット番号
-                ret = m_commManager[n].DataComm(dtSel, BaseCommunicator.DIR_SEL.Send, dArrIn, ref recv, false, 4);
+                ret = m_commManager[n].DataComm(dtSel, BaseCommunicator.DIR_SEL.SEND, dArrIn, ref recv, false, 4);
 
                 // Only accepted sends (return value 1) are recorded and registered, so RecvEvh can
                 // match their replies.

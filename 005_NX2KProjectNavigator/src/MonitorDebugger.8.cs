@@ -178,6 +178,61 @@ namespace NX2K_Project_Navigator
             DEBUG,                      // デバッガモード
         }
 
+        // 各シーケンス処理の戻り値（SUCCESS/ERROR/WAIT/BACK と同じ値）
+        public enum RESULT : int
+        {
+            NG = 0,                     // 異常
+            OK_ = 1,                    // 正常
+            DO_WAIT = 2,                // 応答待ち
+        }
+
+        public enum TASK_STEP_EXEC_RES : int
+        {
+            EXEC_NOSEND_RETRY = 3,      // 次のユニットへ再送
+        }
+
+        // システム状態の前回値（未取得）
+        public enum NX2K_SYS_STATE : int
+        {
+            READY = -1,
+        }
+
+        // エディタ起動状態の前回値（起動済み）
+        public enum CHECK_EDITOR_DEBUGGER : int
+        {
+            READY = 1,
+        }
+
+        /// <summary>
+        /// モニタ応答の並び。ボード毎の読み出し個数と位置は ParamIDAllocateMap のボード変数番号の並びに合わせる。
+        /// </summary>
+        public static class Def
+        {
+            public enum IO_BOARD : int { MON_IN = 0, MON_OUT, MON_MAX }       // IO:入力ポート, IO:出力ポート
+            public enum AXIS_BOARD : int                                     // AXIS:n:原点復帰中ステータス から
+            {
+                MON_ORG_ING = 0, MON_MTN, MON_OPS, MON_ALM, MON_INP, MON_Z, MON_EL_P, MON_EL_M, MON_ORG,
+                MON_CNT_O, MON_CNT_F, MON_SRV_OUT, MON_ALM_CLR, MON_ER_CLR, MON_BR_FREE, MON_MAX
+            }
+            public enum AD_BOARD : int { MON_VAL_0 = 0, MON_VAL_1, MON_VAL_MAX }                     // AD:1:入力値 から
+            public enum AD2_BOARD : int { MON_VAL_MAX = 8 }                                         // AD2:1:モニタ から
+            public enum DA_BOARD : int { MON_VAL_0 = 0, MON_VAL_1, MON_VAL_MAX }                     // DA:1:出力値 から
+            public enum CNT_BOARD : int { MON_VAL_0 = 0, MON_VAL_1, MON_VAL_2, MON_VAL_3, MON_VAL_MAX } // CNT:1:カウント値 から
+            public enum SCI_BOARD : int { MON_ERR_01 = 3, MON_ERR_02 = 7, MON_ERR_03 = 11, MON_ERR_04 = 15, MON_MAX = 16 } // SCI:1:送信トリガ から
+            public static class BD_UNI_MEM { public const int MON_MAX_ONCE = 30; }  // 1要求あたりのユーザメモリ読み出しブロック数
+            public static class BD_UNI_STR { public const int MON_MAX_ONCE = 5; }   // 1要求あたりのユーザ文字列メモリ数
+            // 応答ヘッダ（12byte）の内訳
+            public static class BD_INF_ID
+            {
+                public const int CHECK_SUM_SIZE = 4;                    // コマンド番号・予約・PC側ユニットID・予約
+                public static readonly int[] DATA_SIZE = { 0, 1 };      // データ長
+                public static readonly int[] BOARD_ID = { 3 };
+                public static readonly int[] UNIT_ID = { 5 };
+                public static readonly int[] STID = { 6, 7 };           // 要求ID
+                public static readonly int[] ERR_CODE = { 8, 9 };       // エラーコード
+            }
+        }
+
         private int SendDirectStepRun(StepData stepData, bool errexe)
         {
             // Returns 1 when the send succeeds or when monitoring/debugging is disabled (nothing
@@ -188,7 +243,7 @@ namespace NX2K_Project_Navigator
                 int result;
                 REQ_RECV recv = new REQ_RECV();
                 // errexe selects the ERREXE variant of the direct step-run command.
-                DATA_SEL dataSel = errexe ? DATA_SEL.DIRECT_STEP_RUN_ERREXE : DATA_SEL.DIRECT_STEP_RUN;
+                DATA_SEL dataSel = errexe ? DATA_SEL.MANU_OPE_EX : DATA_SEL.MANU_OPE;
                 double[] param = CreateDataCommParamFromStepData(stepData);
                 recv.Init(0, true, false, null);
                 // param[0] holds the 1-based unit ID, so the communicator index is that ID minus
@@ -581,7 +636,7 @@ namespace NX2K_Project_Navigator
                 // unitID and taskNo come back through ref from CheckUnit; unitID is 1-based and
                 // picks the communicator below.
                 CheckUnit(taskID, stepID, ref unitID, ref taskNo);
-                dataSel = DATA_SEL.BREAKPOINT_RUN;
+                dataSel = DATA_SEL.SET_BREAK_POINT;
                 // Breakpoint request layout: unit ID, task number, step ID.
                 param = new double[3];
                 param[0] = unitID;

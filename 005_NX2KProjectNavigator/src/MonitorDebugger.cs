@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using NX_Fit_Lib.Network;
 using NX_Fit_Lib.Data;
 using NX_Fit_Lib.Timer;
-using NX_Fit_Lib.Util;
 using NX_Fit_Lib.Log;
 using NX2K_Project_Navigator.Const;
 using NX2K_Project_Navigator.Log;
@@ -111,9 +110,7 @@ namespace NX2K_Project_Navigator
 
         #region 通信
         // --- 通信 ---
-        public delegate void delgSendMessageEventHandler(string mode);
         private event delgSendMessageEventHandler evh_SendMessageToEditor;      // 通信内容をエディタのプロセスに送る
-        public delegate void delgReadFlowTaskDataEventHandler(ref FlowTaskData[] flowTaskData, ref FlowBinData[] flowBinData);
         private event delgReadFlowTaskDataEventHandler evh_ReadFlowTaskData;    // エディターからフローデータを読み取り
         #endregion // 通信
 
@@ -306,7 +303,6 @@ namespace NX2K_Project_Navigator
 
         // --- 再接続 ---
         private STEP_RECONNECT m_step_Reconnect;
-        public delegate bool dlgFunc_bool_void();
         public dlgFunc_bool_void evh_startDebug_Reconnect;
         #endregion // その他
         #endregion // 変数
@@ -684,26 +680,28 @@ namespace NX2K_Project_Navigator
         {
             // These are the commands each port routes to this class's handlers. A command missing
             // from this list will not reach RecvEvh.
-            BaseCommunicator.DATA_SEL[] temp = { BaseCommunicator.DATA_SEL.DATA_SET_IN_BOARD,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_BP_INDVD,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_BP_INDVD_CLEAR, 
-                                          BaseCommunicator.DATA_SEL.DATA_SET_DA_REQ,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_CNT, 
-                                          BaseCommunicator.DATA_SEL.DATA_SET_SCI,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_SCI_COMM, 
-                                          BaseCommunicator.DATA_SEL.DATA_SET_AXIS,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_UM,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_UM_COMM,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_USM_CTRL,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_USM_COMM,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_TIMER,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_SYS_RUN,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_SYS_RESET,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_STOP_FACTOR,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_BOARD_MONITOR,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_ERR_CODE,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_ERR_HISTORY,
-                                          BaseCommunicator.DATA_SEL.DATA_SET_RESET_HISTORY };
+            BaseCommunicator.DATA_SEL[] temp = { BaseCommunicator.DATA_SEL.MONITOR_DATA,
+                                          BaseCommunicator.DATA_SEL.SET_BREAK_POINT,
+                                          BaseCommunicator.DATA_SEL.CLEAR_BREAK_POINT,
+                                          BaseCommunicator.DATA_SEL.MANU_OPE,
+                                          BaseCommunicator.DATA_SEL.MANU_OPE_EX,
+                                          BaseCommunicator.DATA_SEL.PRJ_ID,
+                                          BaseCommunicator.DATA_SEL.BOARD_INFO,
+                                          BaseCommunicator.DATA_SEL.TASK_ID_LIST,
+                                          BaseCommunicator.DATA_SEL.TASK_START,
+                                          BaseCommunicator.DATA_SEL.TASK_END,
+                                          BaseCommunicator.DATA_SEL.PRG_CNT,
+                                          BaseCommunicator.DATA_SEL.TASK_STATE,
+                                          BaseCommunicator.DATA_SEL.TASK_RUN_STATE,
+                                          BaseCommunicator.DATA_SEL.RUN_STATE,
+                                          BaseCommunicator.DATA_SEL.SYS_RUN,
+                                          BaseCommunicator.DATA_SEL.SYS_STOP,
+                                          BaseCommunicator.DATA_SEL.SYS_RESET,
+                                          BaseCommunicator.DATA_SEL.ONE_STEP_RUN,
+                                          BaseCommunicator.DATA_SEL.FLOW_EXE,
+                                          BaseCommunicator.DATA_SEL.EMG_STATE,
+                                          BaseCommunicator.DATA_SEL.ERROR_INFO,
+                                          BaseCommunicator.DATA_SEL.ERROR_LIST };
 
             return temp;
         }
@@ -863,7 +861,7 @@ namespace NX2K_Project_Navigator
             // Mode 0 (editor code "C") clears a single breakpoint. Any other mode (editor code
             // "B") sets one. The local breakpoint list is updated to match below, after the
             // command has been queued.
-            BaseCommunicator.DATA_SEL cmdNo = (mode == 0) ? BaseCommunicator.DATA_SEL.DATA_SET_BP_INDVD_CLEAR : BaseCommunicator.DATA_SEL.DATA_SET_BP_INDVD;
+            BaseCommunicator.DATA_SEL cmdNo = (mode == 0) ? BaseCommunicator.DATA_SEL.CLEAR_BREAK_POINT : BaseCommunicator.DATA_SEL.SET_BREAK_POINT;
             double[] argData = new double[] { comm, unitID, stepID };
             BaseCommunicator.REQ_RECV reqRecv = new BaseCommunicator.REQ_RECV();
             reqRecv.ReqID = 0;

@@ -30,6 +30,8 @@ namespace NX2K_Project_Navigator
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
+			Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
+			AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(Application_UnhandledException);
 
 			// ---------------------------------------
 			// すでに起動済みの場合は終了

@@ -257,7 +257,7 @@ namespace NX2K_Project_Navigator
             get
             {
                 Boolean st = true;
-                if ( m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.OFF )
+                if ( m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.STANDBY )
                 {
                     st = false;
                 }
@@ -270,7 +270,7 @@ namespace NX2K_Project_Navigator
             get
             {
                 Boolean st = true;
-                if ( m_loader.UpLoadStep == Loader.STEP_UP_LOAD.OFF )
+                if ( m_loader.UpLoadStep == Loader.STEP_UP_LOAD.STANDBY )
                 {
                     st = false;
                 }
@@ -654,7 +654,7 @@ namespace NX2K_Project_Navigator
         {
             System.Reflection.Assembly curAssembly = System.Reflection.Assembly.GetEntryAssembly();
             this.m_ExePath = curAssembly.Location;
-            this.m_ExePath = m_ExePath.Substring(0, m_ExePath.LastIndexOf("\\")) + "\\";
+            this.m_ExePath = m_ExePath.Substring(0, m_ExePath.LastIndexOf(Path.DirectorySeparatorChar)) + "\\";
 
             #region 通信インスタンス生成
             // One communicator per unit ID from 1 to 25, each preset with that unit's default
@@ -1075,7 +1075,7 @@ namespace NX2K_Project_Navigator
             {
                 // Stores the folder above the project folder. For example, "C:\work\P1" is stored
                 // as "C:\work".
-                LastOpenProjectPath = folderPath.Remove(folderPath.LastIndexOf('\\'));
+                LastOpenProjectPath = folderPath.Remove(folderPath.LastIndexOfAny(new char[] { '\\', '/' }));
             }
         }
 
@@ -1246,12 +1246,12 @@ namespace NX2K_Project_Navigator
             if ( prjFilePath != "" )
             {
                 this.PrjFilePath = prjFilePath;
-                // The name is the text between the last backslash and the last dot. For example,
+                // The name is the text between the last path separator and the last dot. For example,
                 // "C:\w\P1\P1.nx2kprj" gives the name "P1" and the path "C:\w\P1". A dot that
-                // falls in a folder name before the last backslash gives a negative length and
+                // falls in a folder name before the last separator gives a negative length and
                 // throws.
-                m_prjName = prjFilePath.Substring(prjFilePath.LastIndexOf("\\") + 1, prjFilePath.LastIndexOf(".") - prjFilePath.LastIndexOf("\\") - 1);
-                PrjPath = prjFilePath.Substring(0, prjFilePath.LastIndexOf("\\"));
+                m_prjName = prjFilePath.Substring(prjFilePath.LastIndexOfAny(new char[] { '\\', '/' }) + 1, prjFilePath.LastIndexOf(".") - prjFilePath.LastIndexOfAny(new char[] { '\\', '/' }) - 1);
+                PrjPath = prjFilePath.Substring(0, prjFilePath.LastIndexOfAny(new char[] { '\\', '/' }));
                 m_prjParam.LastOpenProjectPath = PrjPath;
                 // The ID read from the file becomes both the in-memory ID and the user program
                 // manager's copy, so GetInitDataIsModifed starts out false.
@@ -1630,7 +1630,7 @@ namespace NX2K_Project_Navigator
                 case FIN_PROC_STEP.DATA_SAVE:
                     // Saving waits until the monitor debugger has fully turned OFF after the
                     // EndDebug issued in END_COMM.
-                    if ( m_userProgManager.MoniDebuggerState == MonitorDebugger.STATE.OFF )
+                    if ( m_userProgManager.MoniDebuggerState == MonitorDebugger.STATE.STANDBY )
                     {
                         status = FinProc_DataSave();
                         if ( status == SUCCESS )
@@ -2655,7 +2655,7 @@ namespace NX2K_Project_Navigator
                     this.SuccessConnectToNX2K = true;
                 }
             }
-            else if ( m_userProgManager.MoniDebuggerState == MonitorDebugger.STATE.OFF )
+            else if ( m_userProgManager.MoniDebuggerState == MonitorDebugger.STATE.STANDBY )
             {
                 if( (m_moniDebuggerState_last == MonitorDebugger.STATE.MONITOR) || 
                     ( m_moniDebuggerState_last == MonitorDebugger.STATE.DEBUGGER ) || 
@@ -2680,9 +2680,9 @@ namespace NX2K_Project_Navigator
             #region ダウンロード中管理
             // Reacts once when a download returns to OFF, using the step saved on the previous
             // tick. While the debugger is in DEBUGGER mode this reaction is skipped.
-            if ( m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.OFF )
+            if ( m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.STANDBY )
             {
-                if ( ( m_loaderDownLoadStep_last != (int)Loader.STEP_DOWN_LOAD.OFF ) &&
+                if ( ( m_loaderDownLoadStep_last != (int)Loader.STEP_DOWN_LOAD.STANDBY ) &&
                     ( m_userProgManager.MoniDebuggerState != MonitorDebugger.STATE.DEBUGGER ) )
                 {
                     if ( m_loader.DownLoad_EndStatus == Loader.DOWNLOAD_ENDSTATUS.OK )
@@ -2728,11 +2728,11 @@ namespace NX2K_Project_Navigator
             #endregion ダウンロード中管理
 
             #region アップロード中管理
-            if ( m_loader.UpLoadStep == Loader.STEP_UP_LOAD.OFF )
+            if ( m_loader.UpLoadStep == Loader.STEP_UP_LOAD.STANDBY )
             {
                 // After an upload reaches OFF with OK status, a reconnect is started. A time-out
                 // drops the link. Other end statuses leave the link as it is.
-                if ( m_loaderUpLoadStep_last != (int)Loader.STEP_UP_LOAD.OFF )
+                if ( m_loaderUpLoadStep_last != (int)Loader.STEP_UP_LOAD.STANDBY )
                 {
                     if ( m_loader.UpLoad_EndStatus == Loader.UPLOAD_ENDSTATUS.OK )
                     {
@@ -2751,13 +2751,13 @@ namespace NX2K_Project_Navigator
             // Monitor/debugger traffic is allowed only when the loader is idle, or while a
             // download waits for reflection with no upload running. This keeps the two from
             // sharing the link during a transfer.
-            if ( ( m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.OFF ) &&
-                ( m_loader.UpLoadStep == Loader.STEP_UP_LOAD.OFF ) )
+            if ( ( m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.STANDBY ) &&
+                ( m_loader.UpLoadStep == Loader.STEP_UP_LOAD.STANDBY ) )
             {
                 m_userProgManager.MoniDebuggerEnable = true;
             }
             else if ( ( m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.DOWNLOAD_REFLECTION_WAIT ) &&
-                ( m_loader.UpLoadStep == Loader.STEP_UP_LOAD.OFF ) )
+                ( m_loader.UpLoadStep == Loader.STEP_UP_LOAD.STANDBY ) )
             {
                 m_userProgManager.MoniDebuggerEnable = true;
             }

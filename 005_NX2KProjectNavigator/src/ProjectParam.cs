@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using NX_Fit_Lib.Base;
 
 namespace NX2K_Project_Navigator
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 
 using System.Collections.Generic;
-using NX_Fit_Lib.XmlFile;
 using NX2K_Project_Navigator.Log;
 
 namespace NX2K_Project_Navigator

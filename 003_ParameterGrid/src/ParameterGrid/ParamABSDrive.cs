@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Core;
-using Ui;
+using fe;
 using Instructions;
 using Instructions.axis;
 using ParameterParts;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Core;
-using Ui;
+using fe;
 using Instructions;
 using Instructions.axis;
 using ParameterParts;
@@ -232,7 +232,7 @@ namespace ParameterGrid
              {
               DataGridViewComboBoxCell combo_cell = null;
               DataGridView dataGridView1 = null;
-              Ui.DataGridViewNVCell cell = null;
+              fe.DataGridViewNVCell cell = null;
               dataGridView1 = m_parameter_form_Axis.dataGridView1;
                      combo_cell = null;
 
@@ -240,7 +240,7 @@ namespace ParameterGrid
                       if (not_um == selected_item)
                       {
 
-               cell = new Ui.DataGridViewNVCell();
+               cell = new fe.DataGridViewNVCell();
                dataGridView1[1, row] = cell;
                dataGridView1[1, row].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                dataGridView1[1, row].Value = ParamPart.s_zero;

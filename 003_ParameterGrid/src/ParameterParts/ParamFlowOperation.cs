@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Ionic.Zip;
 
-using draol;
-using draol.SourceCode;
-using draol.utility;
 
-using flowchart_editor_handler;
 
 namespace ParameterParts
 {
@@ -28,10 +23,10 @@ namespace ParameterParts
     protected unsafe Instructions.other.FlowOperationInfo* m_original;
     protected string[] m_task_names;
 
-    protected static string s_flow_selection = flowchart_editor_handler.Module1.GetResourceString2("IDS_FLOW_OPE_TARGET");
-    protected static string s_operation_selection = flowchart_editor_handler.Module1.GetResourceString2("IDS_OPERATION_SELECTION");
-    protected static string s_start   = flowchart_editor_handler.Module1.GetResourceString2("IDS_START");
-    protected static string s_stop    = flowchart_editor_handler.Module1.GetResourceString2("IDS_STOP");
+    protected static string s_flow_selection = Module1.GetResourceString2("IDS_FLOW_OPE_TARGET");
+    protected static string s_operation_selection = Module1.GetResourceString2("IDS_OPERATION_SELECTION");
+    protected static string s_start   = Module1.GetResourceString2("IDS_START");
+    protected static string s_stop    = Module1.GetResourceString2("IDS_STOP");
 
     /// <summary>
     /// Clears m_clone after disposing so a second Dispose call does nothing.

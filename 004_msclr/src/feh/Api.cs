@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace feh
 {
-    public class Api
+    public partial class Api
     {
         /// <summary>
         /// Returns the file name without anything from its first dot onward.

@@ -1,4 +1,3 @@
-using NX2K_Project_Navigator.Util;
 
 namespace NX2K_Project_Navigator.BoardInformation
 {

@@ -2,10 +2,6 @@
 
 using System;
 using System.Windows.Forms;
-using NX_Fit_Lib.Util;
-using NX2K_Project_Navigator.Util;
-using NX2K_Project_Navigator.Forms;
-using NX2K_Project_Navigator.Tree;
 using NX2K_Project_Navigator.Doc;
 
 #endregion

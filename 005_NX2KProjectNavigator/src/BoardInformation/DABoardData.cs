@@ -1,6 +1,5 @@
 using System;
 
-using NX2K_Project_Navigator.Util;
 
 namespace NX2K_Project_Navigator.BoardInformation
 {

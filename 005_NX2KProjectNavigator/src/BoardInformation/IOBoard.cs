@@ -1,6 +1,5 @@
 using System;
 using NX_Fit_Lib.Data;
-using Utility;
 
 namespace NX2K_Project_Navigator.BoardInformation
 {
@@ -59,6 +58,7 @@ namespace NX2K_Project_Navigator.BoardInformation
         }
     }
 
+    [Serializable]
     public class IOPNPBoard : IOBoard
     {
         public IOPNPBoard()

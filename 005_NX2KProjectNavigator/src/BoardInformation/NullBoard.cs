@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NX_Fit_Lib.Data;
-using Utility;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace NX2K_Project_Navigator.BoardInformation

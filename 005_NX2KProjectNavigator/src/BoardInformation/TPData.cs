@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using NX2K_Project_Navigator.Dialog;
 
 namespace NX2K_Project_Navigator.BoardInformation
 {

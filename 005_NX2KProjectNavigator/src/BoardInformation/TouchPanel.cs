@@ -204,8 +204,8 @@ namespace NX2K_Project_Navigator.BoardInformation
 
 			//--- メーカ選択リスト作成 ---->>>>
 			// Memory Map folder ------->>>
-			string curDir = System.Reflection.Assembly.GetEntryAssembly().Location;
-			curDir = curDir.Substring(0, curDir.LastIndexOf("\\"));
+			string curDir = typeof(TouchPanel).Assembly.Location;
+			curDir = curDir.Substring(0, curDir.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 			m_memoryMapFolderPath = curDir + @"\Param\TouchPanelMemoryMap\";
 			// <<<------- Memory Map folder
 
@@ -217,7 +217,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                  {
                      //拡張子なしの取得(インチキだけど)
                      string csvstr = f.Replace(".csv","");
-                     int strStart = csvstr.LastIndexOf("\\") + 1;
+                     int strStart = csvstr.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
                      // strLen ends up one past the remaining length, and the -1 in Substring
                      // cancels it, so the text after the last backslash is taken exactly.
                      int strLen = csvstr.Length - strStart + 1;

@@ -1,4 +1,3 @@
-using NX2K_Project_Navigator.Dialog;
 
 namespace NX2K_Project_Navigator.BoardInformation
 {

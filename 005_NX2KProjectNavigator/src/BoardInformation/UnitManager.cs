@@ -354,7 +354,7 @@ namespace NX2K_Project_Navigator.BoardInformation
 
                         foreach (int memNum in checkTP.UserMemories.Keys)
                         {
-                            if (checkTP.UserMemories[memNum].Kind != USER_MEMORY_TYPE.SHARED)
+                            if (checkTP.UserMemories[memNum].Kind != TouchPanelMemory.MEMORY_KIND.SYSTEM_USE)
                             {
                                 memList.Add(new PrimaryElement(Msg.タッチパネル, Msg.メモリ名称, checkTP.UserMemories[memNum].Name, checkTP.UnitID, checkTP.TouchPanelID));
                             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using NX_Fit_Lib.Data;
-using Utility;
 
 namespace NX2K_Project_Navigator.BoardInformation
 {

@@ -417,7 +417,9 @@ namespace NX2K_Project_Navigator.Doc
             pictable.SpacingBefore = 5;
 
             // PDFに1セル目に画像セット
-            iTextSharp.text.Image sample = iTextSharp.text.Image.GetInstance(img, System.Drawing.Imaging.ImageFormat.Jpeg);
+            System.IO.MemoryStream jpeg = new System.IO.MemoryStream();
+            img.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+            iTextSharp.text.Image sample = iTextSharp.text.Image.GetInstance(jpeg.ToArray());
             PdfPCell piccell = new PdfPCell(sample);
             // The passed bitmap is disposed here, so the caller must not use it after this call.
             img.Dispose();

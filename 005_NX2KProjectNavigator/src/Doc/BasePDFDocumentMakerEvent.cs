@@ -54,13 +54,13 @@ namespace NX2K_Project_Navigator.Doc
             cb.SaveState();
             cb.SetFontAndSize(FontFactory.BaseFont, 10);
 
-            cb.SetRGBColorStroke(0, 0, 0);
+            cb.SetRgbColorStroke(0, 0, 0);
             // The rules sit 10 points outside the top and bottom margins, and the single Stroke
             // call below draws both paths.
             cb.MoveTo(document.Left, document.Top + 10);
             cb.LineTo(document.Right, document.Top + 10);
 
-            cb.SetRGBColorStroke(0, 0, 0);
+            cb.SetRgbColorStroke(0, 0, 0);
             cb.MoveTo(document.Left, document.Bottom - 10);
             cb.LineTo(document.Right, document.Bottom - 10);
 

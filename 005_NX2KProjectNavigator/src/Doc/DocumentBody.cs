@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using NX_Fit_Lib.Parts;
 using NX_Fit_Lib.Data;
 using System.Diagnostics;
 
@@ -1388,7 +1387,7 @@ namespace NX2K_Project_Navigator.Doc
       
       // PartsData is looked up by the step's PartsNo. The step's parameter display names come from
       // its ParamLibrary.
-      PartsData partsLib = PartsLibrary.Data[stepData.PartsNo];
+      PartsData partsLib = PartsLibrary.Data[(StepData.PARTS_NO)stepData.PartsNo];
       int suffixValueNo = 1;
       foreach (TypeBase paramData in stepData.Param)
       {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using NX2K_Project_Navigator.NavigationCommon.NX2000.FileIO;
 
 namespace NX2K_Project_Navigator.FileIO
 {

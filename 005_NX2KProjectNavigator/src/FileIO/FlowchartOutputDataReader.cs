@@ -4,7 +4,6 @@ using System.Linq;
 using NX2K_Project_Navigator.Doc;
 using NX_Fit_Lib.Data;
 using System.IO;
-using NX_Fit_Lib.Common;
 
 namespace NX2K_Project_Navigator.FileIO
 {

@@ -9,7 +9,6 @@ using System.Text;
 using System.Security.AccessControl;
 using System.Security.Permissions;
 using System.Collections.Generic;
-using CheckUsingFile;
     
 namespace NX2K_Project_Navigator.FileIO
 {
@@ -360,9 +359,9 @@ namespace NX2K_Project_Navigator.FileIO
             bool ret = true;
             //アーカイブ名を取得
             //アーカイブフォルダ内の作業フォルダ候補を取得
-            string archiveFileName = archivePath.Substring(archivePath.LastIndexOf("\\") + 1);
+            string archiveFileName = archivePath.Substring(archivePath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             archiveFileName = archiveFileName.Substring(0, archiveFileName.LastIndexOf("."));
-            string archivefolderPath = archivePath.Substring(0, archivePath.LastIndexOf("\\"));
+            string archivefolderPath = archivePath.Substring(0, archivePath.LastIndexOfAny(new char[] { '\\', '/' }));
             string[] workFolders = Directory.GetDirectories(archivefolderPath);
 
             for (int i = 0; i < workFolders.Length; i++)

@@ -132,7 +132,7 @@ namespace NX2K_Project_Navigator.Network
         /// <param name="retryCnt">リトライ回数</param>
         /// <returns>SUBCOM_STAT列挙体</returns>
         /// <remarks>送信なら1, 受信なら引数dataに受信データをセットして0を返す</remarks>
-        public int DataComm(DATA_SEL dataSel, DIR_SEL dirSel, double[] data, ref REQ_RECV reqSt, bool retry, int retryCnt)
+        public int DataComm(DATA_SEL dataSel, DIR_SEL dirSel, double[] data, ref REQ_RECV reqSt, bool retry = false, int retryCnt = 0)
         {
             // The link is started on demand when it is not connected, so callers need not connect
             // first.

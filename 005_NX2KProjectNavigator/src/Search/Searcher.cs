@@ -84,7 +84,7 @@ namespace NX2K_Project_Navigator.Search {
         string tempTpName = "";
         // Strips the folder and the 7-character ".output" extension, e.g. "C:\\p\\Main.output"
         // gives "Main".
-        string  name = fileName.Substring(fileName.LastIndexOf('\\') + 1, fileName.Length - (fileName.LastIndexOf('\\') + 1) - 7);
+        string  name = fileName.Substring(fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1, fileName.Length - (fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1) - 7);
 
         //各行
         while (!sr.EndOfStream) {
@@ -146,20 +146,14 @@ namespace NX2K_Project_Navigator.Search {
             switch ((NX_Fit_Lib.Data.StepData.PARTS_NO)partsNo) {
 
               //移行、補間、JUMP、CALL、終了、戻る、ﾎﾟｲﾝﾀ戻る、サブルーチン戻る
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_移行:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_補間:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_終了:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_戻る:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_JUMP:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_CALL:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_ﾎﾟｲﾝﾀ戻る:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_ｻﾌﾞﾙｰﾁﾝ戻る:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.END:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SUB:
                 continue;
 
               //A/D条件設定、A/D平均化処理開始、A/D平均化処理停止
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_A_D条件設定:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_A_D平均化処理開始:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_A_D平均化処理停止:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_AD_PRESET:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_AD_VAL:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.J_AD_VAL:
                 if (!target.Contains(SearchTarget.AD))
                   continue;
                 getValue(line, out tempChName);
@@ -168,11 +162,11 @@ namespace NX2K_Project_Navigator.Search {
                 continue;
 
               // D/A条件設定、D/A平均化処理開始、D/A平均化処理停止、D/A条件変更、D/A波形演算
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_D_A条件設定:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_D_A平均化処理開始:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_D_A平均化処理停止:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_D_A条件変更:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_D_A波形演算:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_DA:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SLOPE_DA:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SLOPE_STOP_DA:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_DA_VAL:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.J_DA_VAL:
                 if (!target.Contains(SearchTarget.DA))
                   continue;
                 getValue(line, out tempChName);
@@ -181,9 +175,9 @@ namespace NX2K_Project_Navigator.Search {
                 continue;
 
               // CNT設定、CNT計測開始、CNT計測停止
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_CNT設定:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_CNT計測開始:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_CNT計測停止:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_WRITE_CNT_VAL:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_CNT_VAL:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.J_CNT_VAL:
                 if (!target.Contains(SearchTarget.CNT))
                   continue;
                 getValue(line, out tempChName);
@@ -192,14 +186,14 @@ namespace NX2K_Project_Navigator.Search {
                 continue;
 
               // 通信開始、1文字送信、
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_通信開始:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_1文字送信:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_1文字受信:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_一定時間受信:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_文字列送信:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_文字列受信:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_指定文字受信:
-              case NX_Fit_Lib.Data.StepData.PARTS_NO.ﾛｰｶﾙ_通信停止:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SCI_SEND:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SCI_GET_DATA:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SCI_DATA_CLEAR:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SCI_GET_RECEIVE_COUNT:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.J_SCI_RECEIVE_COUNT:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.J_SCI_EMG:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.P_SCI_GET_EMG:
+              case NX_Fit_Lib.Data.StepData.PARTS_NO.J_SCI_CHECK_SENT:
                 if (!target.Contains(SearchTarget.SCI))
                   continue;
                 getValue(line, out tempChName);

@@ -39,7 +39,7 @@ namespace NX2K_Project_Navigator.Search {
         //z:に置いた場合file:///の後に表示されるせいで
         //ファイル名に/が入っているとnameが正しく表示されないので対策
         //任意でファイル指定してできた場合は大丈夫なはずなので対策しない
-        name = fileName.Substring(fileName.LastIndexOf('\\') + 1, fileName.Length - (fileName.LastIndexOf('\\') + 1) - 7);
+        name = fileName.Substring(fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1, fileName.Length - (fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1) - 7);
 
         while (!sr.EndOfStream) {
           string line = sr.ReadLine();

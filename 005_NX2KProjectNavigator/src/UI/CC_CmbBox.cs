@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NX2K_Project_Navigator.BoardInformation.NX2KLibrary;
 using System.Drawing;
 
 namespace NX2K_Project_Navigator.UI

@@ -1,5 +1,3 @@
-using Config = NX2K_Project_Navigator.Property.Settings;
-using NX2K_Project_Navigator.OpenProject;
 using System.Windows.Forms;
 
 using NX2K_Project_Navigator.Const;

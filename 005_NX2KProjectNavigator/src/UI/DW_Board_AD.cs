@@ -1,7 +1,7 @@
 using NX2K_Project_Navigator.BoardInformation;
 using System;
 using System.Windows.Forms;
-using NX2K_Project_Navigator.BoardInformation.NX2KLibrary;
+using static NX2K_Project_Navigator.NX2KLibrary;
 using System.Linq;
 
 namespace NX2K_Project_Navigator.UI

@@ -1,6 +1,6 @@
 using NX2K_Project_Navigator;
 using NX2K_Project_Navigator.BoardInformation;
-using NX2K_Project_Navigator.Graph;
+using Graph;
 using NX2K_Project_Navigator.Properties;
 using System;
 using System.Collections.Generic;

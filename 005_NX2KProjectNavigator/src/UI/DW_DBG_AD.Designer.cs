@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using NX2K_Project_Navigator.UI.Graph;
+using Graph;
 
 namespace NX2K_Project_Navigator.UI
 {

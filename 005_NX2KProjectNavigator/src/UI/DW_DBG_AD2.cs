@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using NX2K_Project_Navigator.BoardInformation;
-using NX2K_Project_Navigator.Graph;
+using Graph;
 
 namespace NX2K_Project_Navigator.UI
 {

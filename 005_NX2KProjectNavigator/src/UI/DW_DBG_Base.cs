@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using NX2K_Project_Navigator.BoardInformation;
-using PRJ;
 
 namespace NX2K_Project_Navigator.UI
 {

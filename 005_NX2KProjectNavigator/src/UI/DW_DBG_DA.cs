@@ -57,9 +57,9 @@ namespace NX2K_Project_Navigator.UI
         }
 
         //コントロール送信用データ
-        protected override CNs_CTRL_CMD.CtrlCommandEventArgs ControlCommandSetClick(object sender)
+        protected override CtrlCommandEventArgs ControlCommandSetClick(object sender)
         {
-            CNs_CTRL_CMD.CtrlCommandEventArgs cmd = new CNs_CTRL_CMD.CtrlCommandEventArgs(1);
+            CtrlCommandEventArgs cmd = new CtrlCommandEventArgs(1);
             cmd.BoardName = m_board.ToString();
             cmd.UnitID = m_board.UnitID;
             cmd.BoardID = m_board.BoardID;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using NX2K_Project_Navigator.BoardInformation;
-using NX2K_Project_Navigator.Property;
 
 namespace NX2K_Project_Navigator.UI
 {

@@ -200,7 +200,7 @@ namespace NX2K_Project_Navigator.UI
                 case "IO":
                     return NX_Fit_Lib.Data.BoardInfo.BOARD_Type.IO;
                 case "IO(PNP)":
-                    return NX_Fit_Lib.Data.BoardInfo.BOARD_Type.IO_PNP;
+                    return NX_Fit_Lib.Data.BoardInfo.BOARD_Type.IOPNP;
                 case "AD":
                     return NX_Fit_Lib.Data.BoardInfo.BOARD_Type.AD;
                 case "AD2":
@@ -212,7 +212,7 @@ namespace NX2K_Project_Navigator.UI
                 case "SCI":
                     return NX_Fit_Lib.Data.BoardInfo.BOARD_Type.SCI;
                 default:
-                    return NX_Fit_Lib.Data.BoardInfo.BOARD_Type.UnDef;
+                    return NX_Fit_Lib.Data.BoardInfo.BOARD_Type.NONE;
             }
         }
 
@@ -233,7 +233,7 @@ namespace NX2K_Project_Navigator.UI
                 case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.IO:
                     ret = new IOBoard();
                     break;
-                case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.IO_PNP:
+                case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.IOPNP:
                     ret = new IOPNPBoard();
                     break;
                 case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.AD:

@@ -712,7 +712,7 @@ namespace NX2K_Project_Navigator.UI
 
         private void textBoxPort_KeyPress(object sender, KeyPressEventArgs e)
         {
-            NX2K_Project_Navigator.CC_TxtBox_Number.CC_TxtBox_Number updown_sender = (NX2K_Project_Navigator.CC_TxtBox_Number.CC_TxtBox_Number)sender;
+            NX2K_Project_Navigator.UI.CC_TxtBox_Number updown_sender = (NX2K_Project_Navigator.UI.CC_TxtBox_Number)sender;
             if (updown_sender.Text != null)
             {
                 // The port box takes at most 5 characters. Backspace (8) is still let through at
@@ -954,7 +954,7 @@ namespace NX2K_Project_Navigator.UI
                         cC_TP_TxtBox_IP1.Text = string.Empty;
                         return;
                     }
-                    if (((NX2K_Project_Navigator.CC_TP_TxtBox.CC_TP_TxtBox)sender).Text.Length == cC_TP_TxtBox_IP1.MaxLength)
+                    if (((NX2K_Project_Navigator.UI.CC_TP_TxtBox)sender).Text.Length == cC_TP_TxtBox_IP1.MaxLength)
                     {
                         this.ActiveControl = this.cC_TP_TxtBox_IP2;
                         return;
@@ -967,7 +967,7 @@ namespace NX2K_Project_Navigator.UI
                         cC_TP_TxtBox_IP2.Text = string.Empty;
                         return;
                     }
-                    if (((NX2K_Project_Navigator.CC_TP_TxtBox.CC_TP_TxtBox)sender).Text.Length == cC_TP_TxtBox_IP1.MaxLength)
+                    if (((NX2K_Project_Navigator.UI.CC_TP_TxtBox)sender).Text.Length == cC_TP_TxtBox_IP1.MaxLength)
                     {
                         this.ActiveControl = this.cC_TP_TxtBox_IP3;
                         return;
@@ -980,7 +980,7 @@ namespace NX2K_Project_Navigator.UI
                         cC_TP_TxtBox_IP3.Text = string.Empty;
                         return;
                     }
-                    if (((NX2K_Project_Navigator.CC_TP_TxtBox.CC_TP_TxtBox)sender).Text.Length == cC_TP_TxtBox_IP1.MaxLength)
+                    if (((NX2K_Project_Navigator.UI.CC_TP_TxtBox)sender).Text.Length == cC_TP_TxtBox_IP1.MaxLength)
                     {
                         this.ActiveControl = this.cC_TP_TxtBox_IP4;
                         return;
@@ -993,7 +993,7 @@ namespace NX2K_Project_Navigator.UI
                         cC_TP_TxtBox_IP4.Text = string.Empty;
                         return;
                     }
-                    if (((NX2K_Project_Navigator.CC_TP_TxtBox.CC_TP_TxtBox)sender).Text.Length == cC_TP_TxtBox_IP1.MaxLength)
+                    if (((NX2K_Project_Navigator.UI.CC_TP_TxtBox)sender).Text.Length == cC_TP_TxtBox_IP1.MaxLength)
                     {
                         this.ActiveControl = this.txtComment;
                         return;

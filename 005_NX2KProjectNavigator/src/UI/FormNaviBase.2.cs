@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO.Ports;
-using NX2K_Project_Navigator.Common;
 
 using NX_Fit_Lib;
 using NX2K_Project_Navigator.BoardInformation;
@@ -44,9 +43,9 @@ namespace NX2K_Project_Navigator.UI
                             m_childForm.Close();
                             m_childForm = null;
 
-                            // When hb reports true the saved progress is restored; otherwise the
+                            // When evh_IsPrjOpen reports true the saved progress is restored; otherwise the
                             // wizard starts a new project.
-                            if (hb.Invoke())
+                            if (evh_IsPrjOpen.Invoke())
                             {
                                 LoadProgress();
                             }
@@ -83,10 +82,10 @@ namespace NX2K_Project_Navigator.UI
                         }
                         else if (((UI.FormNaviProjectNewOpen)m_childForm).Result == 2)
                         {
-                            // hc is raised before hb is checked for an existing project.
-                            if (hc != null) { hc(this, EventArgs.Empty); }
+                            // evh_OpenPrj is raised before evh_IsPrjOpen is checked for an existing project.
+                            if (evh_OpenPrj != null) { evh_OpenPrj(this, EventArgs.Empty); }
 
-                            if (hb())
+                            if (evh_IsPrjOpen())
                             {
                                 LoadProgress();
                             }
@@ -300,9 +299,9 @@ namespace NX2K_Project_Navigator.UI
                         }
                         else
                         {
-                            // Back from the layout method page goes to the folder page when hb is
+                            // Back from the layout method page goes to the folder page when evh_IsPrjOpen is
                             // false, and to the start page when it is true.
-                            if (!hb.Invoke())
+                            if (!evh_IsPrjOpen.Invoke())
                             {
                                 m_naviPrgData.ProgressStatus = NaviProgressData.PROGRESS_STATUS.PRJ_SAVE_FOLDER;
                             }

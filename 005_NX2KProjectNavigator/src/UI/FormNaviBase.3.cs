@@ -2,12 +2,9 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using ExpressionConverterLib;
-using NX_Fit_Common;
 using WeifenLuo.WinFormsUI.Docking;
 using Ionic.Zip;
 using iTextSharp.text;
-using NX_Fit_02_04a.Utility;
 
 namespace NX2K_Project_Navigator.UI
 {
@@ -790,7 +787,7 @@ namespace NX2K_Project_Navigator.UI
                         else
                         {
                             // 次が使用ありの軸が存在するかを探す
-                            aret = NextCh(4);
+                            bool aret = NextCh(4);
                             // Another channel left to set up starts again at its use/unused
                             // question. When none is left, the wizard returns to standby and board
                             // selection.

@@ -309,9 +309,9 @@ namespace NX2K_Project_Navigator.UI
 
         private void ConnectUnit()
         {
-            if (this.gs != null)
+            if (this.evh_Connect != null)
             {
-                this.gs();
+                this.evh_Connect();
             }
         }
 
@@ -449,15 +449,15 @@ namespace NX2K_Project_Navigator.UI
 
         private void DisconnectUnit()
         {
-            if (this.gt != null)
+            if (this.evh_Disconnect != null)
             {
-                this.gt();
+                this.evh_Disconnect();
             }
         }
 
         private bool GetBoardDataEnable()
         {
-            return ((this.gu != null) && this.gu());
+            return ((this.evh_GetBoardDataEnable != null) && this.evh_GetBoardDataEnable());
         }
 
         /// <summary>
@@ -468,9 +468,9 @@ namespace NX2K_Project_Navigator.UI
         private ExtensionBoard[][] GetBoardData()
         {
             ExtensionBoard[][] extBoard = null;
-            if (this.gv != null)
+            if (this.evh_GetBoardData != null)
             {
-                NX_Fit_Lib.Data.UnitInfo[] infoArray = this.gv();
+                NX_Fit_Lib.Data.UnitInfo[] infoArray = this.evh_GetBoardData();
                 extBoard = new ExtensionBoard[infoArray.Length][];
                 for (int j = 0; j < infoArray.Length; j++)
                 {

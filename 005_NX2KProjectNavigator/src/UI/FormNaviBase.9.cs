@@ -78,9 +78,9 @@ namespace NX2K_Project_Navigator.UI
         private void SaveProgress()
         {
             // When no save handler is attached, progress is never saved, and nothing reports this.
-            if (gz != null)
+            if (evh_SaveProgress != null)
             {
-                gz(m_naviPrgData);
+                evh_SaveProgress(m_naviPrgData);
             }
         }
 
@@ -89,12 +89,12 @@ namespace NX2K_Project_Navigator.UI
         /// </summary>
         private void LoadProgress()
         {
-            if (ha != null)
+            if (evh_LoadProgress != null)
             {
                 // The out parameter replaces m_naviPrgData whether or not the load succeeds. On
                 // failure only the main status is reset, so the rest of the object must not be
                 // null when it comes back.
-                if (ha(out m_naviPrgData))
+                if (evh_LoadProgress(out m_naviPrgData))
                 {
                     //進捗が次のステータスに進めるか判定する
                     InitProgress();
@@ -454,11 +454,11 @@ namespace NX2K_Project_Navigator.UI
                 SaveProgress();
 
                 // 画面が閉じたイベント発生
-                if (hd != null)
+                if (evh_SavePrj != null)
                 {
                     // The closed event is raised only after the project has been created and
                     // progress has been saved, so handlers see the saved state.
-                    hd(this, EventArgs.Empty);
+                    evh_SavePrj(this, EventArgs.Empty);
                 }
             }
 
@@ -472,13 +472,13 @@ namespace NX2K_Project_Navigator.UI
         private void CreatePrj()
         {
             // プロジェクト作成
-            if (gw != null)
+            if (evh_CreateProject != null)
             {
-                // A new project is created only when hb is attached and returns false. If hb is
+                // A new project is created only when evh_IsPrjOpen is attached and returns false. If evh_IsPrjOpen is
                 // missing, no project is created, but the boards are still registered.
-                if (hb != null && !hb())
+                if (evh_IsPrjOpen != null && !evh_IsPrjOpen())
                 {
-                    gw(this, new createNewProjectEventArgs(m_naviPrgData.PrjName,
+                    evh_CreateProject(this, new createNewProjectEventArgs(m_naviPrgData.PrjName,
                                                               m_naviPrgData.ProjectSavePath,
                                                               m_naviPrgData.PrjSaveProtect,
                                                               m_naviPrgData.PrjSaveProtectPass));
@@ -496,11 +496,11 @@ namespace NX2K_Project_Navigator.UI
                             if (m_naviPrgData.ExtBoard[i][j] != null)
                             {
                                 // ボード情報登録処理
-                                if (gx != null)
+                                if (evh_SaveBoardConf != null)
                                 {
                                     // Boards are registered in unit order and then board order,
-                                    // and only when gx is attached.
-                                    gx(m_naviPrgData.ExtBoard[i][j]);
+                                    // and only when evh_SaveBoardConf is attached.
+                                    evh_SaveBoardConf(m_naviPrgData.ExtBoard[i][j]);
                                 }
                             }
                         }
@@ -510,9 +510,9 @@ namespace NX2K_Project_Navigator.UI
                 // X2システム定義情報が変更されている場合は、変更フラグを立てる
                 if (m_naviPrgData_Init.CheckDiff(m_naviPrgData))
                 {
-                    if (gy != null)
+                    if (evh_DataChange != null)
                     {
-                        gy();
+                        evh_DataChange();
                     }
                 }
             }

@@ -3,9 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 using Microsoft.Win32;
-using NX2K_Project_Navigator.Control;
-using NX2K_Project_Navigator.Comm;
-using NX2K_Fit.Comm;
 
 
 namespace NX2K_Project_Navigator.UI

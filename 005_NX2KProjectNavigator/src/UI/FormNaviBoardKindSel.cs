@@ -23,10 +23,10 @@ namespace NX2K_Project_Navigator.UI
         public FormNaviBoardKindSel(int unitID,int boardID,int kind)
         {
             InitializeComponent();
-            // kind is 1-based: with nine items, 1 to 9 select indexes 0 to 8, and any other value
-            // selects the first item.
-            if (1 <= kind && kind < comboBox_kind.Items.Count + 1)
-                comboBox_kind.SelectedIndex = kind - 1;
+            // kind is the BOARD_KIND value: with nine items, 0 to 8 select indexes 0 to 8, and any
+            // other value selects the first item.
+            if (0 <= kind && kind < comboBox_kind.Items.Count)
+                comboBox_kind.SelectedIndex = kind;
             else
                 comboBox_kind.SelectedIndex = 0;
             //message
@@ -38,8 +38,8 @@ namespace NX2K_Project_Navigator.UI
 
         private void button_ok_Click(object sender, EventArgs e)
         {
-            // Converts back to the 1-based kind.
-            m_boardKindSel = comboBox_kind.SelectedIndex + 1;
+            // The item index is the BOARD_KIND value.
+            m_boardKindSel = comboBox_kind.SelectedIndex;
             m_result = 1;
         }
 

@@ -9,7 +9,7 @@ namespace NX2K_Project_Navigator.UI
     {
       internal const string ユニットID__拡張ボードID__前 = "ユニットID";
       internal const string ユニットID__拡張ボードID__中 = "\u3000拡張ボードID";
-      internal const string ユニットID__拡張ボードID__後 = Cmn.FormSCIBoardInfo8.ユニットID__拡張ボードID__後;
+      internal const string ユニットID__拡張ボードID__後 = "";
     }
 
     private string m_startCode;

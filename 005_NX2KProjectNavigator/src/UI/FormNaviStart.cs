@@ -3,10 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using NX_Fit_Lib;
-using NX_Fit_Lib.Process.Integrate.Project;
-using NX_Fit_Lib.UI.Dialog;
-using NX_Fit_Lib.Process.Device.Integrate;
-using NX_Fit_Lib.Util;
 using NX2K_Project_Navigator.UI;
 
 namespace NX2K_Project_Navigator.UI {

@@ -105,7 +105,7 @@ namespace NX2K_Project_Navigator.UI
             SetWaitTimer.Enabled = false;
             // The timer is switched off first and turned back on while the step is unfinished, so
             // polling repeats with no limit on attempts.
-            if (m_pm.StepSetVar == ProjectManager.eStepSetMac.e_SetEnd)
+            if (m_pm.StepSetVar == Loader.STEP_SET_VAR.STANDBY)
             {
                 btnSet.Enabled = true;
                 btnGet.Enabled = true;
@@ -140,7 +140,7 @@ namespace NX2K_Project_Navigator.UI
         private void GetWaitTimer_Tick(object sender, EventArgs e)
         {
             GetWaitTimer.Enabled = false;
-            if (m_pm.StepGetMAC == ProjectManager.eStepGetMac.e_End)
+            if (m_pm.StepGetMAC == Loader.STEP_GET_VAR.STANDBY)
             {
                 btnSet.Enabled = true;
                 btnGet.Enabled = true;

@@ -78,7 +78,7 @@ namespace NX2K_Project_Navigator.UI
             string strBoard = bi.BoardType.ToString() + Msg.ボード;
 
             // Empty slots show "--" with no version.
-            if (bi.BoardType != BoardInfo.BOARD_Type.None)
+            if (bi.BoardType != BoardInfo.BOARD_Type.NONE)
             {
                 temp = temp.Insert(3, ".");
                 temp = temp.Insert(2, ".");

@@ -1,4 +1,4 @@
-using Evberen.Utility;
+using FormInquireStartup = fe.FormInquireStartup;
 using NX2K_Project_Navigator.Const;
 using NX2K_Project_Navigator.Search;
 using System;
@@ -1246,7 +1246,7 @@ namespace NX2K_Project_Navigator.UI
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel.Skin = dockPanelSkin1;
+            this.dockPanel.Theme = new PlainDockTheme.PlainTheme(dockPanelSkin1);
             // 
             // FinWaitTimer
             // 
@@ -1496,7 +1496,7 @@ namespace NX2K_Project_Navigator.UI
                     , new EventHandler(Show_FlowChartEditor_Merge));
 
                 NX_Fit_Lib.Log.Logger.LogFileWrite("ドッキングウィンドウのスキン変更");
-                dockPanel.Skin = new DW_Skin();
+                ((PlainDockTheme.PlainTheme)dockPanel.Theme).Skin = new DW_Skin();
                 this.dockPanel.ShowDocumentIcon = true;
 
                 NX_Fit_Lib.Log.Logger.LogFileWrite("UIの初期化");
@@ -1681,7 +1681,7 @@ namespace NX2K_Project_Navigator.UI
         {
             bool retFlag = false;
             NX_Fit_Lib.Log.Logger.LogFileWrite("終了処理前にFCエディタを終了させプロジェクトの保存確認をする");
-            if (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
+            if (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
             {
                 if (PROJECT_MODIFIED.MODIFIED == m_isModifiedProjectFlag)
                 {
@@ -2144,19 +2144,19 @@ namespace NX2K_Project_Navigator.UI
             dockPanel.DockLeftPortion   = (double)(new DW_InitSetting().Width) / (double)dockPanel.Width;
             dockPanel.DockBottomPortion =  (double)(new DW_Console().Height) / (double)dockPanel.Height;
             dockPanel.DockRightPortion  = (double)(new DW_Navigating().Width) / (double)dockPanel.Width;
-            DockPane pane = dockPanel.DockPaneFactory.CreateDockPane(
+            DockPane pane = dockPanel.Theme.Extender.DockPaneFactory.CreateDockPane(
                             (IDockContent)m_InitSetting, DockState.DockLeft, true);
             m_InitSetting.Show();
 
             m_MonitorDebugger.Show(pane, DockAlignment.Bottom, 0.5);
 
-            dockPanel.DockPaneFactory.CreateDockPane(
+            dockPanel.Theme.Extender.DockPaneFactory.CreateDockPane(
                  m_Navigating, 
                  DockState.DockRight, 
                  true);
             m_Navigating.Show();
 
-            dockPanel.DockPaneFactory.CreateDockPane(
+            dockPanel.Theme.Extender.DockPaneFactory.CreateDockPane(
                  m_Console,
                  DockState.DockBottom,
                  true);
@@ -2539,7 +2539,7 @@ namespace NX2K_Project_Navigator.UI
             {
                 // The startup prompt is shown only while there is no unit connection, meaning the
                 // monitor debugger is in INIT.
-                if (MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
+                if (MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
                 {
                     m_startupAsk = false;
                 }
@@ -2695,7 +2695,7 @@ namespace NX2K_Project_Navigator.UI
             }
             else if (tsb == tsbFlowChartEditor)
             {
-                if (MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
+                if (MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
                 {
                     m_startupAsk = false;
                 }
@@ -3192,7 +3192,7 @@ namespace NX2K_Project_Navigator.UI
                     {
                         showSelectNetwork(false);
                     }
-                    else if (m_formNaviBase.ProgressStatus == FormNaviBase.PROGRESS_STATUS.WAITING)       //プロジェクトが開いていないときはフォームナビなし
+                    else if (m_formNaviBase.ProgressStatus == NaviProgressData.PROGRESS_STATUS.STANDBY)       //プロジェクトが開いていないときはフォームナビなし
                     {
                         showSelectNetwork(false);
                     }
@@ -3301,31 +3301,31 @@ namespace NX2K_Project_Navigator.UI
                     {
                         switch (realBrd.BoardType)
                         {
-                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.AD_BOARD:
+                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.AD:
                                 updatedBrd = new NX2K_Project_Navigator.BoardInformation.ADBoard();
                                 break;
-                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.AD2_BOARD:
+                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.AD2:
                                 updatedBrd = new NX2K_Project_Navigator.BoardInformation.AD2Board();
                                 break;
-                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.COUNTER:
+                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.CNT:
                                 updatedBrd = new NX2K_Project_Navigator.BoardInformation.CounterBoard();
                                 break;
-                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.DA_BOARD:
+                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.DA:
                                 updatedBrd = new NX2K_Project_Navigator.BoardInformation.DABoard();
                                 break;
-                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.IO_BOARD:
+                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.IO:
                                 updatedBrd = new NX2K_Project_Navigator.BoardInformation.IOBoard();
                                 break;
-                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.IO_PNP_BOARD:
+                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.IOPNP:
                                 updatedBrd = new NX2K_Project_Navigator.BoardInformation.IOPNPBoard();
                                 break;
-                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.P1_BOARD:
+                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.P1:
                                 updatedBrd = new NX2K_Project_Navigator.BoardInformation.P1Board();
                                 break;
-                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.P4_BOARD:
+                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.P4:
                                 updatedBrd = new NX2K_Project_Navigator.BoardInformation.P4Board();
                                 break;
-                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.SCI_BOARD:
+                            case NX_Fit_Lib.Data.BoardInfo.BOARD_Type.SCI:
                                 updatedBrd = new NX2K_Project_Navigator.BoardInformation.SCIBoard();
                                 break;
                             default:
@@ -3669,7 +3669,7 @@ namespace NX2K_Project_Navigator.UI
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Form form;
-            if (MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
+            if (MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
             {
                 form = new Frm_VersionInfo(m_projectManager.UnitInfo_Real);
             }
@@ -3710,7 +3710,7 @@ namespace NX2K_Project_Navigator.UI
                 {
                     ShowSelectNetworkTimer.Enabled = true;
                 }
-                else if (m_formNaviBase.ProgressStatus == FormNaviBase.PROGRESS_STATUS.WAITING)       //プロジェクトが開いていないときはフォームナビなし
+                else if (m_formNaviBase.ProgressStatus == NaviProgressData.PROGRESS_STATUS.STANDBY)       //プロジェクトが開いていないときはフォームナビなし
                 {
                     ShowSelectNetworkTimer.Enabled = true;
                 }
@@ -3948,13 +3948,13 @@ namespace NX2K_Project_Navigator.UI
         /// </summary>
         private void Interlock()
         {
-            if ((MonitorDebugger.STATE.INIT == m_projectManager.MoniDebuggerState)
+            if ((MonitorDebugger.STATE.STANDBY == m_projectManager.MoniDebuggerState)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (false == m_projectManager.DownLoadState)
              && (false == m_projectManager.UpLoadState)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.newToolStripButton.Enabled = true;
                 this.newToolStripMenuItem.Enabled = true;
@@ -3965,13 +3965,13 @@ namespace NX2K_Project_Navigator.UI
                 this.newToolStripMenuItem.Enabled = false;
             }
 
-            if ((MonitorDebugger.STATE.INIT == m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY == m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (false == m_projectManager.DownLoadState)
              && (false == m_projectManager.UpLoadState)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.openToolStripButton.Enabled = true;
                 this.openToolStripMenuItem.Enabled = true;
@@ -3982,14 +3982,14 @@ namespace NX2K_Project_Navigator.UI
                 this.openToolStripMenuItem.Enabled = false;
             }
 
-            if ((MonitorDebugger.STATE.INIT == m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY == m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (false == m_projectManager.DownLoadState)
              && (false == m_projectManager.UpLoadState)
              && (false == string.Empty.Equals(m_projectManager.PrjPath))
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.saveToolStripButton.Enabled = true;
                 this.saveToolStripMenuItem.Enabled = true;
@@ -3999,14 +3999,14 @@ namespace NX2K_Project_Navigator.UI
                 this.saveToolStripButton.Enabled = false;
                 this.saveToolStripMenuItem.Enabled = false;
             }
-            if ((MonitorDebugger.STATE.INIT == m_projectManager.MoniDebuggerState)
-                && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY == m_projectManager.MoniDebuggerState)
+                && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
                 && (false == m_projectManager.DownLoadState)
                 && (false == m_projectManager.UpLoadState)
                 && (false == string.Empty.Equals(m_projectManager.PrjPath))
                 && (false == m_formClosingFlag)
-                && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-                && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+                && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+                && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.saveAsToolStripMenuItem.Enabled = true;
             }
@@ -4014,14 +4014,14 @@ namespace NX2K_Project_Navigator.UI
             {
                 this.saveAsToolStripMenuItem.Enabled = false;
             }
-            if ((MonitorDebugger.STATE.INIT == m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY == m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (false == m_projectManager.DownLoadState)
              && (false == m_projectManager.UpLoadState)
              && (false == string.Empty.Equals(m_projectManager.PrjPath))
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 protectToolStripMenuItem.Enabled = true;
             }
@@ -4031,7 +4031,7 @@ namespace NX2K_Project_Navigator.UI
             }
 
             if ((false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep))
             {
                 this.exitToolStripMenuItem.Enabled = true;
             }
@@ -4042,8 +4042,8 @@ namespace NX2K_Project_Navigator.UI
 
             if ((false == string.Empty.Equals(m_projectManager.PrjPath))
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.tsbUserTimerEdit.Enabled = true;
                 this.tsmiWinUserTimer.Enabled = true;
@@ -4056,8 +4056,8 @@ namespace NX2K_Project_Navigator.UI
 
             if ((false == string.Empty.Equals(m_projectManager.PrjPath))
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.tsbUserMemoryEdit.Enabled = true;
                 this.tsmiWinUserMemory.Enabled = true;
@@ -4077,16 +4077,16 @@ namespace NX2K_Project_Navigator.UI
             }
             
             //フローチャートエディタは編集ができるよう、接続中でも使えるようにしておく
-            if ((m_projectManager.MoniDebuggerState == MonitorDebugger.STATE.INIT)
+            if ((m_projectManager.MoniDebuggerState == MonitorDebugger.STATE.STANDBY)
              || (m_projectManager.MoniDebuggerState == MonitorDebugger.STATE.DEBUGGER))
             {
-                if ((ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+                if ((ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
                 && (false == m_projectManager.DownLoadState)
                 && (false == m_projectManager.UpLoadState)
                 && (false == string.Empty.Equals(m_projectManager.PrjPath))
                 && (false == m_formClosingFlag)
-                && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-                && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+                && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+                && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
                 {
                     this.tsbFlowChartEditor.Enabled = true;
                     this.tsmiWinflowChartEditer.Enabled = true;
@@ -4103,16 +4103,16 @@ namespace NX2K_Project_Navigator.UI
                 this.tsmiWinflowChartEditer.Enabled = false;
             }
 
-            if ((m_projectManager.MoniDebuggerState == MonitorDebugger.STATE.INIT)
+            if ((m_projectManager.MoniDebuggerState == MonitorDebugger.STATE.STANDBY)
              || (m_projectManager.MoniDebuggerState == MonitorDebugger.STATE.MONITOR))
             {
-                if ((ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+                if ((ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
                 && (false == m_projectManager.DownLoadState)
                 && (false == m_projectManager.UpLoadState)
                 && (false == string.Empty.Equals(m_projectManager.PrjPath))
                 && (false == m_formClosingFlag)
-                && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-                && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+                && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+                && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
                 {
                     this.tsbCompile.Enabled = true;
                     this.tsmiCompile.Enabled = true;
@@ -4129,11 +4129,11 @@ namespace NX2K_Project_Navigator.UI
                 this.tsmiCompile.Enabled = false;
             }
 
-            if ((MonitorDebugger.STATE.INIT == m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY == m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.tsbConnectNx2k.Enabled = true;
                 this.ConnectNx2kToolStripMenuItem.Enabled = true;
@@ -4145,14 +4145,14 @@ namespace NX2K_Project_Navigator.UI
             }
 
             // Reading board data needs a connection in monitor mode only, not debugger mode.
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
              && (MonitorDebugger.STATE.MONITOR == m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (false == m_projectManager.DownLoadState)
              && (false == m_projectManager.UpLoadState)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.tsbGetBoardData.Enabled = true;
                 this.tsmiGetBoardData.Enabled = true;
@@ -4162,11 +4162,11 @@ namespace NX2K_Project_Navigator.UI
                 this.tsbGetBoardData.Enabled = false;
                 this.tsmiGetBoardData.Enabled = false; ;
             }
-            if ((MonitorDebugger.STATE.INIT == m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY == m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.tsbNetConf.Enabled = true;
                 this.tsmiNetConf.Enabled = true;
@@ -4177,8 +4177,8 @@ namespace NX2K_Project_Navigator.UI
                 this.tsmiNetConf.Enabled = false;
             }
 
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (MonitorDebugger.STATE.START_READY != m_projectManager.MoniDebuggerState)
              && (MonitorDebugger.STATE.END_READY != m_projectManager.MoniDebuggerState)
              && (false == m_projectManager.DownLoadState)
@@ -4192,8 +4192,8 @@ namespace NX2K_Project_Navigator.UI
                  || (NX2kConst.NX2K_TASK_STATE.BREAK_CMP == m_projectManager.NX2kTaskState))
                 {
                     if ((false == m_formClosingFlag)
-                     && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-                     && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+                     && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+                     && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
                     {
                         this.tsbDownload.Enabled = true;
                         this.tsmiDownload.Enabled = true;
@@ -4216,7 +4216,7 @@ namespace NX2K_Project_Navigator.UI
                 this.tsmiDownload.Enabled = false;
             }
 
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
              && (true == m_projectManager.DownLoadState)
              && (false == m_projectManager.UpLoadState))
             {
@@ -4229,8 +4229,8 @@ namespace NX2K_Project_Navigator.UI
                 this.DownloadStopToolStripMenuItem.Enabled = false;
             }
 
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (MonitorDebugger.STATE.START_READY != m_projectManager.MoniDebuggerState)
              && (MonitorDebugger.STATE.END_READY != m_projectManager.MoniDebuggerState)
              && (false == m_projectManager.DownLoadState)
@@ -4241,8 +4241,8 @@ namespace NX2K_Project_Navigator.UI
                  || (NX2kConst.NX2K_TASK_STATE.BREAK_CMP == m_projectManager.NX2kTaskState))
                 {
                     if ((false == m_formClosingFlag)
-                     && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-                     && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+                     && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+                     && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
                     {
                         this.tsbUpload.Enabled = true;
                     }
@@ -4260,14 +4260,14 @@ namespace NX2K_Project_Navigator.UI
             {
                 this.tsbUpload.Enabled = false;
             }
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (MonitorDebugger.STATE.END_READY != m_projectManager.MoniDebuggerState)
              && (false == m_projectManager.DownLoadState)
              && (false == m_projectManager.UpLoadState)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.tsbDisconnectNx2k.Enabled = true;
                 this.DisconnectNx2kToolStripMenuItem.Enabled = true;
@@ -4278,8 +4278,8 @@ namespace NX2K_Project_Navigator.UI
                 this.DisconnectNx2kToolStripMenuItem.Enabled = false;
             }
 
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (MonitorDebugger.STATE.START_READY != m_projectManager.MoniDebuggerState)
              && (MonitorDebugger.STATE.END_READY != m_projectManager.MoniDebuggerState)
              && (false == m_projectManager.DownLoadState)
@@ -4289,8 +4289,8 @@ namespace NX2K_Project_Navigator.UI
                  || (NX2kConst.NX2K_RUN_STATE.DL_WAIT == m_projectManager.NX2kRunState[0]))
                 {
                     if ((false == m_formClosingFlag)
-                     && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-                     && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+                     && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+                     && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
                     {
                         this.tsbDebugRun.Enabled = true;
                         this.tsmiDebugRun.Enabled = true;
@@ -4312,8 +4312,8 @@ namespace NX2K_Project_Navigator.UI
                 this.tsbDebugRun.Enabled = false;
                 this.tsmiDebugRun.Enabled = false;
             }
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (MonitorDebugger.STATE.START_READY != m_projectManager.MoniDebuggerState)
              && (MonitorDebugger.STATE.END_READY != m_projectManager.MoniDebuggerState)
              && (MonitorDebugger.STATE.DEBUGGER == m_projectManager.MoniDebuggerState)
@@ -4321,8 +4321,8 @@ namespace NX2K_Project_Navigator.UI
              && (false == m_projectManager.UpLoadState)
              && (NX2kConst.NX2K_TASK_STATE.BREAK_CMP == m_projectManager.NX2kTaskState)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.tsbDebugStepRun.Enabled = true;
                 this.tsmiDebugStepRun.Enabled = true;
@@ -4333,15 +4333,15 @@ namespace NX2K_Project_Navigator.UI
                 this.tsmiDebugStepRun.Enabled = false;
             }
             // Pause needs the unit running and not already at a break.
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (MonitorDebugger.STATE.START_READY != m_projectManager.MoniDebuggerState)
              && (MonitorDebugger.STATE.END_READY != m_projectManager.MoniDebuggerState)
              && (NX2kConst.NX2K_RUN_STATE.RUN == m_projectManager.NX2kRunState[0])
              && (NX2kConst.NX2K_TASK_STATE.BREAK_CMP != m_projectManager.NX2kTaskState)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.tsbDebugPause.Enabled = true;
                 this.tsmiDebugStop.Enabled = true;
@@ -4351,8 +4351,8 @@ namespace NX2K_Project_Navigator.UI
                 this.tsbDebugPause.Enabled = false;
                 this.tsmiDebugStop.Enabled = false;
             }
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (MonitorDebugger.STATE.START_READY != m_projectManager.MoniDebuggerState)
              && (MonitorDebugger.STATE.END_READY != m_projectManager.MoniDebuggerState)
              && (false == m_projectManager.DownLoadState)
@@ -4363,8 +4363,8 @@ namespace NX2K_Project_Navigator.UI
                  || (NX2kConst.NX2K_RUN_STATE.ERROR == m_projectManager.NX2kRunState[0]))
                 {
                     if ((false == m_formClosingFlag)
-                     && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-                     && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+                     && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+                     && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
                     {
                         this.SysResetToolStripButton.Enabled = true;
                         this.tsmiSysReset.Enabled = true;
@@ -4386,11 +4386,11 @@ namespace NX2K_Project_Navigator.UI
                 this.SysResetToolStripButton.Enabled = false;
                 this.tsmiSysReset.Enabled = false;
             }
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.m_MonitorDebugger.gbBoardInternalCondition.Enabled = true;
             }
@@ -4398,12 +4398,12 @@ namespace NX2K_Project_Navigator.UI
             {
                 this.m_MonitorDebugger.gbBoardInternalCondition.Enabled = false;
             }
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (MonitorDebugger.STATE.DEBUGGER == m_projectManager.MoniDebuggerState)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.m_MonitorDebugger.tsbUserTimer.Enabled = true;
                 this.m_MonitorDebugger.tsbTaskInfo.Enabled = true;
@@ -4413,13 +4413,13 @@ namespace NX2K_Project_Navigator.UI
                 this.m_MonitorDebugger.tsbUserTimer.Enabled = false;
                 this.m_MonitorDebugger.tsbTaskInfo.Enabled = false;
             }
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && ((MonitorDebugger.STATE.DEBUGGER == m_projectManager.MoniDebuggerState)
              || (MonitorDebugger.STATE.MONITOR == m_projectManager.MoniDebuggerState))
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.m_MonitorDebugger.tsbUserMemory.Enabled = true;
                 this.m_MonitorDebugger.tsbUserStringMemory.Enabled = true;
@@ -4431,8 +4431,8 @@ namespace NX2K_Project_Navigator.UI
             }
             if ((false == string.Empty.Equals(m_projectManager.PrjPath))
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.m_InitSetting.Enabled = true;
             }
@@ -4442,8 +4442,8 @@ namespace NX2K_Project_Navigator.UI
             }
             if ((false == string.Empty.Equals(m_projectManager.PrjPath))
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState))
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState))
             {
                 this.tsbCreateDoc.Enabled = true;
                 this.tsmiCreateDoc.Enabled = true;
@@ -4453,11 +4453,11 @@ namespace NX2K_Project_Navigator.UI
                 this.tsbCreateDoc.Enabled = false;
                 this.tsmiCreateDoc.Enabled = false;
             }
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (MonitorDebugger.STATE.START_READY != m_projectManager.MoniDebuggerState)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
              && (MonitorDebugger.STATE.END_READY != m_projectManager.MoniDebuggerState))
             {
                 this.UnitStateToolStripMenuItem.Enabled = true;
@@ -4468,11 +4468,11 @@ namespace NX2K_Project_Navigator.UI
             }
 
             if ((false == string.Empty.Equals(m_projectManager.PrjPath))
-             && (Compiler.STATE.COMPILE_IDLE == m_projectManager.CompilerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
-             && (MonitorDebugger.STATE.INIT == m_projectManager.MoniDebuggerState)
+             && (Compiler.STATE.STANDBY == m_projectManager.CompilerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
+             && (MonitorDebugger.STATE.STANDBY == m_projectManager.MoniDebuggerState)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
              && (MonitorDebugger.STATE.END_READY != m_projectManager.MoniDebuggerState))
             {
                 this.AllDownloadToolStripMenuItem.Enabled = true;
@@ -4483,11 +4483,11 @@ namespace NX2K_Project_Navigator.UI
             }
 
 
-            if ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState)
-             && (ProjectManager.NX2KSTATE_CHECK_START_DEBUG.IDLE == m_projectManager.Step_CheckStartDebug)
+            if ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState)
+             && (ProjectManager.STEP_CHECK_START_DEBUG.STANDBY == m_projectManager.Step_CheckStartDebug)
              && (MonitorDebugger.STATE.START_READY != m_projectManager.MoniDebuggerState)
              && (false == m_formClosingFlag)
-             && (ProjectManager.FIN_PROC_STEP.IDLE == m_projectManager.FinProcStep)
+             && (ProjectManager.FIN_PROC_STEP.STANDBY == m_projectManager.FinProcStep)
              && (MonitorDebugger.STATE.END_READY != m_projectManager.MoniDebuggerState))
             {
                 this.EtherTimeoutEnableToolStripMenuItem.Enabled = true;
@@ -4497,7 +4497,7 @@ namespace NX2K_Project_Navigator.UI
                 this.EtherTimeoutEnableToolStripMenuItem.Enabled = false;
             }
 
-            if (MonitorDebugger.STATE.INIT == m_projectManager.MoniDebuggerState)
+            if (MonitorDebugger.STATE.STANDBY == m_projectManager.MoniDebuggerState)
             {
                 tsmiNx2kIPReconfig.Enabled = true;
                 ファームウェア更新ToolStripMenuItem.Enabled = true;
@@ -4509,7 +4509,7 @@ namespace NX2K_Project_Navigator.UI
             }
             // MAC, date and validation code writes need a live connection, the inverse of IP
             // reconfig and firmware update.
-            if (MonitorDebugger.STATE.INIT == m_projectManager.MoniDebuggerState)
+            if (MonitorDebugger.STATE.STANDBY == m_projectManager.MoniDebuggerState)
             {
                 this.SetMacAdrToolStripMenuItem.Enabled = false;
                 this.SetDateToolStripMenuItem.Enabled = false;
@@ -4579,7 +4579,7 @@ namespace NX2K_Project_Navigator.UI
                 m_nx2kRunState_Last = m_projectManager.NX2kRunState[0];
             }
 
-            EtherTimeoutEnableToolStripMenuItem.Checked = ((MonitorDebugger.STATE.INIT != m_projectManager.MoniDebuggerState) && 
+            EtherTimeoutEnableToolStripMenuItem.Checked = ((MonitorDebugger.STATE.STANDBY != m_projectManager.MoniDebuggerState) && 
                                                                             m_projectManager.Nx2kEtherTimeoutEnable);
             DispTimer.Enabled = true;
         }
@@ -4617,7 +4617,7 @@ namespace NX2K_Project_Navigator.UI
         private void WaitGetAlarmHistoryTimer_Tick(object sender, EventArgs e)
         {
             WaitGetAlarmHistoryTimer.Enabled = false;
-            if (ProjectManager.NX2KSTATE_GET_ERROR_HISTORY.IDLE == m_projectManager.StepGetAlarmHistory)
+            if (MonitorDebugger.STEP_GET_ALARM_HISTORY.STAMDBY == m_projectManager.StepGetAlarmHistory)
             {
                 //受信したエラー情報をリスト表示する
                 if (m_projectManager.AlarmList != null)
@@ -4944,7 +4944,7 @@ namespace NX2K_Project_Navigator.UI
             {
                 if (m_formNaviBase != null)
                 {
-                    if (m_formNaviBase.ProgressStatus != FormNaviBase.PROGRESS_STATUS.WAITING)       //プロジェクトが開いていないときはフォームナビなし
+                    if (m_formNaviBase.ProgressStatus != NaviProgressData.PROGRESS_STATUS.STANDBY)       //プロジェクトが開いていないときはフォームナビなし
                     {
                         m_formNaviBase.SetCommError(true);
                     }

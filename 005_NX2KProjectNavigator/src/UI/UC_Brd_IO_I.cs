@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using NX2K_Project_Navigator.BoardInformation;
-using PRJ;
 
 namespace NX2K_Project_Navigator.UI
 {

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using NX_Fit_Lib.Data;
-using Utility;
 
 namespace NX2K_Project_Navigator.UI
 {

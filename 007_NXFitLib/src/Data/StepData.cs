@@ -201,10 +201,97 @@ namespace NX_Fit_Lib.Data
       P_STR_COPY    = 137,    // 文字列関連    //*1.3.5.1 文字列関連追加 2017.11.30
       P_STR_SET     = 138,    // 文字列関連    //*1.3.5.1 文字列関連追加 2017.11.30
 
+      // Part names the navigator's compiler also handles that have no part of their own here
+      // (no command allocation, so their CommandNo is 0).
+      pCalcVV_add            = 300,
+      pCalcVV_min            = 301,
+      pCalcVV_mlt            = 302,
+      pCalcVV_div            = 303,
+      pCalcVV_mod            = 304,
+      pCalcVVV_cmp           = 305,
+      pCalcVCV_cmp           = 306,
+      pCalcVVC_add           = 307,
+      pCalcVVC_cmp           = 308,
+      pCalcVVC_min           = 309,
+      pCalcVV_cmp            = 310,
+      pCalcVC_add            = 311,
+      pCalcVC_min            = 312,
+      pCalcVC_cmp            = 313,
+      ROUND                  = 314,
+      ROUND_UP               = 315,
+      ROUND_DOWN             = 316,
+      LOG                    = 317,
+      LOG10                  = 318,
+      EXP                    = 319,
+      EXPX                   = 320,
+      POW                    = 321,
+      MAX                    = 322,
+      TIMER_DEFINIT          = 323,
+      TIMER_MODULATION       = 324,
+      MATH_NEGATIVE          = 325,
+      MATH_AS_LEFT           = 326,
+      MATH_AS_RIGHT          = 327,
+      MATH_SWAP              = 328,
+      MATH_CALC_CONCAT       = 329,
+      MATH_CONCAT_STRING     = 330,
+      MATH_POWER             = 331,
+      MATH_INVERSION         = 332,
+      INPUT                  = 333,
+      INPUT_SET_MOMENT       = 334,
+      INPUT_GET_WORD         = 335,
+      INPUT_GET_LONG         = 336,
+      INPUT_WHILE            = 337,
+      INPUT_POSSION          = 338,
+      INPUT_BCR_READ         = 339,
+      CALC_SET_2             = 340,
+      CALC_SET_3             = 341,
+      CALC_SET_4             = 342,
+      CALC_SET_5             = 343,
+      CALC_SET_CODE          = 344,
+      CALC_SHIFT             = 345,
+      CALC_CONV              = 346,
+      CALC                   = 347,
+      CALC_BIT_ON_OFF        = 348,
+      CALC_CROSS_ROD         = 349,
+      CALC_SET_H2            = 350,
+      CALL_ENB_SET           = 351,
+      CALL_ENB_RST           = 352,
+      CALC_EVENT_WAIT        = 353,
+      SYSTEM_AUTO_START_RUN  = 354,
+      SYSTEM_AUTO_START_IDLE = 355,
+      SYSTEM_AUTO_START_RST  = 356,
+      SYSTEM_AUTO_START_ACK  = 357,
+      SYSTEM_MANUAL          = 358,
+      SYSTEM_OWN             = 359,
+      SYSTEM_PRO_START_RUN   = 360,
+      SYSTEM_PRO_START_IDLE  = 361,
+      SYSTEM_PRO_START_RST   = 362,
+      SYSTEM_PRO_START_ACK   = 363,
+      SYSTEM_RESTART         = 364,
+      USER_SET               = 365,
+      COMMAND_JUMP           = 366,
+      COMMAND_LABEL          = 367,
+      NO_SET                 = 368,
+      VISU_STOP              = 369,
+
       /// <summary>
       /// END maps to command 0, the same as START.
       /// </summary>
       END             = 999
+    }
+
+    /// <summary>
+    /// 軸移動パーツのパラメータ位置（軸名称の次から）
+    /// </summary>
+    public enum PARTS_AXIS
+    {
+      AXIS_VMIN = 1,          // 初速度
+      AXIS_VMAX,              // 速度
+      AXIS_ACCEL_MODE,        // 加速モード
+      AXIS_ACCEL_SET_MODE,    // 加速設定モード
+      AXIS_ACCEL_TIME,        // 加速時間/加速レート
+      AXIS_POS,               // 動作方向/移動量/位置
+      AXIS_PARAM_NUM,         // パラメータ数
     }
 
     /// <summary>

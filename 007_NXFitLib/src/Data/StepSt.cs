@@ -48,6 +48,21 @@ namespace NX_Fit_Lib.Data
             /// its own.
             /// </summary>
             MINUS = 10,		// +のみ Imm設定値 単体では無効
+            // 式の演算で使うビット演算・比較演算
+            BITNOT = 6,
+            SHIFTL = 7,
+            BITAND = 8,
+            BITXOR = 9,
+            BITOR = 11,
+            LT = 30,
+            GT = 31,
+            LE = 32,
+            GE = 33,
+            EQ = 34,
+            NE = 35,
+            AN = 36,
+            OR = 37,
+            NON = 254,
         }
         /// <summary>
         /// 演算のサブ種類

@@ -52,7 +52,76 @@ namespace NX_Fit_Lib.Data
             MEM_GET_STR = 21,		// メンバ変数取得(文字列)
             IN_MEM_GET_STR = 22,	// 間接メンバ変数取得(文字列)
             OPERAND = 32,
-            NONE = 33
+            NONE = 33,
+            // Kinds the navigator's compiler and editor data use besides the transfer codes above.
+            BIN = 40,
+            Number = 41,
+            EXPRESSION = 42,
+            NORMAL = 43,
+            UM = 44,
+            system = 45,
+            INITDATA = 46,
+            DATA_KIND_LINK = 47,
+            Dat_REG = 48,
+            ADDRESS = 49,
+            COMBOVAL = 50,
+            USM = 51,
+            Dat_INT_ST = 52,
+            Dat_INT_ARY = 53,
+            Dat_INT = 54,
+            user = 55,
+            boardString = 56,
+            DATA_KIND_I32 = 57,
+            userString = 58,
+            NO_COUNTER = 59,
+            COMBO = 60,
+        };
+        /// <summary>
+        /// 引数の種類（エディタ出力の kind）: 定数、グローバル変数、ローカル変数
+        /// </summary>
+        public enum TYPE_KIND
+        {
+            CONT = DATA_KIND.IMM,
+            GLOBAL = 1,
+            LOCAL = 2,
+        };
+        /// <summary>
+        /// 転送データ種別（TYPE_KIND と読み書きから決まる DATA_KIND のコード）
+        /// </summary>
+        public enum CALC_TYPE
+        {
+            NONE = DATA_KIND.NONE,
+            S_CONT = DATA_KIND.IMM,
+            S_CONT_STRING = DATA_KIND.IMM_STR,
+            S_GLOBAL_SET = DATA_KIND.SET,
+            S_GLOBAL_GET = DATA_KIND.GET,
+            S_GLOBAL_STRING_SET = DATA_KIND.SET_STR,
+            S_GLOBAL_STRING_GET = DATA_KIND.GET_STR,
+            S_GLOBAL_STRING_CPY_GET = DATA_KIND.MEM_GET_STR,
+            S_LOCAL_SET = DATA_KIND.IN_SET,
+            S_LOCAL_GET = DATA_KIND.IN_GET,
+            S_LOCAL_STRING_SET = DATA_KIND.IN_SET_STR,
+            S_LOCAL_STRING_GET = DATA_KIND.IN_GET_STR,
+            S_LOCAL_STRING_CPY_GET = DATA_KIND.IN_MEM_GET_STR,
+        };
+        /// <summary>
+        /// 転送データの値の型
+        /// </summary>
+        public enum DATA_KIND_L
+        {
+            DATA_KIND_L_UINT8 = 0x40,
+            DATA_KIND_L_INT32 = 0x41,
+            DATA_KIND_L_DOUBLE = 0x42,
+        };
+        /// <summary>
+        /// パラメータの種類（モニタ・デバッガからの直接実行用）
+        /// </summary>
+        public enum PARAM_KIND
+        {
+            定数 = DATA_KIND.IMM,
+            PORT = DATA_KIND.SET,
+            USM = DATA_KIND.SET_STR,
+            文字列 = DATA_KIND.IMM_STR,
         };
         public enum COMP_KIND
         {			// 条件演算子-値を返す

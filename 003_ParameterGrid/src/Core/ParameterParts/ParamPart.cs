@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Instructions;
-using Ui;
+using fe;
 using DelegateKey = System.UInt32;
 
 
@@ -576,7 +576,7 @@ namespace Core.ParameterParts
             DataGridViewComboBoxCell combo_cell;
             DataGridView dgv = null;
             string up_name = null;
-            Ui.DataGridViewNVCell dvgnc = null;
+            fe.DataGridViewNVCell dvgnc = null;
             combo_cell = null;
             dgv = GetDGV();
             // The selected unit kind decides the cell type. "Not dependent" gets a numeric cell
@@ -585,7 +585,7 @@ namespace Core.ParameterParts
             if (not_um == selected_item)
             {
 
-                dvgnc = new Ui.DataGridViewNVCell();
+                dvgnc = new fe.DataGridViewNVCell();
                 dgv[1, row] = dvgnc;
                 dgv[1, row].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                 dgv[1, row].Value = s_zero;
@@ -627,13 +627,13 @@ namespace Core.ParameterParts
             DataGridViewComboBoxCell combo_cell;
             DataGridView dgv = null;
             string up_name = null;
-            Ui.DataGridViewNVCell dvgnc = null;
+            fe.DataGridViewNVCell dvgnc = null;
             combo_cell = null;
             dgv = GetDGV();
             if (not_um == selected_item)
             {
 
-                dvgnc = new Ui.DataGridViewNVCell();
+                dvgnc = new fe.DataGridViewNVCell();
                 dgv[1, row] = dvgnc;
                 dgv[1, row].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                 dgv[1, row].Value = s_zero;
@@ -671,7 +671,7 @@ namespace Core.ParameterParts
 
             DataGridViewComboBoxCell combo_cell;
             DataGridView dgv = null;
-            Ui.DataGridViewNVCell dvgnc = null;
+            fe.DataGridViewNVCell dvgnc = null;
             combo_cell = null;
 
             dgv = GetDGV();
@@ -679,7 +679,7 @@ namespace Core.ParameterParts
             if (not_um == selected_item)
             {
 
-                dvgnc = new Ui.DataGridViewNVCell();
+                dvgnc = new fe.DataGridViewNVCell();
                 dgv[1, row] = dvgnc;
                 dgv[1, row].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                 dgv[1, row].Value = s_zero;
@@ -768,14 +768,14 @@ namespace Core.ParameterParts
         {
             DataGridViewComboBoxCell combo_cell;
             DataGridView dgv = null;
-            Ui.DataGridViewStrCell dvsc = null;
+            fe.DataGridViewStrCell dvsc = null;
             combo_cell = null;
 
             dgv = GetDGV();
             if (not_mm == selected_item)
             {
                 // The "not dependent" choice uses a free string cell starting empty, not a combo.
-                dvsc = new Ui.DataGridViewStrCell();
+                dvsc = new fe.DataGridViewStrCell();
                 dgv[1, row] = dvsc;
                 dgv[1, row].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                 dgv[1, row].Value = "";
@@ -1223,9 +1223,9 @@ namespace Core.ParameterParts
         {
 
             DataGridView dgv = null;
-            Ui.DataGridViewNVCell dvgnc = null;
+            fe.DataGridViewNVCell dvgnc = null;
             dgv = GetDGV();
-            dvgnc = new Ui.DataGridViewNVCell();
+            dvgnc = new fe.DataGridViewNVCell();
             dgv[1, row] = dvgnc;
             dgv[1, row].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
             dgv[1, row].Value = s_zero;

@@ -4,7 +4,7 @@ using Instructions;
 
 namespace Core.ParameterParts
 {
-    public class ParamTask : ParamBase
+    public partial class ParamTask : ParamBase
     {
         private const int DCT_TS_NORMAL = 0;
         private const int DCT_TS_EMERGENCY_STOP = 1;
@@ -20,7 +20,7 @@ namespace Core.ParameterParts
         /// </summary>
         unsafe private Instructions.WinView* m_win_view;
 
-        unsafe public ParamTask(Ui.ParameterForm parameter_form)
+        unsafe public ParamTask(fe.ParameterForm parameter_form)
             : base(parameter_form)
         {
             bool t_success = false;
@@ -50,7 +50,7 @@ namespace Core.ParameterParts
             Module1.FilterFileNameKeyPress(e);
         }
 
-        unsafe private void UpdateControlImpl(Instructions.TaskInfo* task_info, Ui.ParameterTaskControl task_ctrl)
+        unsafe private void UpdateControlImpl(Instructions.TaskInfo* task_info, fe.ParameterTaskControl task_ctrl)
         {
             // A task type outside the three known values leaves the label unchanged.
             if (DCT_TS_NORMAL == task_info->m_task_type)
@@ -70,9 +70,9 @@ namespace Core.ParameterParts
             // disabled the combo.
             task_ctrl.comboBoxStartup.Enabled = true;
             if (DCID_SU_STOP == task_info->m_startup)
-                task_ctrl.comboBoxStartup.SelectedIndex = Ui.TaskConfigForm.COMBOSU_STOP;
+                task_ctrl.comboBoxStartup.SelectedIndex = fe.TaskConfigForm.COMBOSU_STOP;
             else if (DCID_SU_START == task_info->m_startup)
-                task_ctrl.comboBoxStartup.SelectedIndex = Ui.TaskConfigForm.COMBOSU_START;
+                task_ctrl.comboBoxStartup.SelectedIndex = fe.TaskConfigForm.COMBOSU_START;
             else
             {
                 // An unknown startup value shows no selection and locks the combo. UpdateParamImpl
@@ -83,9 +83,9 @@ namespace Core.ParameterParts
 
             task_ctrl.comboBoxEmergency.Enabled = true;
             if (DCID_EY_STOP == task_info->m_emergency)
-                task_ctrl.comboBoxEmergency.SelectedIndex = Ui.TaskConfigForm.COMBOEY_STOP;
+                task_ctrl.comboBoxEmergency.SelectedIndex = fe.TaskConfigForm.COMBOEY_STOP;
             else if (DCID_EY_CONTINUE == task_info->m_emergency)
-                task_ctrl.comboBoxEmergency.SelectedIndex = Ui.TaskConfigForm.COMBOEY_CONTINUE;
+                task_ctrl.comboBoxEmergency.SelectedIndex = fe.TaskConfigForm.COMBOEY_CONTINUE;
             else
             {
                 // Same handling as startup: an unknown emergency value is shown blank and kept
@@ -95,18 +95,18 @@ namespace Core.ParameterParts
             }
         }
 
-        unsafe private void UpdateParamImpl(Instructions.TaskInfo* task_info, Ui.ParameterTaskControl task_ctrl)
+        unsafe private void UpdateParamImpl(Instructions.TaskInfo* task_info, fe.ParameterTaskControl task_ctrl)
         {
             // Only the two known combo indices are written back. Index -1 leaves m_startup
             // untouched.
-            if (Ui.TaskConfigForm.COMBOSU_STOP == task_ctrl.comboBoxStartup.SelectedIndex)
+            if (fe.TaskConfigForm.COMBOSU_STOP == task_ctrl.comboBoxStartup.SelectedIndex)
                 task_info->m_startup = DCID_SU_STOP;
-            else if (Ui.TaskConfigForm.COMBOSU_START == task_ctrl.comboBoxStartup.SelectedIndex)
+            else if (fe.TaskConfigForm.COMBOSU_START == task_ctrl.comboBoxStartup.SelectedIndex)
                 task_info->m_startup = DCID_SU_START;
 
-            if (Ui.TaskConfigForm.COMBOEY_STOP == task_ctrl.comboBoxEmergency.SelectedIndex)
+            if (fe.TaskConfigForm.COMBOEY_STOP == task_ctrl.comboBoxEmergency.SelectedIndex)
                 task_info->m_emergency = DCID_EY_STOP;
-            else if (Ui.TaskConfigForm.COMBOEY_CONTINUE == task_ctrl.comboBoxEmergency.SelectedIndex)
+            else if (fe.TaskConfigForm.COMBOEY_CONTINUE == task_ctrl.comboBoxEmergency.SelectedIndex)
                 task_info->m_emergency = DCID_EY_CONTINUE;
         }
     }

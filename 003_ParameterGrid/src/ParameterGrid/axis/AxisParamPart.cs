@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Ionic.Zip;
 
-using draol.utility;
 
 namespace ParameterGrid.axis
 {
@@ -19,12 +17,12 @@ namespace ParameterGrid.axis
     protected unsafe Instructions.axis.AbortInfo* m_original;
     protected string[] m_param_names;
 
-    protected static string s_line  = flowchart_editor_handler.Module1.GetResourceString2("IDS_LINE");
-    protected static string s_stime = flowchart_editor_handler.Module1.GetResourceString2("IDS_STIME");
-    protected static string s_time  = flowchart_editor_handler.Module1.GetResourceString2("IDS_TIME");
-    protected static string s_rate  = flowchart_editor_handler.Module1.GetResourceString2("IDS_RATE");
+    protected static string s_line  = Module1.GetResourceString2("IDS_LINE");
+    protected static string s_stime = Module1.GetResourceString2("IDS_STIME");
+    protected static string s_time  = Module1.GetResourceString2("IDS_TIME");
+    protected static string s_rate  = Module1.GetResourceString2("IDS_RATE");
 
-    public unsafe AxisParamPart(Ui.ParameterForm_Axis parameter_form, Instructions.Part* part, string[] param_names)
+    public unsafe AxisParamPart(fe.ParameterForm_Axis parameter_form, Instructions.Part* part, string[] param_names)
       : base(parameter_form, part, param_names)
     {
       m_param_names = param_names;
@@ -182,7 +180,7 @@ namespace ParameterGrid.axis
 
       if (not_um == selected_item)
       {
-        Ui.DataGridViewNVCell nv_cell = new Ui.DataGridViewNVCell();
+        fe.DataGridViewNVCell nv_cell = new fe.DataGridViewNVCell();
         dataGridView1[1, row] = nv_cell;
         dataGridView1[1, row].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         // A plain numeric cell starts at s_zero, right aligned.

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Core;
 using ParameterParts;
-using Ui;
+using fe;
 using Instructions;
 using Instructions.axis;
 
@@ -13,7 +13,7 @@ namespace ParameterGrid.axis
 	/// Shared grid logic for the inch parameter editor; rows are appended to dataGridView1 in
 	/// order, so row indices double as parameter positions.
 	/// </summary>
-	public unsafe class InchDriveParamBase : ParamPart
+	public unsafe partial class InchDriveParamBase : ParamPart
 	{
 		protected static string s_line = Module1.GetResourceString2("IDS_LINE");
 		protected static string s_stime = Module1.GetResourceString2("IDS_STIME");

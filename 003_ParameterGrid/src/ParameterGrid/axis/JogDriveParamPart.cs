@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ParameterParts;
-using Ui;
+using fe;
 using Instructions;
 using Instructions.axis;
 

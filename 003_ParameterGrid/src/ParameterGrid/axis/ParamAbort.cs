@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Ionic.Zip;
 
-using draol.utility;
 
 namespace ParameterGrid.axis
 {
@@ -12,8 +10,8 @@ namespace ParameterGrid.axis
   /// </summary>
   public class ParamAbort : AxisParamPart
   {
-    private static string s_down_stop = flowchart_editor_handler.Module1.GetResourceString2("IDS_DOWN_STOP");
-    private static string s_fast_stop = flowchart_editor_handler.Module1.GetResourceString2("IDS_FAST_STOP");
+    private static string s_down_stop = Module1.GetResourceString2("IDS_DOWN_STOP");
+    private static string s_fast_stop = Module1.GetResourceString2("IDS_FAST_STOP");
     private enum Type
     {
       EXECUTE,
@@ -27,7 +25,7 @@ namespace ParameterGrid.axis
     /// The base stores param_names; UpdateControlImpl reads entries 0 and 1, so the array needs at
     /// least two names.
     /// </summary>
-    public unsafe ParamAbort(Ui.ParameterForm_Axis parameter_form, Instructions.Part* part, string[] param_names)
+    public unsafe ParamAbort(fe.ParameterForm_Axis parameter_form, Instructions.Part* part, string[] param_names)
       : base(parameter_form, part, param_names)
     {
     }

@@ -1,5 +1,5 @@
 using System;
-using Ui;
+using fe;
 using Instructions;
 using Instructions.axis;
 

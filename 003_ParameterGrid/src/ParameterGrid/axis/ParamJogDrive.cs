@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Ui;
+using fe;
 using Instructions;
 using Instructions.axis;
 

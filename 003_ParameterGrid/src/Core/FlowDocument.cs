@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using NX_Fit_Lib.Data;
+
+namespace Core
+{
+    /// <summary>ステップのパラメータ（kind：データ種別 TypeBase.DATA_KIND、名称、値）</summary>
+    public class FlowParam
+    {
+        public string Name;
+        public int Kind;
+        public string Value = "";
+    }
+
+    /// <summary>フローのステップ（パーツ1個）：位置、コメント、パラメータ、接続先（next_t / next_f、未接続は -1）</summary>
+    public class FlowStep
+    {
+        public int StepID;
+        public int PartsNo;
+        public int X;
+        public int Y;
+        public string Comment = "";
+        public int NextT = -1;
+        public int NextF = -1;
+        public List<FlowParam> Params = new List<FlowParam>();
+
+        /// <summary>判断パーツは真・偽の2本の接続を持つ</summary>
+        public bool IsJudge
+        {
+            get { return new StepData { PartsNo = PartsNo }.GetPartsKind() == StepData.PARTS_KIND.JUDGE; }
+        }
+
+        public bool IsEnd
+        {
+            get { return PartsNo == (int)StepData.PARTS_NO.END; }
+        }
+
+        public string PartsName
+        {
+            get
+            {
+                PartsData data;
+                return PartsLibrary.Data.TryGetValue((StepData.PARTS_NO)PartsNo, out data) ? data.Name : PartsNo.ToString();
+            }
+        }
+
+        public FlowStep Clone()
+        {
+            FlowStep step = (FlowStep)MemberwiseClone();
+            step.Params = new List<FlowParam>();
+            foreach (FlowParam p in Params)
+            {
+                step.Params.Add(new FlowParam { Name = p.Name, Kind = p.Kind, Value = p.Value });
+            }
+            return step;
+        }
+    }
+
+    /// <summary>
+    /// フロー（タスク）1本。保存は2つのファイル：
+    /// 名称.design（エディタの図面：1行1項目の「名前=値」、ステップごとに [step] 行で始まる）と
+    /// 名称.output（コンパイラ・検索・文書が読む形式、FlowchartOutputDataReader 参照）
+    /// </summary>
+    public class FlowDocument
+    {
+        /// <summary>タスク種別（FlowTaskData.TaskKind）：通常・非常停止・サブルーチン</summary>
+        public const int TS_NORMAL = 0;
+        public const int TS_EMERGENCY_STOP = 1;
+        public const int TS_SUBROUTINE = 2;
+
+        public string TaskID = Guid.NewGuid().ToString("D");
+        public string Name = "";
+        public int TaskKind;
+        public int StartState;
+        public int EmgState;
+        public List<FlowStep> Steps = new List<FlowStep>();
+
+        public FlowStep Find(int step_id)
+        {
+            return Steps.Find(s => s.StepID == step_id);
+        }
+
+        /// <summary>パーツを置く（パラメータは PartsLibrary の並びで、即値・空の値）</summary>
+        public FlowStep AddStep(int parts_no, int x, int y)
+        {
+            FlowStep step = new FlowStep { PartsNo = parts_no, X = x, Y = y };
+            step.StepID = 1;
+            foreach (FlowStep s in Steps)
+            {
+                step.StepID = Math.Max(step.StepID, s.StepID + 1);
+            }
+            PartsData data;
+            if (PartsLibrary.Data.TryGetValue((StepData.PARTS_NO)parts_no, out data))
+            {
+                foreach (string name in data.ParamLibrary.Keys)
+                {
+                    // 名称の空の項目（パラメータの決まっていないパーツ）は持たない
+                    if (name == "") continue;
+                    step.Params.Add(new FlowParam { Name = name, Kind = (int)TypeBase.DATA_KIND.IMM });
+                }
+            }
+            Steps.Add(step);
+            return step;
+        }
+
+        /// <summary>ステップを消す（そこへの接続も外す）</summary>
+        public void RemoveStep(FlowStep step)
+        {
+            Steps.Remove(step);
+            foreach (FlowStep s in Steps)
+            {
+                if (s.NextT == step.StepID) s.NextT = -1;
+                if (s.NextF == step.StepID) s.NextF = -1;
+            }
+        }
+
+        static string Escape(string text)
+        {
+            return (text ?? "").Replace("\r\n", "\\r\\n").Replace("\n", "\\r\\n");
+        }
+
+        static string Unescape(string text)
+        {
+            return text.Replace("\\r\\n", "\r\n");
+        }
+
+        public string ToDesignText()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.AppendLine("design=1");
+            sb.AppendLine("taskID=" + TaskID);
+            sb.AppendLine("name=" + Name);
+            sb.AppendLine("taskKind=" + TaskKind);
+            sb.AppendLine("startState=" + StartState);
+            sb.AppendLine("emgState=" + EmgState);
+            foreach (FlowStep s in Steps)
+            {
+                sb.AppendLine("[step]");
+                sb.AppendLine("stepID=" + s.StepID);
+                sb.AppendLine("partsNo=" + s.PartsNo);
+                sb.AppendLine("x=" + s.X);
+                sb.AppendLine("y=" + s.Y);
+                sb.AppendLine("next_t=" + s.NextT);
+                sb.AppendLine("next_f=" + s.NextF);
+                sb.AppendLine("comment=" + Escape(s.Comment));
+                foreach (FlowParam p in s.Params)
+                {
+                    sb.AppendLine("param=" + p.Kind + "," + p.Name + "," + Escape(p.Value));
+                }
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>design テキストを読む（形式が違えば FormatException）</summary>
+        public static FlowDocument FromDesignText(string text)
+        {
+            FlowDocument doc = new FlowDocument();
+            FlowStep step = null;
+            bool header = false;
+            foreach (string raw in text.Split('\n'))
+            {
+                string line = raw.TrimEnd('\r');
+                if (line == "")
+                {
+                    continue;
+                }
+                if (line == "[step]")
+                {
+                    step = new FlowStep();
+                    doc.Steps.Add(step);
+                    continue;
+                }
+                int eq = line.IndexOf('=');
+                if (eq < 0)
+                {
+                    throw new FormatException(line);
+                }
+                string name = line.Substring(0, eq);
+                string value = line.Substring(eq + 1);
+                if (step == null)
+                {
+                    switch (name)
+                    {
+                        case "design": header = true; break;
+                        case "taskID": doc.TaskID = value; break;
+                        case "name": doc.Name = value; break;
+                        case "taskKind": doc.TaskKind = int.Parse(value); break;
+                        case "startState": doc.StartState = int.Parse(value); break;
+                        case "emgState": doc.EmgState = int.Parse(value); break;
+                    }
+                    continue;
+                }
+                switch (name)
+                {
+                    case "stepID": step.StepID = int.Parse(value); break;
+                    case "partsNo": step.PartsNo = int.Parse(value); break;
+                    case "x": step.X = int.Parse(value); break;
+                    case "y": step.Y = int.Parse(value); break;
+                    case "next_t": step.NextT = int.Parse(value); break;
+                    case "next_f": step.NextF = int.Parse(value); break;
+                    case "comment": step.Comment = Unescape(value); break;
+                    case "param":
+                        string[] fields = value.Split(new char[] { ',' }, 3);
+                        step.Params.Add(new FlowParam { Kind = int.Parse(fields[0]), Name = fields[1], Value = Unescape(fields[2]) });
+                        break;
+                }
+            }
+            if (!header)
+            {
+                throw new FormatException("design");
+            }
+            return doc;
+        }
+
+        /// <summary>コンパイラ向けの出力（ステップID順、エンドはコメントで終わる）</summary>
+        public string ToOutputText()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.AppendLine("taskID=" + TaskID);
+            sb.AppendLine("taskKind=" + TaskKind);
+            sb.AppendLine("startState=" + StartState);
+            sb.AppendLine("emgState=" + EmgState);
+            List<FlowStep> steps = new List<FlowStep>(Steps);
+            steps.Sort((a, b) => a.StepID.CompareTo(b.StepID));
+            foreach (FlowStep s in steps)
+            {
+                sb.AppendLine("partsNo=" + s.PartsNo);
+                sb.AppendLine("stepID=" + s.StepID);
+                foreach (FlowParam p in s.Params)
+                {
+                    sb.AppendLine("kind=" + p.Kind);
+                    sb.AppendLine(p.Name + "=" + p.Value);
+                }
+                sb.AppendLine("comment=" + Escape(s.Comment));
+                if (!s.IsEnd)
+                {
+                    sb.AppendLine("next_t=" + s.NextT);
+                    sb.AppendLine("next_f=" + s.NextF);
+                }
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>フォルダに 名称.design と 名称.output を書く</summary>
+        public void Save(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, Name + ".design"), ToDesignText(), Encoding.UTF8);
+            File.WriteAllText(Path.Combine(folder, Name + ".output"), ToOutputText(), Encoding.UTF8);
+        }
+
+        public static FlowDocument Load(string design_path)
+        {
+            return FromDesignText(File.ReadAllText(design_path, Encoding.UTF8));
+        }
+    }
+}

@@ -1,0 +1,146 @@
+using System;
+using System.Windows.Forms;
+
+namespace NX2K_Project_Navigator.UI
+{
+    /// <summary>
+    /// 軸名称を入力するナビ画面
+    /// </summary>
+    public class FormNaviP1BoardInfo1 : FormNavi
+    {
+        #region Message
+        private static class Msg
+        {
+            public const string ユニットID__拡張ボードID__前 = "ユニットID";
+            public const string ユニットID__拡張ボードID__中 = "　拡張ボードID";
+            public const string ユニットID__拡張ボードID__後 = "";
+            public const string P__ボード__軸制御の設定を行います前 = "P";
+            public const string P__ボード__軸制御の設定を行います中 = "ボード(";
+            public const string P__ボード__軸制御の設定を行います後 = "軸制御)の設定を行います。";
+            public const string 軸1 = "軸1";
+            public const string 軸 = "軸";
+            public const string 名称を入力してください = "名称を入力してください。";
+        }
+        #endregion
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox textBox_name;
+        private System.Windows.Forms.Button button_return;
+        private System.Windows.Forms.Button button_ok;
+        private string m_axisName;
+
+        public FormNaviP1BoardInfo1(int unitID, int boardID, int axisNo, int axisNum, string axisName)
+        {
+            InitializeComponent();
+
+            this.label3.Text = Msg.ユニットID__拡張ボードID__前 + unitID.ToString() + Msg.ユニットID__拡張ボードID__中 + boardID.ToString() + Msg.ユニットID__拡張ボードID__後;
+            this.label2.Text = Msg.P__ボード__軸制御の設定を行います前 + axisNum.ToString() + Msg.P__ボード__軸制御の設定を行います中 + axisNum.ToString() + Msg.P__ボード__軸制御の設定を行います後;
+            // A one-axis board drops the number: "軸1" becomes "軸".
+            this.label1.Text = this.label1.Text.Replace(Msg.軸1, (axisNum == 1) ? Msg.軸 : Msg.軸 + axisNo.ToString());
+            this.m_axisName = axisName;
+            this.textBox_name.Text = axisName;
+            m_result = 0;
+        }
+
+        public string AxisName
+        {
+            get { return m_axisName; }
+        }
+
+        private void button_ok_Click(object sender, EventArgs e)
+        {
+            if (this.textBox_name.Text.Trim().Length == 0)
+            {
+                MessageBox.Show(Msg.名称を入力してください, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            if (this.m_axisName != this.textBox_name.Text) m_modified = true;
+            this.m_axisName = this.textBox_name.Text;
+            m_result = 1;
+        }
+
+        private void button_return_Click(object sender, EventArgs e)
+        {
+            m_result = -1;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows フォーム デザイナで生成されたコード
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormNaviP1BoardInfo1));
+            this.label3 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.textBox_name = new System.Windows.Forms.TextBox();
+            this.button_return = new System.Windows.Forms.Button();
+            this.button_ok = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // label3
+            // 
+            resources.ApplyResources(this.label3, "label3");
+            this.label3.Name = "label3";
+            // 
+            // label2
+            // 
+            resources.ApplyResources(this.label2, "label2");
+            this.label2.Name = "label2";
+            // 
+            // label1
+            // 
+            resources.ApplyResources(this.label1, "label1");
+            this.label1.Name = "label1";
+            // 
+            // textBox_name
+            // 
+            resources.ApplyResources(this.textBox_name, "textBox_name");
+            this.textBox_name.Name = "textBox_name";
+            // 
+            // button_return
+            // 
+            resources.ApplyResources(this.button_return, "button_return");
+            this.button_return.Name = "button_return";
+            this.button_return.UseVisualStyleBackColor = true;
+            this.button_return.Click += new System.EventHandler(this.button_return_Click);
+            // 
+            // button_ok
+            // 
+            resources.ApplyResources(this.button_ok, "button_ok");
+            this.button_ok.Name = "button_ok";
+            this.button_ok.UseVisualStyleBackColor = true;
+            this.button_ok.Click += new System.EventHandler(this.button_ok_Click);
+            // 
+            // FormNaviP1BoardInfo1
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.button_ok);
+            this.Controls.Add(this.button_return);
+            this.Controls.Add(this.textBox_name);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.label3);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FormNaviP1BoardInfo1";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Xml.Serialization;
+using NX2K_Project_Navigator;
+using NX2K_Project_Navigator.BoardInformation;
+using NX_Fit_Lib.Data;
+using Xunit;
+
+namespace Tests
+{
+    public class CompilerTests : IDisposable
+    {
+        // start -> bit output "lamp" = 1 -> dwell 100 -> cnt = cnt*2+1 -> end
+        private const string MainFlow =
+            "taskID=00000001-0000-0000-0000-000000000001\ntaskKind=0\nstartState=1\nemgState=0\n" +
+            "partsNo=0\nstepID=1\ncomment=\nnext_t=2\nnext_f=0\n" +
+            "partsNo=1\nstepID=2\nkind=1\nbitName=lamp\nkind=0\noutPut=1\ncomment=\nnext_t=3\nnext_f=0\n" +
+            "partsNo=114\nstepID=3\nkind=0\nname=\nkind=0\nvalue=100\ncomment=\nnext_t=4\nnext_f=0\n" +
+            "partsNo=94\nstepID=4\nkind=1\numName=cnt\nkind=0\nvalue=cnt*2+1\ncomment=\nnext_t=5\nnext_f=0\n" +
+            "partsNo=999\nstepID=5\ncomment=\n";
+
+        // a subroutine flow that calls the subroutine named callee
+        private static string SubFlow(string id, string callee)
+        {
+            return "taskID=00000001-0000-0000-0000-00000000000" + id + "\ntaskKind=2\nstartState=0\nemgState=0\n" +
+                "partsNo=0\nstepID=1\ncomment=\nnext_t=2\nnext_f=0\n" +
+                "partsNo=106\nstepID=2\nkind=0\nflowName=" + callee + "\ncomment=\nnext_t=3\nnext_f=0\n" +
+                "partsNo=999\nstepID=3\ncomment=\n";
+        }
+
+        private string m_errText;
+        private string m_dir = Path.Combine(Path.GetTempPath(), "cmpl_" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            try { Directory.Delete(m_dir, true); } catch (IOException) { }
+        }
+
+        // A project as the program makes it: unit 1 with an IO board (output bit 0 "lamp") and user memory "cnt".
+        private ProjectManager NewProject(out string prjPath)
+        {
+            Directory.CreateDirectory(m_dir);
+            ProjectManager pm = new ProjectManager();
+            pm.NewProject("prj", m_dir, false, "");
+            pm.AddBoard("", 1, "IO", 1);
+            pm.GetHandleBoard(1, 1).SetProperty("out_bit00Name", "lamp");
+            UserMemory um = new UserMemory();
+            um.FitAddress = 1;
+            um.Name = "cnt";
+            pm.GetHandleUsearMemory().AddUserMemory(um);
+            pm.SaveUnitData();
+            pm.OutputBoardInfoForCompiler();
+            prjPath = Path.Combine(m_dir, "prj");
+            return pm;
+        }
+
+        private CompileErrorInfo.COMPILE_ERROR Compile(ProjectManager pm, string prjPath, params string[] flows)
+        {
+            for (int i = 0; i < flows.Length; i += 2)
+            {
+                File.WriteAllText(Path.Combine(prjPath, "FlowChart", flows[i] + ".output"), flows[i + 1]);
+            }
+            pm.Evh_CompileErr = delegate (string msg) { m_errText = msg; };
+            pm.StartCompile();
+            DateTime limit = DateTime.Now.AddSeconds(30);
+            do
+            {
+                pm.Step();
+                Thread.Sleep(20);
+            } while (pm.CompilerState != Compiler.STATE.STANDBY && DateTime.Now < limit);
+            return pm.CompileErr.CompileError;
+        }
+
+        [Fact]
+        public void CompilesProjectToControllerData()
+        {
+            string prj;
+            ProjectManager pm = NewProject(out prj);
+
+            Assert.Equal(CompileErrorInfo.COMPILE_ERROR.OK, Compile(pm, prj, "main", MainFlow));
+
+            Assert.True(File.Exists(Path.Combine(prj, "FlowTaskData", "main.taskdata")));
+            Assert.True(File.Exists(Path.Combine(prj, "USM_INFO.xml")));
+            Assert.True(File.Exists(Path.Combine(prj, "UT_INFO.xml")));
+            Assert.Contains("<UMName>cnt</UMName>", File.ReadAllText(Path.Combine(prj, "UM_INFO.xml")));
+            Assert.True(new FileInfo(Path.Combine(prj, "BinaryData", "TaskData.bin")).Length > 0);
+
+            FlowBinData bin;
+            using (StreamReader r = new StreamReader(Path.Combine(prj, "FlowBinData", "main.bindata")))
+            {
+                bin = (FlowBinData)new XmlSerializer(typeof(FlowBinData)).Deserialize(r);
+            }
+            // (the start step is not part of the step data) the bit output resolved to unit 1,
+            // IO board 1, and jumps on to step 3
+            StepSt bitOut = bin.StepSt[0];
+            Assert.Equal(1, bitOut.unionCmd.typebaseIdx[0].unitID);
+            Assert.Equal(1, bitOut.unionCmd.typebaseIdx[0].boardID);
+            Assert.Equal(3, bitOut.endAct[0].stepID);
+            // the expression step: target, RPN tokens cnt 2 * 1 +, closing token
+            Assert.Equal(7, bin.StepSt[2].unionCmd.typebaseIdx.Length);
+        }
+
+        [Theory]
+        [InlineData("outPut=1", "outPut=5", CompileErrorInfo.COMPILE_ERROR.IO_PBITOUT_OUTPUT_STATE, 2, "ビット出力")]
+        [InlineData("value=cnt*2+1", "value=cnt+zz", CompileErrorInfo.COMPILE_ERROR.CALC_EXP_VAL, 4, "\"zz\"")]
+        [InlineData("value=cnt*2+1", "value=cnt+*2", CompileErrorInfo.COMPILE_ERROR.CALC_EXP_VAL, 4, "式の解析に失敗")]
+        public void WrongParameterEndsInItsError(string from, string to, CompileErrorInfo.COMPILE_ERROR expected, int stepID, string text)
+        {
+            string prj;
+            ProjectManager pm = NewProject(out prj);
+
+            Assert.Equal(expected, Compile(pm, prj, "main", MainFlow.Replace(from, to)));
+            Assert.Equal(stepID, pm.CompileErr.StepID);
+            Assert.Contains(text, m_errText);
+            Assert.False(Directory.Exists(Path.Combine(prj, "FlowBinData")));
+        }
+
+        [Fact]
+        public void SubroutinesCallingEachOtherAreRejected()
+        {
+            string prj;
+            ProjectManager pm = NewProject(out prj);
+
+            Assert.Equal(CompileErrorInfo.COMPILE_ERROR.CIRCULAR_REFERENCE_OCCURS,
+                Compile(pm, prj, "a", SubFlow("a", "b"), "b", SubFlow("b", "a")));
+        }
+    }
+}
