@@ -11,14 +11,15 @@ namespace Tests
 {
     public class CompilerTests : IDisposable
     {
-        // start -> bit output "lamp" = 1 -> dwell 100 -> cnt = cnt*2+1 -> end
+        // start -> bit output "lamp" = 1 -> dwell 100 -> cnt = cnt*2+1 -> UM set -> end
         private const string MainFlow =
             "taskID=00000001-0000-0000-0000-000000000001\ntaskKind=0\nstartState=1\nemgState=0\n" +
             "partsNo=0\nstepID=1\ncomment=\nnext_t=2\nnext_f=0\n" +
             "partsNo=1\nstepID=2\nkind=1\nbitName=lamp\nkind=0\noutPut=1\ncomment=\nnext_t=3\nnext_f=0\n" +
             "partsNo=114\nstepID=3\nkind=0\nname=\nkind=0\nvalue=100\ncomment=\nnext_t=4\nnext_f=0\n" +
             "partsNo=94\nstepID=4\nkind=1\numName=cnt\nkind=0\nvalue=cnt*2+1\ncomment=\nnext_t=5\nnext_f=0\n" +
-            "partsNo=999\nstepID=5\ncomment=\n";
+            "partsNo=102\nstepID=5\ncomment=\nnext_t=6\nnext_f=0\n" +
+            "partsNo=999\nstepID=6\ncomment=\n";
 
         // a subroutine flow that calls the subroutine named callee
         private static string SubFlow(string id, string callee)

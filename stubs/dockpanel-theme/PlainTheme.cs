@@ -389,6 +389,18 @@ namespace PlainDockTheme
             }
 
             /// <summary>
+            /// The strip spans the whole panel and relies on a window region to let the dock
+            /// windows show through; under Mono child windows are not shaped, so it is kept at
+            /// the back of the z-order, where only the strip areas along the edges stay visible.
+            /// </summary>
+            protected override void OnLayout(LayoutEventArgs levent)
+            {
+                base.OnLayout(levent);
+                if (Parent != null && Parent.Controls.GetChildIndex(this) != Parent.Controls.Count - 1)
+                    SendToBack();
+            }
+
+            /// <summary>
             /// Tabs run along each strip: horizontally at the top and bottom, vertically at the
             /// sides, each as long as its text.
             /// </summary>
