@@ -160,7 +160,9 @@ int32_t DestroyIcon(intptr_t hicon)
 /* Short on purpose: the callers pass a default StringBuilder (16 characters + NUL). */
 #define FONTS_DIR "/tmp/nx2k-fonts"
 
+/* TrueType outlines first: iTextSharp.LGPLv2.Core's CFF subsetter fails on the CID-keyed Noto CJK. */
 static const char *const cjk_fonts[] = {
+    "/usr/share/fonts/truetype/wqy/wqy-zenhei.ttc",
     "/usr/share/fonts/opentype/noto/NotoSansCJK-Regular.ttc",
     "/usr/share/fonts/opentype/noto/NotoSerifCJK-Regular.ttc",
     NULL
@@ -168,18 +170,22 @@ static const char *const cjk_fonts[] = {
 
 int32_t SHGetFolderPath(intptr_t owner, int32_t folder, intptr_t token, uint32_t flags, char *path)
 {
-    struct stat st;
+    char link[256];
+    ssize_t n;
     int i;
 
     if ((folder & 0xFF) != CSIDL_FONTS || path == NULL)
         return E_INVALIDARG;
-    if (stat(FONTS_DIR "/msgothic.ttc", &st) != 0) {
+    for (i = 0; cjk_fonts[i] != NULL && access(cjk_fonts[i], R_OK) != 0; i++)
+        ;
+    if (cjk_fonts[i] == NULL)
+        return E_FAIL;
+    /* (re)link when missing or pointing at another candidate than the first one installed */
+    n = readlink(FONTS_DIR "/msgothic.ttc", link, sizeof link - 1);
+    if (n < 0 || (link[n] = 0, strcmp(link, cjk_fonts[i]) != 0)) {
         mkdir(FONTS_DIR, 0755);
         unlink(FONTS_DIR "/msgothic.ttc");
-        for (i = 0; cjk_fonts[i] != NULL; i++)
-            if (access(cjk_fonts[i], R_OK) == 0 && symlink(cjk_fonts[i], FONTS_DIR "/msgothic.ttc") == 0)
-                break;
-        if (cjk_fonts[i] == NULL)
+        if (symlink(cjk_fonts[i], FONTS_DIR "/msgothic.ttc") != 0 && access(FONTS_DIR "/msgothic.ttc", R_OK) != 0)
             return E_FAIL;
     }
     strcpy(path, FONTS_DIR);

@@ -5,7 +5,7 @@ namespace NX2K_Project_Navigator.BoardInformation
     /// </summary>
     public enum UMNO_FLOM_RULE
     {
-        BOARD_NO = 1000,
+        BOARD_NO = (int)NX_Fit_Lib.Data.UMInfo.VOLAUM_UNIT_NUM_OF_MEM,
     }
 
     /// <summary>
