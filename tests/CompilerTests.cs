@@ -30,6 +30,15 @@ namespace Tests
                 "partsNo=999\nstepID=3\ncomment=\n";
         }
 
+        // start -> one part with the given parameter lines -> end
+        private static string OnePartFlow(int partsNo, string param)
+        {
+            return "taskID=00000001-0000-0000-0000-000000000001\ntaskKind=0\nstartState=1\nemgState=0\n" +
+                "partsNo=0\nstepID=1\ncomment=\nnext_t=2\nnext_f=0\n" +
+                "partsNo=" + partsNo + "\nstepID=2\n" + param + "comment=\nnext_t=3\nnext_f=3\n" +
+                "partsNo=999\nstepID=3\ncomment=\n";
+        }
+
         private string m_errText;
         private string m_dir = Path.Combine(Path.GetTempPath(), "cmpl_" + Guid.NewGuid().ToString("N"));
 
@@ -38,7 +47,8 @@ namespace Tests
             try { Directory.Delete(m_dir, true); } catch (IOException) { }
         }
 
-        // A project as the program makes it: unit 1 with an IO board (output bit 0 "lamp") and user memory "cnt".
+        // A project as the program makes it: unit 1 with an IO board (output bit 0 "lamp"), a P1 board (axis "ax1"),
+        // a DA board (channel "da1") and user memory "cnt".
         private ProjectManager NewProject(out string prjPath)
         {
             Directory.CreateDirectory(m_dir);
@@ -46,6 +56,10 @@ namespace Tests
             pm.NewProject("prj", m_dir, false, "");
             pm.AddBoard("", 1, "IO", 1);
             pm.GetHandleBoard(1, 1).SetProperty("out_bit00Name", "lamp");
+            pm.AddBoard("", 1, "P1", 2);
+            pm.GetHandleBoard(1, 2).SetProperty("ch1Name", "ax1");
+            pm.AddBoard("", 1, "DA", 3);
+            pm.GetHandleBoard(1, 3).SetProperty("ch1Name", "da1");
             UserMemory um = new UserMemory();
             um.FitAddress = 1;
             um.Name = "cnt";
@@ -115,6 +129,26 @@ namespace Tests
             Assert.Equal(stepID, pm.CompileErr.StepID);
             Assert.Contains(text, m_errText);
             Assert.False(Directory.Exists(Path.Combine(prj, "FlowBinData")));
+        }
+
+        // Parts that had no setter, a setter without a record, or constants sent as variables:
+        // each compiles, or a name nothing has ends in UNIT_ASSIGN (before, the compile thread died).
+        [Theory]
+        [InlineData(76, "kind=1\numName=cnt\nkind=0\nvalue=2\n", CompileErrorInfo.COMPILE_ERROR.OK)]
+        [InlineData(89, "kind=1\numName=cnt\nkind=0\nvalue=2\n", CompileErrorInfo.COMPILE_ERROR.OK)]
+        [InlineData(91, "", CompileErrorInfo.COMPILE_ERROR.OK)]
+        [InlineData(14, "kind=1\naxisName=ax1\n", CompileErrorInfo.COMPILE_ERROR.OK)]
+        [InlineData(10, "kind=1\naxisName=ax1\nkind=0\ninitSpeed=100\nkind=0\nspeed=200\nkind=0\naccelMode=0\n" +
+            "kind=0\naccelSetMode=0\nkind=0\naccelRate=100\nkind=0\ndir=1\n", CompileErrorInfo.COMPILE_ERROR.OK)]
+        [InlineData(50, "kind=1\nchName=da1\nkind=0\nvalue=1\n", CompileErrorInfo.COMPILE_ERROR.OK)]
+        [InlineData(8, "kind=1\nbitName=none\nkind=0\nstatus=1\n", CompileErrorInfo.COMPILE_ERROR.UNIT_ASSIGN)]
+        [InlineData(135, "kind=2\nmmName=none\nkind=0\njudge=0\nkind=0\nstring=abc\n", CompileErrorInfo.COMPILE_ERROR.UNIT_ASSIGN)]
+        public void PartKindCompilesOrEndsInItsError(int partsNo, string param, CompileErrorInfo.COMPILE_ERROR expected)
+        {
+            string prj;
+            ProjectManager pm = NewProject(out prj);
+
+            Assert.Equal(expected, Compile(pm, prj, "main", OnePartFlow(partsNo, param)));
         }
 
         [Fact]

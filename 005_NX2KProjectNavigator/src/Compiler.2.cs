@@ -415,6 +415,14 @@ namespace NX2K_Project_Navigator
                  * 四則演算(整数)
                  */
                 case StepData.PARTS_NO.P_CALC_ABS:
+                case StepData.PARTS_NO.P_CALC_SQRT:
+                case StepData.PARTS_NO.P_CALC_SIN:
+                case StepData.PARTS_NO.P_CALC_COS:
+                case StepData.PARTS_NO.P_CALC_TAN:
+                case StepData.PARTS_NO.P_CALC_ASIN:
+                case StepData.PARTS_NO.P_CALC_ACOS:
+                case StepData.PARTS_NO.P_CALC_ATAN:
+                case StepData.PARTS_NO.P_CALC_MOVE:
                     SetParam_pCalc1(taskIndex, stepIndex, out err);
                     break;
                 /*
@@ -504,6 +512,10 @@ namespace NX2K_Project_Navigator
                     SetParam_pUMCopy(taskIndex, stepIndex, out err);
                     break;
 
+                // 最小値・最大値・平均も設定なし
+                case StepData.PARTS_NO.P_CALC_MIN:
+                case StepData.PARTS_NO.P_CALC_MAX:
+                case StepData.PARTS_NO.P_CALC_AVG:
                 case StepData.PARTS_NO.P_UM_SET:
                     SetParam_pUMSet(taskIndex, stepIndex, out err);
                     break;

@@ -97,10 +97,12 @@ namespace NX2K_Project_Navigator
 					break;
 				case (byte)TypeBase.DATA_KIND.IMM:
 				case (byte)TypeBase.DATA_KIND.boardString:
+				case (byte)TypeBase.TYPE_KIND.GLOBAL:	// 文字列メモリ変数（読み出し）
+				case (byte)TypeBase.TYPE_KIND.LOCAL:
 					TypeBaseSt constSt = new TypeBaseSt();
-					// The trailing true is passed only for constants and board strings; user
-					// strings always use type 16.
-					constSt.datatype_l = getTypeBaseDataKind(baseSt.DataKind, TypeBase.DATA_KIND.system, true);
+					// The trailing true is passed only for constants, board strings and string
+					// memory variables, which are read here; user strings always use type 16.
+					constSt.datatype_l = getTypeBaseDataKind(baseSt.DataKind, TypeBase.DATA_KIND.GET, true);
 					constSt.unitID = baseSt.UnitID;
 					constSt.boardID = baseSt.BoardID;
 					constSt.data = baseSt.DataNo;
@@ -484,8 +486,8 @@ namespace NX2K_Project_Navigator
 			TypeBase t = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
 			SearchParam(ref t, ref resDevice[0], DEVICE_SEL.IO_BOARD);
 			// Only the display name is changed; the data number is the same as for the output bit
-			// judgement.
-			t.ParamName = t.ParamName.Replace("出力ビット", "ブリンクステータス");
+			// judgement. A bit name no board has leaves no name, and the step ends in UNIT_ASSIGN.
+			t.ParamName = t.ParamName?.Replace("出力ビット", "ブリンクステータス");
 			stepSt.unionCmd.typebaseIdx[0].datatype_l = 2;
 			stepSt.unionCmd.typebaseIdx[0].unitID = t.UnitID;
 			stepSt.unionCmd.typebaseIdx[0].boardID = t.BoardID;

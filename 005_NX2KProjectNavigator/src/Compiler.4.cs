@@ -334,7 +334,8 @@ namespace NX2K_Project_Navigator
         /// </summary>
         private void SetParam_pAxisInt(int taskIndex, int stepIndex, out DEVICE_SEL[] resDevice)
         {
-            resDevice = new DEVICE_SEL[] { };
+            // 設定なし：終了ステップと同じ、オペランドのないレコード
+            SetParam_End(taskIndex, stepIndex, out resDevice);
         }
         #endregion
 

@@ -75,8 +75,7 @@ namespace NX2K_Project_Navigator.Doc
                     var reader = new FlowchartOutputDataReader(stream);
                     reader.ReadFlowchartData(ref temp_flowTaskData, true);
                     // フロー名
-                    temp_flowTaskData[i].FlowName = paths[i]
-                                        .Substring(paths[i].LastIndexOf(@"\") + 1, paths[i].LastIndexOf(@".") - paths[i].LastIndexOf(@"\") - 1);
+                    temp_flowTaskData[i].FlowName = Path.GetFileNameWithoutExtension(paths[i]);
                     stream.Close();
 
                     SortFlowTaskData(i, ref temp_flowTaskData);

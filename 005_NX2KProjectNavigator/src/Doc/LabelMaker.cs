@@ -341,7 +341,11 @@ namespace NX2K_Project_Navigator.Doc
 
                         //Modify.(End) 2016.04.01
 
-                        bitmap.Save(info.path + info.srcFileNames[i], System.Drawing.Imaging.ImageFormat.Jpeg);
+                        // Written through a FileStream: Bitmap.Save(string) hands the name to GDI+ as it is.
+                        using (FileStream saveStream = new FileStream(info.path + info.srcFileNames[i], FileMode.Create))
+                        {
+                            bitmap.Save(saveStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        }
                         bitmap.Dispose();
                         bitmap = null;
 

@@ -301,7 +301,7 @@ namespace NX2K_Project_Navigator.FileIO
                             System.Threading.Thread.Sleep(100);
                         }
                         Logger.LogFileWrite("アクセス権取得");
-                        FileIOPermission deleDir = new FileIOPermission(FileIOPermissionAccess.Write, AccessControlActions.Change, path);
+                        FileIOPermission deleDir = new FileIOPermission(FileIOPermissionAccess.Write, path);    // AccessControlActions付きはMonoで未実装
                         Logger.LogFileWrite("アクセス権取得完了確認");
                         deleDir.Demand();
                         Logger.LogFileWrite("フォルダ削除");

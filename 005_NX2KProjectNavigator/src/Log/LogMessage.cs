@@ -173,8 +173,8 @@ namespace NX2K_Project_Navigator.Log
                 // Only non-black messages are shown in bold.
                 if (color != Color.Black) textBox.SelectionFont = newFont;
                 textBox.SelectedText = timeStr + " : " + message + "\r\n";
-                f.Dispose();
-                newFont.Dispose();
+                // f and newFont are not disposed: the text box may still draw with them (Mono's
+                // SelectionFont returns the font in use, not a copy).
 
                 textBox.ScrollToCaret();
             });

@@ -81,7 +81,7 @@ namespace NX2K_Project_Navigator.UI
                 this.DockPanel.AllowEndUserNestedDocking = false;
                 this.SetFormStyle();
             }
-            else
+            else if (Type.GetType("Mono.Runtime") == null)    // Mono上のDockPanelSuiteはtrueにできない
             {
                 this.DockPanel.AllowEndUserNestedDocking = true;
             }

@@ -74,7 +74,6 @@ namespace NX2K_Project_Navigator.UI
             NumericUpDown nud = new NumericUpDown();
             nud.Minimum = 0;
             nud.Maximum = uint.MaxValue;
-            nud.TextAlign = HorizontalAlignment.Right;
             nud.SetBounds(128, y, 140, 22);
             this.Controls.Add(lbl);
             this.Controls.Add(nud);

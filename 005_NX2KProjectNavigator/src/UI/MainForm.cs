@@ -1357,9 +1357,11 @@ namespace NX2K_Project_Navigator.UI
                 m_checkEditorProcFlag = true;
                 m_formClosedFlag = false;
                 m_nx2kRunState_Last = NX2kConst.NX2K_RUN_STATE.ERROR;
+                // Only the normal start builds the UI and its own project manager; in the
+                // compile-only run it would replace the manager Compile() started.
+                StartupProc();
             }
 
-            StartupProc();
             NX_Fit_Lib.Log.Logger.LogFileWrite("アプリケーション起動");
         }
         /// <summary>
@@ -1403,9 +1405,9 @@ namespace NX2K_Project_Navigator.UI
         }
         private void Compile(string prjFilePath)
         {
-            // The folder is everything before the last backslash. For "C:\p\a.nx2kprj" this gives
-            // "C:\p", so a path without a backslash cannot be handled.
-            string prjFolder = prjFilePath.Substring(0, prjFilePath.LastIndexOf('\\'));
+            // The folder is everything before the last backslash (or slash). For "C:\p\a.nx2kprj"
+            // this gives "C:\p".
+            string prjFolder = prjFilePath.Substring(0, prjFilePath.LastIndexOfAny(new char[] { '\\', '/' }));
 
             //task.bin, init.bin削除
             if (Directory.Exists(prjFolder + "\\BinaryData"))
@@ -1453,7 +1455,9 @@ namespace NX2K_Project_Navigator.UI
             if (m_startupClose)
             {
                 m_formClosedFlag = true;
-                Close();
+                // Closed once Show has finished; Mono throws if the form is disposed while it is
+                // still being shown.
+                BeginInvoke(new MethodInvoker(Close));
             }
         }
 
@@ -1604,6 +1608,8 @@ namespace NX2K_Project_Navigator.UI
         public void SendMessage_inv(string target_name, string msg)
         {
             dlgSendMessage d = new dlgSendMessage(SendMessage);
+            // 起動時の新規作成（FormInquireStartup）ではまだハンドルが無いので直接呼ぶ
+            if (!this.IsHandleCreated) { SendMessage(target_name, msg); return; }
             this.Invoke(d, new object[] { target_name, msg });
         }
 
@@ -3744,6 +3750,8 @@ namespace NX2K_Project_Navigator.UI
                 {
                     this.SaveOnlyMoniList();
                 }
+                // ClosingProc disabled the form; Mono ignores Close() on a disabled form.
+                this.Enabled = true;
                 Close();
             }
         }

@@ -35,6 +35,8 @@ namespace NX2K_Project_Navigator.UI {
         else if ( window is DW_TouchPanel ) {
           ( (DW_TouchPanel)window ).CloseWithoutSave = true;
         }
+        // 新規作成/別名保存のダイアログ表示中はMonoが全フォームを無効にし、無効なフォームのClose()は無視される
+        window.Enabled = true;
         window.Close();
       }
       // True only if every closed window was removed. A window that cancels its close stays listed

@@ -57,7 +57,7 @@ namespace NX_Fit_Lib.Data
             BIN = 40,
             Number = 41,
             EXPRESSION = 42,
-            NORMAL = 43,
+            NORMAL = IMM,            // ユニットなしの数値（定数として送る）
             UM = 44,
             system = 45,
             INITDATA = 46,
@@ -111,7 +111,7 @@ namespace NX_Fit_Lib.Data
         {
             DATA_KIND_L_UINT8 = 0x40,
             DATA_KIND_L_INT32 = 0x41,
-            DATA_KIND_L_DOUBLE = 0x42,
+            DATA_KIND_L_DOUBLE = 0x00,      // ユニットなしの数値（定数）
         };
         /// <summary>
         /// パラメータの種類（モニタ・デバッガからの直接実行用）
