@@ -105,13 +105,20 @@ namespace NX2K_Project_Navigator.UI
             network.ChengedNetwork += (o, e) => { if (UpdatePCNetworkList != null) UpdatePCNetworkList(this, EventArgs.Empty); };
         }
 
+        /// <summary>
+        /// The 25-unit address list scrolls inside a group of at most 320 px.
+        /// </summary>
         private GroupBox NewGroup(string text, Control content, int top, int left)
         {
             GroupBox grp = new GroupBox();
             grp.Text = text;
-            content.Location = new Point(6, 18);
-            grp.Controls.Add(content);
-            grp.SetBounds(left, top, content.Width + 12, content.Height + 26);
+            Panel scroll = new Panel();
+            scroll.AutoScroll = true;
+            scroll.SetBounds(6, 18, content.Width + SystemInformation.VerticalScrollBarWidth + 2, Math.Min(content.Height, 320));
+            content.Location = new Point(0, 0);
+            scroll.Controls.Add(content);
+            grp.Controls.Add(scroll);
+            grp.SetBounds(left, top, scroll.Width + 12, scroll.Height + 26);
             return grp;
         }
 
