@@ -1002,20 +1002,21 @@ namespace NX2K_Project_Navigator
         /// <summary>
         /// If a working folder left by an abnormal end exists, the user chooses: Yes restores from
         /// it, No deletes it and reopens the archive, Cancel aborts with nothing loaded. Cancel is
-        /// the default button. An all-units download always restores without asking.
+        /// the default button. An all-units download always restores without asking, and so does
+        /// a working folder the caller names (workingFolderPath), which is opened in place.
         /// </summary>
-        public void OpenProject(String archivePath, bool saveLastOpenProjectPath, bool allDownload)
+        public void OpenProject(String archivePath, bool saveLastOpenProjectPath, bool allDownload, string workingFolderPath = null)
         {
             DialogResult result;
 
-            string folderPath = this.m_ProjectStoreManager.GetProjectFolderPath(archivePath);
+            string folderPath = workingFolderPath ?? this.m_ProjectStoreManager.GetProjectFolderPath(archivePath);
             string projectFilePath = string.Empty;
 
             m_allDownloadFlag = allDownload;
             m_loader.AllDownloadFlag = allDownload;
             m_userProgManager.AllDownloadFlag = allDownload;
 
-            bool noErrorFolder = m_ProjectStoreManager.CheckErrorFolder(archivePath, 
+            bool noErrorFolder = (null == workingFolderPath) && m_ProjectStoreManager.CheckErrorFolder(archivePath, 
                                                                          ref folderPath);
 
             if ( noErrorFolder )
@@ -1027,7 +1028,7 @@ namespace NX2K_Project_Navigator
             }
             else
             {
-                if(allDownload)
+                if(allDownload || (null != workingFolderPath))
                     result = DialogResult.Yes;
                 else
                     result = MessageBox.Show("異常終了時のプロジェクトデータが残っています。\r\n復元しますか？", "復元確認", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);

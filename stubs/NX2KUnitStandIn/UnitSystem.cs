@@ -183,12 +183,12 @@ namespace NX2KUnitStandIn
                     }
                     break;
 
-                case 0x01: // ボード情報読出し: [slot, type, version hi, version lo] per board
+                case 0x01: // ボード情報読出し: [slot, type, version hi, version lo] for slots 1..8 (0xFF: no board)
                     {
                         Unit u = GetUnit(req[5]);
-                        for (int i = 0; i < u.BoardTypes.Count; i++)
+                        for (int i = 0; i < 8; i++)
                         {
-                            body.AddRange(new byte[] { (byte)(i + 1), u.BoardTypes[i], 0, 1 });
+                            body.AddRange(new byte[] { (byte)(i + 1), i < u.BoardTypes.Count ? u.BoardTypes[i] : (byte)0xFF, 0, 1 });
                         }
                     }
                     break;
@@ -331,8 +331,9 @@ namespace NX2KUnitStandIn
 
                 case 0x48: // タスクステータス: count, task state (0 RUN, 2 BREAK_CMP), stop factor, stop PC, 8 bytes per task
                     {
+                        // the task table is the system's (every unit is sent the same one): read from the first unit holding one
                         var pcs = new List<byte[]>();
-                        foreach (Unit u in Units)
+                        foreach (Unit u in Units.Where(x => TaskRecords(x).Count > 0).Take(1))
                         {
                             for (int i = 0; i < TaskRecords(u).Count; i++) { pcs.Add(PCBlock(u, i)); }
                         }
@@ -362,17 +363,17 @@ namespace NX2KUnitStandIn
                     StepCount++;
                     break;
 
-                case 0x4B: // DL完了反映: the init data's project ID (bytes 64-71) and, unless given at start, its boards (72-79) become current
+                case 0x4B: // DL完了反映: [u32 size][init data]: its project ID (bytes 64-71) and, unless given at start, its boards (72-79) become current
                     {
                         Unit u = GetUnit(req[5]);
                         byte[] init;
-                        if (u.Areas.TryGetValue(0x18, out init) && init.Length >= 80)
+                        if (u.Areas.TryGetValue(0x18, out init) && init.Length >= 84)
                         {
-                            u.PrjID[0] = GetU32(init, 64);
-                            u.PrjID[1] = GetU32(init, 68);
+                            u.PrjID[0] = GetU32(init, 4 + 64);
+                            u.PrjID[1] = GetU32(init, 4 + 68);
                             if (!u.BoardsGiven)
                             {
-                                u.BoardTypes = init.Skip(72).Take(8).TakeWhile(b => b != 0xFF && b != 0).ToList();
+                                u.BoardTypes = init.Skip(4 + 72).Take(8).TakeWhile(b => b != 0xFF && b != 0).ToList();
                             }
                         }
                         u.Reflected = true;
@@ -619,19 +620,15 @@ namespace NX2KUnitStandIn
         {
             var list = new List<byte[]>();
             byte[] img;
-            if (!u.Areas.TryGetValue(0x19, out img) || img.Length < 8)
+            if (!u.Areas.TryGetValue(0x19, out img) || img.Length < 4)
             {
                 return list;
             }
-            int cnt = (img[4] << 8) | img[5];
-            int top = 8 + cnt * 8;
-            for (int i = 0; i < cnt && 8 + i * 8 + 8 <= img.Length; i++)
+            // [u32 size][24-byte records: task UUID, init state, emg state, unit, 0, first step u16, 0, 0]
+            int size = Math.Min((int)GetU32(img, 0), img.Length - 4);
+            for (int p = 4; p + 24 <= 4 + size; p += 24)
             {
-                int p = top + (int)GetU32(img, 8 + i * 8);
-                if (p + 24 <= img.Length)
-                {
-                    list.Add(img.Skip(p).Take(24).ToArray());
-                }
+                list.Add(img.Skip(p).Take(24).ToArray());
             }
             return list;
         }

@@ -117,6 +117,7 @@ namespace Core
             m_project = project;
             IsDebugging = false;
             Mode = MODE_SELECT;
+            ReleaseParam();
             Subscribe(true);
             FillPalette();
             ReadInput();
@@ -340,6 +341,25 @@ namespace Core
                 }
                 list.Add(line.Substring(eq + 1));
             }
+        }
+
+        /// <summary>input.txt のセクション（IO、Axis、UM、USM、TIMER、TP…）の名称</summary>
+        public string[] GetInputStrings(string section)
+        {
+            List<string> list;
+            return m_inputs.TryGetValue(section, out list) ? list.ToArray() : new string[0];
+        }
+
+        /// <summary>ユニット数（input.txt の unitNum）</summary>
+        public int UnitNum
+        {
+            get { return m_unit_num; }
+        }
+
+        /// <summary>ユーザメモリの一覧（[番号]名称）</summary>
+        public string[] UMItems
+        {
+            get { return m_um_items.ToArray(); }
         }
 
         /// <summary>機能種別の入力名称：SW・UM・SCAL はユーザメモリ、STRING はユーザ文字列メモリ、Axis は軸</summary>
@@ -955,11 +975,8 @@ namespace Core
         void OnTaskMouseDoubleClick(object sender, MouseEventArgs e)
         {
             TaskForm task = (TaskForm)sender;
-            FlowStep step = TaskViewProc.HitTest(task.Document, TaskViewProc.ToWorld(task, e.Location));
-            if (step != null)
-            {
-                ShowParameter(task, step);
-            }
+            // パーツの上ならそのパラメータ、何もないところならタスク設定
+            ShowParameter(task, TaskViewProc.HitTest(task.Document, TaskViewProc.ToWorld(task, e.Location)));
         }
 
         void OnTaskKeyDown(object sender, KeyEventArgs e)
@@ -977,8 +994,18 @@ namespace Core
             UpdateMenu();
         }
 
+        /// <summary>選択が変わった：1個選んだらそのパーツのパラメータ、何も選ばなければ（ウインドウが出ていれば）タスク設定</summary>
         public void SelectionChanged(TaskForm task)
         {
+            if (task.Selection.Count == 1 && task.Selection[0] != m_param_step)
+            {
+                ShowParameter(task, task.Selection[0]);
+            }
+            else if (task.Selection.Count == 0 && !(m_param is ParamTask) && (m_main_form.parameter_form.Visible
+                || m_main_form.parameter_form_Axis.Visible || m_main_form.parameter_form_calcexp.Visible))
+            {
+                ShowParameter(task, null);
+            }
             UpdateMenu();
         }
 
@@ -997,94 +1024,12 @@ namespace Core
                 menu.Items.Add(Module1.SetNextStatementLabel(), null, delegate { SetNextStatement(task); }).Enabled =
                     task.Selection.Count == 1 && 0 <= task.StopStepID;
             }
-            menu.Items.Add(Module1.ParameterLabel(), null, delegate { ShowParameter(task, task.Selection[0]); }).Enabled = task.Selection.Count == 1;
+            menu.Items.Add(Module1.ParameterLabel(), null, delegate { ShowParameter(task, (task.Selection.Count == 1) ? task.Selection[0] : null); })
+                .Enabled = task.Selection.Count <= 1;
+            menu.Items.Add(Module1.PropertyLabel(), null, delegate { ShowFrameProperty(task); }).Enabled = task.Selection.Count == 0 && editable;
             menu.Show(task, location);
         }
 
-        /// <summary>パラメータ：ステップのコメントとパラメータ（名称・値）をパラメータウインドウで編集する</summary>
-        public void ShowParameter(TaskForm task, FlowStep step)
-        {
-            ParameterForm form = m_main_form.parameter_form;
-            ParameterPartControl part_ctrl = Module1.FindParameterPartControl(form.panel1);
-            ParameterPartDetailControl detail = Module1.FindParameterPartDetailControl(part_ctrl.panel_detail);
-            Module1.HidePanelControls(form.panel1);
-            part_ctrl.Visible = true;
-            part_ctrl.Dock = DockStyle.Fill;
-            form.Text = step.StepID + ": " + step.PartsName;
-            part_ctrl.textBox_comment.Text = step.Comment;
-            DataGridView dgv = detail.dataGridView1;
-            dgv.Rows.Clear();
-            PartsData data;
-            PartsLibrary.Data.TryGetValue((StepData.PARTS_NO)step.PartsNo, out data);
-            foreach (FlowParam p in step.Params)
-            {
-                string label = (data != null && data.ParamLibrary.ContainsKey(p.Name)) ? data.ParamLibrary[p.Name] : p.Name;
-                int row = dgv.Rows.Add(new object[] { label, p.Value, "1" });
-                dgv[0, row].ReadOnly = true;
-                dgv[1, row].ReadOnly = IsDebugging;
-            }
-            part_ctrl.textBox_comment.ReadOnly = IsDebugging;
-            form.Tag = new object[] { task, step };
-            form.Show(m_main_form);
-            form.Activate();
-            dgv.CellEndEdit -= ParameterCellEndEdit;
-            dgv.CellEndEdit += ParameterCellEndEdit;
-            part_ctrl.textBox_comment.Leave -= ParameterCommentLeave;
-            part_ctrl.textBox_comment.Leave += ParameterCommentLeave;
-        }
-
-        bool EditingTarget(out TaskForm task, out FlowStep step)
-        {
-            object[] target = m_main_form.parameter_form.Tag as object[];
-            task = (target == null) ? null : (TaskForm)target[0];
-            step = (target == null) ? null : (FlowStep)target[1];
-            return task != null && !task.IsDisposed && task.Document.Steps.Contains(step);
-        }
-
-        /// <summary>値を書き戻す：数値は即値、名称は変数取得（格納先は変数設定）</summary>
-        void ParameterCellEndEdit(object sender, DataGridViewCellEventArgs e)
-        {
-            TaskForm task;
-            FlowStep step;
-            if (!EditingTarget(out task, out step) || step.Params.Count <= e.RowIndex)
-            {
-                return;
-            }
-            object value = ((DataGridView)sender)[1, e.RowIndex].Value;
-            string text = (value == null) ? "" : value.ToString();
-            FlowParam p = step.Params[e.RowIndex];
-            if (p.Value == text)
-            {
-                return;
-            }
-            task.Commands.Push(task.Document);
-            p.Value = text;
-            if (text == "" || feh.Api.IsNumeric(text))
-            {
-                p.Kind = (int)TypeBase.DATA_KIND.IMM;
-            }
-            else
-            {
-                p.Kind = (int)(p.Name == "umName" ? TypeBase.DATA_KIND.SET : TypeBase.DATA_KIND.GET);
-            }
-            Module1.MarkTaskUnsaved(task);
-            task.Invalidate();
-        }
-
-        void ParameterCommentLeave(object sender, EventArgs e)
-        {
-            TaskForm task;
-            FlowStep step;
-            string text = ((TextBox)sender).Text;
-            if (!EditingTarget(out task, out step) || step.Comment == text)
-            {
-                return;
-            }
-            task.Commands.Push(task.Document);
-            step.Comment = text;
-            Module1.MarkTaskUnsaved(task);
-            task.Invalidate();
-        }
         #endregion
     }
 }

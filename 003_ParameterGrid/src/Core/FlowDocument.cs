@@ -75,6 +75,10 @@ namespace Core
         public int TaskKind;
         public int StartState;
         public int EmgState;
+        /// <summary>用紙設定（FrameProperty）：用紙 0 A4／1 A3、向き 0 縦／1 横、スケール</summary>
+        public int Paper;
+        public int Orientation;
+        public double Scale = 1.0;
         public List<FlowStep> Steps = new List<FlowStep>();
 
         public FlowStep Find(int step_id)
@@ -135,6 +139,9 @@ namespace Core
             sb.AppendLine("taskKind=" + TaskKind);
             sb.AppendLine("startState=" + StartState);
             sb.AppendLine("emgState=" + EmgState);
+            sb.AppendLine("paper=" + Paper);
+            sb.AppendLine("orientation=" + Orientation);
+            sb.AppendLine("scale=" + Scale.ToString(System.Globalization.CultureInfo.InvariantCulture));
             foreach (FlowStep s in Steps)
             {
                 sb.AppendLine("[step]");
@@ -189,6 +196,9 @@ namespace Core
                         case "taskKind": doc.TaskKind = int.Parse(value); break;
                         case "startState": doc.StartState = int.Parse(value); break;
                         case "emgState": doc.EmgState = int.Parse(value); break;
+                        case "paper": doc.Paper = int.Parse(value); break;
+                        case "orientation": doc.Orientation = int.Parse(value); break;
+                        case "scale": doc.Scale = double.Parse(value, System.Globalization.CultureInfo.InvariantCulture); break;
                     }
                     continue;
                 }
@@ -243,12 +253,13 @@ namespace Core
             return sb.ToString();
         }
 
-        /// <summary>フォルダに 名称.design と 名称.output を書く</summary>
+        /// <summary>フォルダに 名称.design と 名称.output を書く（ドキュメント用の画像と一覧も：FlowImageExport）</summary>
         public void Save(string folder)
         {
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, Name + ".design"), ToDesignText(), Encoding.UTF8);
             File.WriteAllText(Path.Combine(folder, Name + ".output"), ToOutputText(), Encoding.UTF8);
+            FlowImageExport.Write(folder, this);
         }
 
         public static FlowDocument Load(string design_path)

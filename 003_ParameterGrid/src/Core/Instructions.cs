@@ -70,17 +70,39 @@ namespace Instructions
         public int kind;
     }
 
-    /// <summary>パーツ（パーツ種別番号とパラメータ情報）</summary>
+    /// <summary>
+    /// パーツ（パーツ種別番号とパラメータ情報）。パラメータはステップの並び（PartsLibrary）で m_count 個：
+    /// 値 m_values[i]（種別 0 数値／1 UM／2 UM間接 と文字列）、選択肢のパラメータは m_codes[i] に選択肢の番号
+    /// </summary>
     public unsafe struct Part
     {
         public int m_part_type;
         public PartInfo* m_info;
+        public int m_count;
+        public IniValue* m_values;
+        public int* m_codes;
     }
 
     /// <summary>パーツのパラメータ情報（演算式の文字列）</summary>
-    public struct PartInfo
+    public unsafe struct PartInfo
     {
-        public IUMValue m_exp;
+        public const int EXP_LENGTH = 1024;
+        public fixed char m_exp[EXP_LENGTH];
+
+        public string Exp
+        {
+            get { fixed (char* p = m_exp) { return new string(p); } }
+            set
+            {
+                string s = value ?? "";
+                int n = Math.Min(s.Length, EXP_LENGTH - 1);
+                fixed (char* p = m_exp)
+                {
+                    for (int i = 0; i < n; i++) p[i] = s[i];
+                    p[n] = '\0';
+                }
+            }
+        }
     }
 
     /// <summary>タスク設定</summary>
@@ -109,9 +131,13 @@ namespace Instructions
 
 namespace Instructions.axis
 {
-    /// <summary>絶対位置移動（1軸分 572 バイト）</summary>
-    public struct ABSDriveInfo
+    /// <summary>絶対位置移動（軸一覧の軸ごとに1件：m_singles[i]、軸名 m_names[i]）</summary>
+    public unsafe struct ABSDriveInfo
     {
+        public int m_count;
+        public Single* m_singles;
+        public IniValue* m_names;
+
         [StructLayout(LayoutKind.Explicit, Size = 572)]
         public struct Single
         {
@@ -130,8 +156,12 @@ namespace Instructions.axis
     }
 
     /// <summary>原点復帰（ABSDriveInfo と同じ配置）</summary>
-    public struct ORGDriveInfo
+    public unsafe struct ORGDriveInfo
     {
+        public int m_count;
+        public Single* m_singles;
+        public IniValue* m_names;
+
         [StructLayout(LayoutKind.Explicit, Size = 572)]
         public struct Single
         {
@@ -149,9 +179,13 @@ namespace Instructions.axis
         }
     }
 
-    /// <summary>JOG 移動（1軸分 572 バイト）</summary>
-    public struct JogDriveInfo
+    /// <summary>JOG 移動（1軸分 572 バイト）。軸一覧の軸ごとに1件：m_singles[i]、軸名 m_names[i]</summary>
+    public unsafe struct JogDriveInfo
     {
+        public int m_count;
+        public Single* m_singles;
+        public IniValue* m_names;
+
         [StructLayout(LayoutKind.Sequential, Size = 572)]
         public struct Single
         {
@@ -166,9 +200,13 @@ namespace Instructions.axis
         }
     }
 
-    /// <summary>インチング移動（1軸分 572 バイト）</summary>
-    public struct InchDriveInfo
+    /// <summary>インチング移動（1軸分 572 バイト）。軸一覧の軸ごとに1件：m_singles[i]、軸名 m_names[i]</summary>
+    public unsafe struct InchDriveInfo
     {
+        public int m_count;
+        public Single* m_singles;
+        public IniValue* m_names;
+
         [StructLayout(LayoutKind.Sequential, Size = 572)]
         public struct Single
         {
@@ -183,9 +221,13 @@ namespace Instructions.axis
         }
     }
 
-    /// <summary>軸停止</summary>
-    public struct AbortInfo
+    /// <summary>軸停止（軸一覧の軸ごとに1件：m_singles[i]、軸名 m_names[i]）</summary>
+    public unsafe struct AbortInfo
     {
+        public int m_count;
+        public Single* m_singles;
+        public IniValue* m_names;
+
         public struct Single
         {
             public bool execute;
@@ -196,9 +238,11 @@ namespace Instructions.axis
 
 namespace Instructions.other
 {
-    /// <summary>フロー操作（開始／停止するフロー）</summary>
+    /// <summary>フロー操作（フロー一覧のフローごとに1件：実行するか、開始／停止）</summary>
     public struct FlowOperationInfo
     {
+        public std.FlowListHolder m_list;
+
         public struct Single
         {
             public std.ArgBase task;
@@ -256,6 +300,22 @@ namespace std
     public unsafe struct ArgBase
     {
         public fixed sbyte text[64];
+
+        /// <summary>文字列（ASCII、63文字まで）</summary>
+        public string Text
+        {
+            get { fixed (sbyte* p = text) { return new string(p); } }
+            set
+            {
+                string s = value ?? "";
+                int n = Math.Min(s.Length, 63);
+                fixed (sbyte* p = text)
+                {
+                    for (int i = 0; i < n; i++) p[i] = (sbyte)s[i];
+                    p[n] = 0;
+                }
+            }
+        }
     }
 
     /// <summary>フロー操作の一覧</summary>

@@ -12,6 +12,13 @@ namespace ParameterGrid
                 : base(parameter_form, part, param_names)
             {
                 m_param_names = param_names;
+                NewRecord(part);
+            }
+
+            /// <summary>軸ごとのレコードを解放する</summary>
+            public void ReleaseRecord()
+            {
+                DeleteRecord();
             }
         }
 
@@ -21,6 +28,13 @@ namespace ParameterGrid
                 : base(parameter_form, part, param_names)
             {
                 m_param_names = param_names;
+                NewRecord(part);
+            }
+
+            /// <summary>軸ごとのレコードを解放する</summary>
+            public void ReleaseRecord()
+            {
+                DeleteRecord();
             }
         }
 
@@ -30,6 +44,13 @@ namespace ParameterGrid
                 : base(parameter_form, part, param_names)
             {
                 m_param_names = param_names;
+                NewRecord(part);
+            }
+
+            /// <summary>軸ごとのレコードを解放する</summary>
+            public void ReleaseRecord()
+            {
+                DeleteRecord();
             }
         }
 
@@ -39,6 +60,13 @@ namespace ParameterGrid
                 : base(parameter_form, part, param_names)
             {
                 m_param_names = param_names;
+                NewRecord(part);
+            }
+
+            /// <summary>軸ごとのレコードを解放する</summary>
+            public void ReleaseRecord()
+            {
+                DeleteRecord();
             }
         }
     }

@@ -5,7 +5,7 @@ namespace ParameterParts
   /// <summary>
   /// Grid part for a bit output; owns the native clone in m_clone.
   /// </summary>
-  public class BitOutputPart : ParamPart
+  public partial class BitOutputPart : ParamPart
   {
     private Core.AnyHandleOwner m_clone;
     private unsafe Instructions.io.BitOutputInfo* m_original;
@@ -58,7 +58,7 @@ namespace ParameterParts
   /// <summary>
   /// Grid part for a port output; the clone release is the same as in BitOutputPart.
   /// </summary>
-  public class PortOutputPart : ParamPart
+  public partial class PortOutputPart : ParamPart
   {
     private Core.AnyHandleOwner m_clone;
     private unsafe Instructions.io.PortOutputInfo* m_original;
@@ -102,7 +102,7 @@ namespace ParameterParts
   /// <summary>
   /// Grid part for a brink output; the clone release is the same as in BitOutputPart.
   /// </summary>
-  public class BrinkOutputPart : ParamPart
+  public partial class BrinkOutputPart : ParamPart
   {
     private Core.AnyHandleOwner m_clone;
     private unsafe Instructions.io.BrinkOutputInfo* m_original;
@@ -146,7 +146,7 @@ namespace ParameterParts
   /// <summary>
   /// Grid part for input port get; the clone release is the same as in BitOutputPart.
   /// </summary>
-  public class InputPortGetPart : ParamPart
+  public partial class InputPortGetPart : ParamPart
   {
     private Core.AnyHandleOwner m_clone;
     private unsafe Instructions.io.InputportGetInfo* m_original;
@@ -190,7 +190,7 @@ namespace ParameterParts
   /// <summary>
   /// Grid part for output port get; the clone release is the same as in BitOutputPart.
   /// </summary>
-  public class OutputPortGetPart : ParamPart
+  public partial class OutputPortGetPart : ParamPart
   {
     private Core.AnyHandleOwner m_clone;
     private unsafe Instructions.io.OutputportGetInfo* m_original;
@@ -234,7 +234,7 @@ namespace ParameterParts
   /// <summary>
   /// Grid part for input bit; the clone release is the same as in BitOutputPart.
   /// </summary>
-  public class InputBitPart : ParamPart
+  public partial class InputBitPart : ParamPart
   {
     private Core.AnyHandleOwner m_clone;
     private unsafe Instructions.io.InputBitInfo* m_original;

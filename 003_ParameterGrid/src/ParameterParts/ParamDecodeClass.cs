@@ -13,7 +13,7 @@ namespace ParameterParts
 	/// native data; m_original points at the instruction's native record, and this class never
 	/// frees it.
 	/// </summary>
-	public class LshiftParamPart : ParamPart
+	public partial class LshiftParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -71,7 +71,7 @@ namespace ParameterParts
 	/// Same ownership rules as LshiftParamPart: the clone handle is owned here, the original
 	/// pointer is not.
 	/// </summary>
-	public class Type0ParamPart : ParamPart
+	public partial class Type0ParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -116,7 +116,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class Type1ParamPart : ParamPart
+	public partial class Type1ParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -157,7 +157,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class Type2ParamPart : ParamPart
+	public partial class Type2ParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -198,7 +198,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class UMParamPart : ParamPart
+	public partial class UMParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -240,7 +240,7 @@ namespace ParameterParts
 	/// Same disposal rules as the other parts, but there is no SetGrid here, so m_grid_components
 	/// is never assigned in this class.
 	/// </summary>
-	public class CalcExpParamPart : ParamPart
+	public partial class CalcExpParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -279,7 +279,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class StartParamPart : ParamPart
+	public partial class StartParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -320,7 +320,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class EndParamPart : ParamPart
+	public partial class EndParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -361,7 +361,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class SubroutineParamPart : ParamPart
+	public partial class SubroutineParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -402,7 +402,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class TimerOperationParamPart : ParamPart
+	public partial class TimerOperationParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -443,7 +443,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class TimerDwellParamPart : ParamPart
+	public partial class TimerDwellParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -484,7 +484,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class GetTimerValueParamPart : ParamPart
+	public partial class GetTimerValueParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -525,7 +525,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class UMCopyParamPart : ParamPart
+	public partial class UMCopyParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -566,7 +566,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class TPDataWriteParamPart : ParamPart
+	public partial class TPDataWriteParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -607,7 +607,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class TPDataGetParamPart : ParamPart
+	public partial class TPDataGetParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -648,7 +648,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class TPDataCWriteParamPart : ParamPart
+	public partial class TPDataCWriteParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -689,7 +689,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class TPDataCGetParamPart : ParamPart
+	public partial class TPDataCGetParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -730,7 +730,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class EmergencyStopStateGetParamPart : ParamPart
+	public partial class EmergencyStopStateGetParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -771,7 +771,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class TimerParamPart : ParamPart
+	public partial class TimerParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -812,7 +812,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class FlowStateParamPart : ParamPart
+	public partial class FlowStateParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -853,7 +853,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class TPDataStateParamPart : ParamPart
+	public partial class TPDataStateParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -894,7 +894,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class EmergencyStopStateParamPart : ParamPart
+	public partial class EmergencyStopStateParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -935,7 +935,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class ClearEmergencyParamPart : ParamPart
+	public partial class ClearEmergencyParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -976,7 +976,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class ClearEmergencyEnableParamPart : ParamPart
+	public partial class ClearEmergencyEnableParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -1017,7 +1017,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class WriteCPUMemoryParamPart : ParamPart
+	public partial class WriteCPUMemoryParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 
@@ -1058,7 +1058,7 @@ namespace ParameterParts
 	/// <summary>
 	/// Same ownership and disposal order as LshiftParamPart.
 	/// </summary>
-	public class ReadCPUMemoryParamPart : ParamPart
+	public partial class ReadCPUMemoryParamPart : ParamPart
 	{
 		private AnyHandleOwner m_clone;
 

@@ -10,7 +10,7 @@ namespace ParameterParts
   /// <summary>
   /// Grid for the flow operation: an execute check box and a start or stop choice.
   /// </summary>
-  public class ParamFlowOperation : ParamPart
+  public partial class ParamFlowOperation : ParamPart
   {
     protected enum Type
     {

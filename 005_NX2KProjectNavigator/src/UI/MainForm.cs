@@ -1383,23 +1383,22 @@ namespace NX2K_Project_Navigator.UI
             }
         }
         /// <summary>
-        /// Polls every 100 ms. The first tick that sees COMPILING only arms isStartCompile; the
-        /// next such tick closes the form. A compile that has already left COMPILING is therefore
-        /// never treated as finished here.
+        /// Polls every 100 ms. A tick that sees COMPILING arms isStartCompile; the first tick
+        /// after that which sees the compiler back in STANDBY closes the form.
         /// </summary>
         private void compileTimer_Tick(object sender, EventArgs e)
         {
             CompileCheckTimer.Enabled = false;
-            if (Compiler.STATE.COMPILING == m_projectManager.CompilerState)
+            if (Compiler.STATE.COMPILING != m_projectManager.CompilerState)
             {
                 if (isStartCompile == true)
                 {
                     Close();
                 }
-                else if(isStartCompile == false)
-                {
-                    isStartCompile = true;
-                }
+            }
+            else if(isStartCompile == false)
+            {
+                isStartCompile = true;
             }
             CompileCheckTimer.Enabled = true;
         }
@@ -1423,7 +1422,9 @@ namespace NX2K_Project_Navigator.UI
             //プロジェクトオープン
             m_projectManager.PrjPath = prjFilePath;
 
-            m_projectManager.OpenProject(m_projectManager.PrjPath, true);
+            // NewProject lays a project out as <dir>\<name>\<name>.nx2kprj beside its archive
+            // <dir>\<name>.nx2k; the folder holding the .nx2kprj is opened in place as the working folder.
+            m_projectManager.OpenProject(prjFolder + ".nx2k", true, false, prjFolder);
             m_projectManager.FrmMain = this;
 
             m_projectManager.evh_OpenAllPrg += new ProjectManager.dlgFunc(this.OpenAllPrg);
@@ -1433,6 +1434,8 @@ namespace NX2K_Project_Navigator.UI
             m_projectManager.evh_OpenPrj += new ProjectManager.dlgFunc_string_bool(this.OpenPrject_Upload);
             m_projectManager.evh_OpenEditor += new EventHandler(this.Show_FlowChartEditor);
             m_projectManager.evh_CloseEditor += new ProjectManager.dlgFunc(this.CloseEditor);
+            // Without a window the compile result (the error text on failure) goes to the log file.
+            m_projectManager.Evh_CompileErr += new Compiler.delgCompileErrEventHandler(NX_Fit_Lib.Log.Logger.LogFileWrite);
 
             StepTimer.Tick += new EventHandler(StepTimer_Tick);
             StepTimer.Interval = 50;

@@ -45,6 +45,17 @@ namespace Core.ParameterParts
         {
         }
 
+        /// <summary>対象の値をウインドウに表示する</summary>
+        public virtual void UpdateControl()
+        {
+        }
+
+        /// <summary>ウインドウの入力を対象へ書き戻す（入力が正しくなければ知らせて false）</summary>
+        public virtual bool UpdateParam()
+        {
+            return true;
+        }
+
         /// <summary>同じ対象を制御するオブジェクトか</summary>
         public virtual bool IsEqual(ParamBase @base)
         {

@@ -26,7 +26,9 @@ namespace Core.ParameterParts
         /// <summary>コンボセルのドロップダウン幅を一番長い項目に合わせる</summary>
         protected void SetDropDownWidth(DataGridViewComboBoxCell combo_cell)
         {
-            int width = combo_cell.DropDownWidth;
+            // 一覧が空でも列の幅で開く
+            DataGridView dgv = GetDGV();
+            int width = Math.Max(combo_cell.DropDownWidth, (dgv == null) ? 1 : dgv.Columns[1].Width);
             foreach (object item in combo_cell.Items)
             {
                 width = Math.Max(width, GetStringWidth(item.ToString()));

@@ -5,6 +5,24 @@ namespace Core.propertylistener__
 {
     public partial class FrameProperty
     {
+        /// <summary>フロー（view）の用紙設定をプロパティウインドウで編集する</summary>
+        public unsafe FrameProperty(fe.PropertyForm prop_form, Instructions.WinView* win_view, int paper, int orientation, double scale)
+        {
+            m_prop_form = prop_form;
+            m_win_view = win_view;
+            m_frame_setting = (SketchPlane.FrameSetting*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(SketchPlane.FrameSetting));
+            *m_frame_setting = new SketchPlane.FrameSetting();
+            m_frame_setting->m_paper = paper;
+            m_frame_setting->m_orientation = orientation;
+            m_frame_setting->m_scale = scale;
+        }
+
+        /// <summary>編集後の用紙設定</summary>
+        public unsafe SketchPlane.FrameSetting Setting
+        {
+            get { return *m_frame_setting; }
+        }
+
         /// <summary>編集された行（0：用紙、1：向き、2：スケール）を用紙設定へ書き戻す</summary>
         private unsafe void CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {

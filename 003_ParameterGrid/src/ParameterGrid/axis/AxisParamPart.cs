@@ -10,7 +10,7 @@ namespace ParameterGrid.axis
   /// Base for axis parameter grids: adds rows to dataGridView1 and owns the native clone held in
   /// m_clone.
   /// </summary>
-  public class AxisParamPart : ParamPart
+  public partial class AxisParamPart : ParamPart
   {
     protected int m_active_index;
     protected Core.AnyHandleOwner m_clone;
