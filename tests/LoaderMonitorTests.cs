@@ -111,14 +111,42 @@ namespace Tests
             writer.WriteInitData(m_dir);
             Directory.CreateDirectory(Path.Combine(m_dir, "FlowTaskData"));
 
-            // The code the loader re-sends without asking (Loader.LoadLastValidationCode).
-            string param = ApplicationInfo.App.Path + "\\Param";
-            Directory.CreateDirectory(param);
-            File.WriteAllText(param + "\\LastValidationCode.txt", code + Environment.NewLine);
+            WriteLastCode(code);
 
             m_loader.PrjID = prjID;
             m_loader.PrjPath = m_dir;
             return prjID;
+        }
+
+        /// <summary>A new project (ProjectManager.NewProject) with one flow (start → dwell → end), compiled.</summary>
+        private void CompileProject(string code)
+        {
+            var pm = new ProjectManager();
+            pm.NewProject("prj", m_dir, false, "");
+            File.WriteAllText(Path.Combine(m_dir, "prj", "FlowChart", "main.output"),
+                "taskID=00000001-0000-0000-0000-000000000001\ntaskKind=0\nstartState=1\nemgState=0\n" +
+                "partsNo=0\nstepID=1\ncomment=\nnext_t=2\nnext_f=0\n" +
+                "partsNo=114\nstepID=2\nkind=0\nname=\nkind=0\nvalue=100\ncomment=\nnext_t=3\nnext_f=0\n" +
+                "partsNo=999\nstepID=3\ncomment=\n");
+            pm.StartCompile();
+            DateTime limit = DateTime.Now.AddSeconds(30);
+            do
+            {
+                pm.Step();
+                Thread.Sleep(20);
+            } while (pm.CompilerState != Compiler.STATE.STANDBY && DateTime.Now < limit);
+            Assert.Equal(CompileErrorInfo.COMPILE_ERROR.OK, pm.CompileErr.CompileError);
+            WriteLastCode(code);
+            m_loader.PrjID = pm.PrjID;
+            m_loader.PrjPath = Path.Combine(m_dir, "prj");
+        }
+
+        /// <summary>The code the loader re-sends without asking (Loader.LoadLastValidationCode).</summary>
+        private static void WriteLastCode(string code)
+        {
+            string param = ApplicationInfo.App.Path + "\\Param";
+            Directory.CreateDirectory(param);
+            File.WriteAllText(param + "\\LastValidationCode.txt", code + Environment.NewLine);
         }
 
         [Fact]
@@ -127,7 +155,7 @@ namespace Tests
             StartUnits(1, null);
             bool? ok = null;
 
-            // ProjectManager.StartTestConnect → Loader.StartGetVar(TEST_CONNECT_KEYWORD)
+            // ProjectManager.StartGetTestConnectKeyword → Loader.StartGetVar(TEST_CONNECT_KEYWORD)
             m_loader.StartGetVar(1, Loader.VAR_KIND.TEST_CONNECT_KEYWORD, (u, r) => ok = r);
 
             Assert.True(StepLoader(() => ok.HasValue, 15000));
@@ -137,22 +165,32 @@ namespace Tests
         }
 
         [Fact]
-        public void Download_WithWrittenCode_SendsInitDataToTheUnit()
+        public void Download_WithWrittenCode_SendsTheCompiledProjectAndStartsIt()
         {
             StartUnits(1, null);
             WriteValidationCode(CODE);
-            MakeProject(CODE.ToString());
+            CompileProject(CODE.ToString());
             byte[][] initData = null;
-            InitBinaryReader.ReadFileInitBinData(m_dir);
+            InitBinaryReader.ReadFileInitBinData(m_loader.PrjPath);
             InitBinaryReader.GetFileInitBinData(ref initData);
+            byte[] taskInfo = null;
+            TaskBinaryReader.ReadTaskFileBinData(m_loader.PrjPath);
+            TaskBinaryReader.GetFileTaskInfo(ref taskInfo);
+            // the all-units download runs the flows without asking (ProjectManager sets it for Tools > all download)
+            m_loader.AllDownloadFlag = true;
 
             m_loader.StartDownLoad(1, false, 0, false);
 
             Assert.True(StepLoader(() => m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.STANDBY, 60000));
             Assert.Equal(Loader.DOWNLOAD_ENDSTATUS.OK, m_loader.DownLoad_EndStatus);
-            // validation, project/task IDs, init, reset, state, address list, init data, flash, reflection
-            Assert.Equal(initData[0], m_sys.Units[0].Flash[0x18]);
-            Assert.True(m_sys.Units[0].Reflected);
+            // validation, project/task IDs, init, reset, state, init data, task info, address list, flow data,
+            // flash, reflection, flow start
+            UnitSystem.Unit unit = m_sys.Units[0];
+            Assert.Equal(initData[0], unit.Flash[0x18]);
+            Assert.Equal(taskInfo, unit.Flash[0x19]);
+            Assert.True(unit.Flash[0x1B].Length > 0);
+            Assert.True(unit.Reflected);
+            Assert.Equal(3, unit.RunState);
         }
 
         [Fact]
