@@ -22,7 +22,7 @@ namespace Tests
         {
             m_dir = Path.Combine(Path.GetTempPath(), "fe2_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(m_dir);
-            File.WriteAllText(Path.Combine(m_dir, "input.txt"), "[IO_1_1]\r\nbit01Name=LAMP\r\n[Axis_1_3_1]\r\naxisName=X1\r\n" +
+            File.WriteAllText(Path.Combine(m_dir, "input.txt"), "[IO_1_1]\r\nbit01Name=LAMP\r\n[TIMER]\r\ntimer000Name=T1\r\n[Axis_1_3_1]\r\naxisName=X1\r\n" +
                 "[Axis_1_3_2]\r\naxisName=Y1\r\n[UM]\r\num00001Name=count\r\n[UNIT]\r\nunitNum=1\r\n");
             m_main = new fe.MainForm("/proc", "normal", "/debugger", "NX-Fit", "/project", m_dir);
             m_main.Show();
@@ -164,13 +164,13 @@ namespace Tests
             DataGridView grid = m_main.parameter_form.panel1.Controls.OfType<fe.ParameterPartControl>().Single()
                 .panel_detail.Controls.OfType<fe.ParameterPartDetailControl>().Single().dataGridView1;
 
-            Assert.Equal(new[] { "入力された値が数値ではありません。" }, Messages(() => Edit(grid, 1, "12a")));
-            Assert.Equal(new[] { "入力範囲外" }, Messages(() => Edit(grid, 1, "99999999999")));
-            Assert.Equal(new[] { "値が入力されていません。" }, Messages(() => Edit(grid, 1, "")));
-            Assert.Equal("0", grid[1, 1].Value);
-            Assert.Equal("", task.Document.Steps[0].Params[0].Value);
-            Assert.Empty(Messages(() => Edit(grid, 1, "-25")));
-            Assert.Equal("-25", task.Document.Steps[0].Params[0].Value);
+            Assert.Equal(new[] { "入力された値が数値ではありません。" }, Messages(() => Edit(grid, 2, "12a")));
+            Assert.Equal(new[] { "入力範囲外" }, Messages(() => Edit(grid, 2, "99999999999")));
+            Assert.Equal(new[] { "値が入力されていません。" }, Messages(() => Edit(grid, 2, "")));
+            Assert.Equal("0", grid[1, 2].Value);
+            Assert.Equal("", task.Document.Steps[0].Params[1].Value);
+            Assert.Empty(Messages(() => Edit(grid, 2, "-25")));
+            Assert.Equal("-25", task.Document.Steps[0].Params[1].Value);
 
             feh.EventManager.Instance.TaskMouseDown(task, new MouseEventArgs(MouseButtons.Left, 1, 300, 300, 0));
             Point screen = task.PointToScreen(new Point(20, 220));
@@ -189,6 +189,67 @@ namespace Tests
 
             Assert.False(calc.Visible);
             Assert.Contains("kind=1\numName=count\nkind=0\nvalue=count*2\n", SavedOutput(task));
+        }
+
+        // Parts the compiler reads in another layout than PartsLibrary's list of names (two values, a first field
+        // it skips, another order, no names there): given values in their grid, saved, and compiled by the navigator
+        // with start and end connected in the editor.
+        [Theory]
+        [InlineData("加算", "0=count;2=5;4=7", "kind=1\numName=count\nkind=0\nvalue=5\nkind=0\nvalue=7\n")]
+        [InlineData("ドウェル", "1=100", "kind=0\nname=\nkind=0\nvalue=100\n")]
+        [InlineData("ユーザメモリ値判断", "1=count;3=3", "kind=0\njudge=0\nkind=1\numName=count\nkind=0\nvalue=3\n")]
+        [InlineData("タイマ値取得", "0=count;1=T1", "kind=1\numName=count\nkind=2\ntimerName=T1\n")]
+        [InlineData("ユーザメモリコピー", "0=count;1=count;2=UM;3=count", "kind=1\numName1=count\nkind=2\numName2=count\nkind=2\nnum=count\n")]
+        public void PartLayouts_AsTheCompilerReadsThem_Compile(string part, string edits, string param)
+        {
+            fe.TaskForm task = FlowWithSelectedPart("開始");
+            // the part below the start, an end to its right, and a second end for a judge's false branch
+            foreach (string drop in new[] { part + ":20:220", "エンド:220:20", "エンド:220:220" })
+            {
+                Point screen = task.PointToScreen(new Point(int.Parse(drop.Split(':')[1]), int.Parse(drop.Split(':')[2])));
+                if (task.Document.Steps.Count == 3 && !task.Document.Steps[1].IsJudge) break;
+                feh.EventManager.Instance.TaskDragDrop(task, new DragEventArgs(new DataObject(DataFormats.Text, drop.Split(':')[0]), 0,
+                    screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+            }
+            feh.EventManager.Instance.TaskMouseDown(task, new MouseEventArgs(MouseButtons.Left, 1, 40, 230, 0));
+            feh.EventManager.Instance.TaskMouseUp(task, new MouseEventArgs(MouseButtons.Left, 1, 40, 230, 0));
+            DataGridView grid = m_main.parameter_form.panel1.Controls.OfType<fe.ParameterPartControl>().Single()
+                .panel_detail.Controls.OfType<fe.ParameterPartDetailControl>().Single().dataGridView1;
+            foreach (string edit in edits.Split(';'))
+            {
+                string value = edit.Split('=')[1];
+                Assert.Empty(Messages(() => Edit(grid, int.Parse(edit.Split('=')[0]), value == "UM" ? Core.ParameterParts.ParamPart.s_um : value)));
+            }
+            ToolStrip strip = (ToolStrip)m_main.Controls.Find("toolStrip1", true)[0];
+            feh.EventManager.Instance.MainToolChanged(strip.Items["toolStripButton_connector_mode"], EventArgs.Empty);
+            foreach (int[] line in new[] { new[] { 40, 30, 40, 230 }, new[] { 40, 230, 240, 30 }, new[] { 40, 230, 240, 230 } })
+            {
+                feh.EventManager.Instance.TaskMouseDown(task, new MouseEventArgs(MouseButtons.Left, 1, line[0], line[1], 0));
+                feh.EventManager.Instance.TaskMouseMove(task, new MouseEventArgs(MouseButtons.Left, 0, line[2], line[3], 0));
+                feh.EventManager.Instance.TaskMouseUp(task, new MouseEventArgs(MouseButtons.Left, 1, line[2], line[3], 0));
+            }
+            string output = SavedOutput(task);
+            Assert.Contains("stepID=2\n" + param + "comment=", output);
+
+            // the navigator's project with the same user memory and timer; the flow as the editor saved it
+            NX2K_Project_Navigator.ProjectManager pm = new NX2K_Project_Navigator.ProjectManager();
+            pm.NewProject("prj", m_dir, false, "");
+            NX2K_Project_Navigator.BoardInformation.UserMemory um = new NX2K_Project_Navigator.BoardInformation.UserMemory();
+            um.FitAddress = 1;
+            um.Name = "count";
+            pm.GetHandleUsearMemory().AddUserMemory(um);
+            pm.GetHandleUserTimer().AddUserTimer("timer000", new NX2K_Project_Navigator.BoardInformation.UserTimer { ID = "timer000", Name = "T1" });
+            pm.SaveUnitData();
+            pm.OutputBoardInfoForCompiler();
+            File.Copy(Path.Combine(m_dir, "Main.output"), Path.Combine(m_dir, "prj", "FlowChart", "Main.output"));
+            pm.StartCompile();
+            DateTime limit = DateTime.Now.AddSeconds(30);
+            do
+            {
+                pm.Step();
+                System.Threading.Thread.Sleep(20);
+            } while (pm.CompilerState != NX2K_Project_Navigator.Compiler.STATE.STANDBY && DateTime.Now < limit);
+            Assert.Equal(NX2K_Project_Navigator.CompileErrorInfo.COMPILE_ERROR.OK, pm.CompileErr.CompileError);
         }
     }
 }

@@ -536,6 +536,11 @@ namespace NX2KUnitStandIn
                     return u.TimerStart.ContainsKey((int)(no - TIMER_STATE)) ? 1 : 0;
                 }
             }
+            else if (IsIO(u, board) && 0 <= no && no < 0x20)
+            {
+                // IO:入力ビットNN (0..15) / IO:出力ビットNN (0x10..0x1F) are the bits of IO:入力ポート (0x50) / IO:出力ポート (0x51)
+                return ((long)Stored(u, board, IO_PORT + (int)no / 16) >> ((int)no % 16)) & 1;
+            }
             return Stored(u, board, no);
         }
 
@@ -567,7 +572,21 @@ namespace NX2KUnitStandIn
                     return;
                 }
             }
+            if (board != 0 && IsIO(u, board) && 0 <= no && no < 0x20)
+            {
+                double port = IO_PORT + (int)no / 16;
+                long bits = (long)Stored(u, board, port) & ~(1L << ((int)no % 16));
+                u.Words[(board, port)] = bits | ((v != 0 ? 1L : 0) << ((int)no % 16));
+                return;
+            }
             u.Words[(board, no)] = v;
+        }
+
+        private const double IO_PORT = 0x50;
+
+        private static bool IsIO(Unit u, int board)
+        {
+            return board <= u.BoardTypes.Count && (BoardNames[u.BoardTypes[board - 1]] == "IO" || BoardNames[u.BoardTypes[board - 1]] == "IOPNP");
         }
 
         private static double Stored(Unit u, int board, double no)

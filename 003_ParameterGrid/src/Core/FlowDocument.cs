@@ -86,7 +86,69 @@ namespace Core
             return Steps.Find(s => s.StepID == step_id);
         }
 
-        /// <summary>パーツを置く（パラメータは PartsLibrary の並びで、即値・空の値）</summary>
+        static readonly string[] s_calc1 = { "umName", "value" };
+        static readonly string[] s_calc2 = { "umName", "value", "value" };
+
+        /// <summary>
+        /// パラメータの並びが PartsLibrary の名称の並びと違うパーツ：コンパイラ（Compiler の SetParam_*）の読む順。
+        /// PartsLibrary は表示用の名称の一覧（同じ名称は1つ）で、パラメータの並びではない
+        /// </summary>
+        static readonly Dictionary<StepData.PARTS_NO, string[]> s_param_layout = new Dictionary<StepData.PARTS_NO, string[]>
+        {
+            { StepData.PARTS_NO.P_CALC_ADD, s_calc2 }, { StepData.PARTS_NO.P_CALC_SUB, s_calc2 }, { StepData.PARTS_NO.P_CALC_MUL, s_calc2 },
+            { StepData.PARTS_NO.P_CALC_DIV, s_calc2 }, { StepData.PARTS_NO.P_CALC_MOD, s_calc2 },
+            { StepData.PARTS_NO.P_CALC_ABS, s_calc1 }, { StepData.PARTS_NO.P_CALC_SQRT, s_calc1 }, { StepData.PARTS_NO.P_CALC_SIN, s_calc1 },
+            { StepData.PARTS_NO.P_CALC_COS, s_calc1 }, { StepData.PARTS_NO.P_CALC_TAN, s_calc1 }, { StepData.PARTS_NO.P_CALC_ASIN, s_calc1 },
+            { StepData.PARTS_NO.P_CALC_ACOS, s_calc1 }, { StepData.PARTS_NO.P_CALC_ATAN, s_calc1 }, { StepData.PARTS_NO.P_CALC_AND, s_calc1 },
+            { StepData.PARTS_NO.P_CALC_OR, s_calc1 }, { StepData.PARTS_NO.P_CALC_NOT, s_calc1 }, { StepData.PARTS_NO.P_CALC_XOR, s_calc1 },
+            { StepData.PARTS_NO.P_CALC_SHIFTR, s_calc1 }, { StepData.PARTS_NO.P_CALC_SHIFTL, s_calc1 }, { StepData.PARTS_NO.P_CALC_MOVE, s_calc1 },
+            { StepData.PARTS_NO.J_CALC_UM, new string[] { "judge", "umName", "value" } },
+            // ドウェル：先頭の項目（コンパイラは読まない、グリッドにも出さない）と時間
+            { StepData.PARTS_NO.P_TIMER_DWELL, new string[] { "name", "value" } },
+            { StepData.PARTS_NO.P_GET_TIMER_VALUE, new string[] { "umName", "timerName" } },
+            // ユーザメモリコピー：格納先頭、コピー元、個数（元のエディタのレコードの並び：名称、名称、数値またはUM）
+            { StepData.PARTS_NO.P_UM_COPY, new string[] { "umName1", "umName2", "num" } },
+            { StepData.PARTS_NO.P_SCI_GET_RECEIVE_COUNT, new string[] { "chName", "umName" } },
+            { StepData.PARTS_NO.J_STR_CMP, new string[] { "string1", "judge", "string2" } },
+        };
+
+        /// <summary>PartsLibrary に名称のないパラメータの表示名</summary>
+        static readonly Dictionary<string, string> s_param_labels = new Dictionary<string, string>
+        {
+            { "umName1", "格納先頭ユーザメモリ" }, { "umName2", "コピー元ユーザメモリ" }, { "num", "個数" },
+        };
+
+        /// <summary>パーツのパラメータの名称の並び（コンパイラの読む順、名称の空の項目は持たない）</summary>
+        public static List<string> ParamNames(int parts_no)
+        {
+            string[] layout;
+            if (s_param_layout.TryGetValue((StepData.PARTS_NO)parts_no, out layout))
+            {
+                return new List<string>(layout);
+            }
+            List<string> names = new List<string>();
+            PartsData data;
+            if (PartsLibrary.Data.TryGetValue((StepData.PARTS_NO)parts_no, out data))
+            {
+                names.AddRange(data.ParamLibrary.Keys);
+                names.Remove("");
+            }
+            return names;
+        }
+
+        /// <summary>パラメータの表示名（null：グリッドに出さない項目）</summary>
+        public static string ParamLabel(int parts_no, string name)
+        {
+            PartsData data;
+            string label;
+            if (PartsLibrary.Data.TryGetValue((StepData.PARTS_NO)parts_no, out data) && data.ParamLibrary.TryGetValue(name, out label))
+            {
+                return label;
+            }
+            return s_param_labels.TryGetValue(name, out label) ? label : null;
+        }
+
+        /// <summary>パーツを置く（パラメータは ParamNames の並びで、即値・空の値）</summary>
         public FlowStep AddStep(int parts_no, int x, int y)
         {
             FlowStep step = new FlowStep { PartsNo = parts_no, X = x, Y = y };
@@ -95,15 +157,9 @@ namespace Core
             {
                 step.StepID = Math.Max(step.StepID, s.StepID + 1);
             }
-            PartsData data;
-            if (PartsLibrary.Data.TryGetValue((StepData.PARTS_NO)parts_no, out data))
+            foreach (string name in ParamNames(parts_no))
             {
-                foreach (string name in data.ParamLibrary.Keys)
-                {
-                    // 名称の空の項目（パラメータの決まっていないパーツ）は持たない
-                    if (name == "") continue;
-                    step.Params.Add(new FlowParam { Name = name, Kind = (int)TypeBase.DATA_KIND.IMM });
-                }
+                step.Params.Add(new FlowParam { Name = name, Kind = (int)TypeBase.DATA_KIND.IMM });
             }
             Steps.Add(step);
             return step;

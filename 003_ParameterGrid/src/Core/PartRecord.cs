@@ -38,6 +38,8 @@ internal unsafe partial class Module1
         { "tpName", new string[] { "TP" } },
         { "memName", new string[] { "TP" } },
         { "umName", new string[] { "UM" } },
+        { "umName1", new string[] { "UM" } },
+        { "umName2", new string[] { "UM" } },
         { "mmName", new string[] { "USM" } },
         { "mmName1", new string[] { "USM" } },
         { "mmName2", new string[] { "USM" } },
@@ -60,7 +62,7 @@ internal unsafe partial class Module1
     /// <summary>格納先のパラメータ（変数設定）か</summary>
     internal static bool IsStoreParam(string name)
     {
-        return name == "umName" || name == "mmName" || name == "mmName1";
+        return name == "umName" || name == "umName1" || name == "mmName" || name == "mmName1";
     }
 
     /// <summary>データ種別（TypeBase.DATA_KIND）→ 値の種別（0 数値／1 UM／2 UM間接）</summary>

@@ -653,6 +653,8 @@ namespace NX2K_Project_Navigator.BoardInformation
                     this.UpdateProjectID();
                     this.SaveInitData();
                     OutputBoardInfoForCompiler();
+                    // The editor merges input_diff.txt and then rereads input.txt for the names.
+                    OutputBoardInfoForEditor(this.FolderPath + "\\input.txt");
                 }
                 else
                 {
@@ -662,6 +664,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                         this.UpdateProjectID();
                         this.SaveInitData();
                         OutputBoardInfoForCompiler();
+                        OutputBoardInfoForEditor(this.FolderPath + "\\input.txt");
                     }
                 }
             }
@@ -708,7 +711,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                     {
                         case "AD":
                         case "AD2":
-                            adBrd.Add((ADBoard)brd);
+                            adBrd.Add((BaseADBoard)brd);
                             break;
                         case "DA":
                             daBrd.Add((DABoard)brd);

@@ -3814,9 +3814,10 @@ namespace NX2K_Project_Navigator.UI
                                 frm_FlowChartEditor.SaveAllPrg();
                                 // Clearing the flag makes the next FormClosing skip the editor
                                 // query. Without it, Close() would send "ModifiedReq" again and
-                                // loop.
+                                // loop. The editor answers inside the FormClosing that sent
+                                // "ModifiedReq", so the close is posted to run after it.
                                 m_checkEditorProcFlag = false;
-                                Close();
+                                BeginInvoke(new MethodInvoker(Close));
                             }
                             else
                             {
@@ -3845,7 +3846,7 @@ namespace NX2K_Project_Navigator.UI
                                     break;
                                 case CONFIRM_MODIFIED.END_APP:
                                     m_checkEditorProcFlag = false;
-                                    Close();
+                                    BeginInvoke(new MethodInvoker(Close));
                                     break;
                                 default:
                                     break;

@@ -287,6 +287,11 @@ namespace NX_Fit_Lib.Network
           {
             return false;
           }
+          catch (SocketException)
+          {
+            // Mono: the peer has gone while Connected still reads true
+            return false;
+          }
         }
         return false;
       }

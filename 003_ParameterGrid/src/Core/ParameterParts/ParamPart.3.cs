@@ -10,7 +10,7 @@ namespace Core.ParameterParts
 {
     /// <summary>
     /// 行の記述（GridComponent）によるパーツパラメータの表示と書き戻し。
-    /// 行はパーツのパラメータ（PartsLibrary の並び）ごとに、選択肢は ComboRow0、ボード・メモリの名称は InputComboRow、
+    /// 行はパーツのパラメータ（FlowDocument.ParamNames の並び）ごとに、選択肢は ComboRow0、ボード・メモリの名称は InputComboRow、
     /// 数値／UM／UM間接の値は NumericOrUM（種別の行と値の行）。
     /// </summary>
     public abstract unsafe partial class ParamPart
@@ -30,20 +30,15 @@ namespace Core.ParameterParts
         /// <summary>名称を選ぶ行 → input.txt のセクション</summary>
         Dictionary<GridComponent, string[]> m_row_sections = new Dictionary<GridComponent, string[]>();
 
-        /// <summary>PartsLibrary のパラメータの並びから行の記述を作る</summary>
+        /// <summary>ステップのパラメータの並び（Core.FlowDocument.ParamNames）から行の記述を作る（表示名のない項目は行にしない）</summary>
         protected GridComponent[] NewGridComponents()
         {
             List<GridComponent> rows = new List<GridComponent>();
-            PartsData data;
-            if (!PartsLibrary.Data.TryGetValue((StepData.PARTS_NO)m_part->m_part_type, out data))
+            List<string> names = Core.FlowDocument.ParamNames(m_part->m_part_type);
+            for (int i = 0; i < names.Count && i < m_part->m_count; i++)
             {
-                return rows.ToArray();
-            }
-            int i = 0;
-            foreach (KeyValuePair<string, string> param in data.ParamLibrary)
-            {
-                // 名称の空の項目（パラメータの決まっていないパーツ）はステップに持たない
-                if (param.Key == "" || m_part->m_count <= i)
+                KeyValuePair<string, string> param = new KeyValuePair<string, string>(names[i], Core.FlowDocument.ParamLabel(m_part->m_part_type, names[i]));
+                if (param.Value == null)
                 {
                     continue;
                 }
@@ -68,7 +63,6 @@ namespace Core.ParameterParts
                 {
                     rows.Add(new NumericOrUM(param.Value + s_selection, param.Value, &m_part->m_values[i].value));
                 }
-                i++;
             }
             return rows.ToArray();
         }
