@@ -2736,6 +2736,8 @@ namespace NX2K_Project_Navigator.UI
         }
         private void Show_FlowChartEditor(object sender, EventArgs e)
         {
+            // 起動時（前回エディタを開いたまま終了）はまだハンドルが無いので直接呼ぶ
+            if (!this.IsHandleCreated) { Show_FlowChartEditor_inv(sender, e); return; }
             this.Invoke(new EventHandler(Show_FlowChartEditor_inv), new object[] {sender, e});
         }
 
@@ -3743,6 +3745,9 @@ namespace NX2K_Project_Navigator.UI
                 m_formClosedFlag = true;
 
                 FinWaitTimer.Enabled = false;
+                // ClosingProc disabled the form; Mono ignores Close() on a disabled form and on
+                // the editor window docked in it.
+                this.Enabled = true;
                 if ((null != m_Editor) 
                  && (!m_Editor.IsDisposed))
                 {
@@ -3753,8 +3758,6 @@ namespace NX2K_Project_Navigator.UI
                 {
                     this.SaveOnlyMoniList();
                 }
-                // ClosingProc disabled the form; Mono ignores Close() on a disabled form.
-                this.Enabled = true;
                 Close();
             }
         }
