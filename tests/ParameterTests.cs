@@ -117,8 +117,8 @@ namespace Tests
             Assert.Equal(Color.Black, form.dataGridView2[0, 1].Style.ForeColor);
             Assert.Equal(Color.Gray, form.dataGridView2[0, 0].Style.ForeColor);
             string output = SavedOutput(task);
-            Assert.Contains("kind=2\naxisName=Y1\n", output);
-            Assert.Contains("kind=2\nspeed=count\n", output);
+            Assert.Contains("kind=1\naxisName=Y1\n", output);
+            Assert.Contains("kind=1\nspeed=count\n", output);
             Assert.Contains("kind=0\npos=1500\n", output);
             Assert.DoesNotContain("X1", output);
         }
@@ -154,7 +154,7 @@ namespace Tests
 
             string output = SavedOutput(task);
             Assert.Contains("startState=1\n", output);
-            Assert.Contains("kind=2\nbitName=LAMP\nkind=0\noutPut=1\n", output);
+            Assert.Contains("kind=1\nbitName=LAMP\nkind=0\noutPut=1\n", output);
         }
 
         [Fact]
@@ -195,12 +195,12 @@ namespace Tests
         // it skips, another order, no names there): given values in their grid, saved, and compiled by the navigator
         // with start and end connected in the editor.
         [Theory]
-        [InlineData("加算", "0=count;2=5;4=7", "kind=1\numName=count\nkind=0\nvalue=5\nkind=0\nvalue=7\n")]
-        [InlineData("ドウェル", "1=100", "kind=0\nname=\nkind=0\nvalue=100\n")]
-        [InlineData("ユーザメモリ値判断", "1=count;3=3", "kind=0\njudge=0\nkind=1\numName=count\nkind=0\nvalue=3\n")]
-        [InlineData("タイマ値取得", "0=count;1=T1", "kind=1\numName=count\nkind=2\ntimerName=T1\n")]
-        [InlineData("ユーザメモリコピー", "0=count;1=count;2=UM;3=count", "kind=1\numName1=count\nkind=2\numName2=count\nkind=2\nnum=count\n")]
-        public void PartLayouts_AsTheCompilerReadsThem_Compile(string part, string edits, string param)
+        [InlineData("加算", "0=count;1=UM;2=count;3=UMI;4=count", "kind=1\numName=count\nkind=1\nvalue=count\nkind=2\nvalue=count\n", "1,2,5")]
+        [InlineData("ドウェル", "1=100", "kind=0\nname=\nkind=0\nvalue=100\n", "0")]
+        [InlineData("ユーザメモリ値判断", "1=count;2=UMI;3=count", "kind=0\njudge=0\nkind=1\numName=count\nkind=2\nvalue=count\n", "2,5")]
+        [InlineData("タイマ値取得", "0=count;1=T1", "kind=1\numName=count\nkind=1\ntimerName=T1\n", "1,2")]
+        [InlineData("ユーザメモリコピー", "0=count;1=count;2=UM;3=count", "kind=1\numName1=count\nkind=1\numName2=count\nkind=1\nnum=count\n", null)]
+        public void PartLayouts_AsTheCompilerReadsThem_Compile(string part, string edits, string param, string codes)
         {
             fe.TaskForm task = FlowWithSelectedPart("開始");
             // the part below the start, an end to its right, and a second end for a judge's false branch
@@ -218,7 +218,7 @@ namespace Tests
             foreach (string edit in edits.Split(';'))
             {
                 string value = edit.Split('=')[1];
-                Assert.Empty(Messages(() => Edit(grid, int.Parse(edit.Split('=')[0]), value == "UM" ? Core.ParameterParts.ParamPart.s_um : value)));
+                Assert.Empty(Messages(() => Edit(grid, int.Parse(edit.Split('=')[0]), value == "UM" ? Core.ParameterParts.ParamPart.s_um : value == "UMI" ? Core.ParameterParts.ParamPart.s_um_indirect : value)));
             }
             ToolStrip strip = (ToolStrip)m_main.Controls.Find("toolStrip1", true)[0];
             feh.EventManager.Instance.MainToolChanged(strip.Items["toolStripButton_connector_mode"], EventArgs.Empty);
@@ -250,6 +250,13 @@ namespace Tests
                 System.Threading.Thread.Sleep(20);
             } while (pm.CompilerState != NX2K_Project_Navigator.Compiler.STATE.STANDBY && DateTime.Now < limit);
             Assert.Equal(NX2K_Project_Navigator.CompileErrorInfo.COMPILE_ERROR.OK, pm.CompileErr.CompileError);
+            // the operands' data kinds as compiled: a UM is a global variable (SET 1 / GET 2), a UM indirect a local one
+            NX_Fit_Lib.Data.FlowBinData bin;
+            using (StreamReader r = new StreamReader(Path.Combine(m_dir, "prj", "FlowBinData", "Main.bindata")))
+            {
+                bin = (NX_Fit_Lib.Data.FlowBinData)new System.Xml.Serialization.XmlSerializer(typeof(NX_Fit_Lib.Data.FlowBinData)).Deserialize(r);
+            }
+            if (codes != null) Assert.Equal(codes, string.Join(",", bin.StepSt[0].unionCmd.typebaseIdx.Select(t => t.datatype_l)));
         }
     }
 }

@@ -80,7 +80,7 @@ namespace NX2K_Project_Navigator {
             param = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
             SearchParam(ref param, ref resDevice[1], DEVICE_SEL.UM);
 
-            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.GET);               // データ種別
             sendCmd.unionCmd.typebaseIdx[1].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[1].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[1].data = param.DataNo;          // データ
@@ -90,7 +90,7 @@ namespace NX2K_Project_Navigator {
             param = m_flowTaskData[taskIndex].Step[stepIndex].Param[2];
             SearchParam(ref param, ref resDevice[2], DEVICE_SEL.UM);
 
-            sendCmd.unionCmd.typebaseIdx[2].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[2].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.GET);               // データ種別
             sendCmd.unionCmd.typebaseIdx[2].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[2].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[2].data = param.DataNo;          // データ
@@ -125,7 +125,7 @@ namespace NX2K_Project_Navigator {
             param = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
             SearchParam(ref param, ref resDevice[1], DEVICE_SEL.UM);
 
-            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.GET);               // データ種別
             sendCmd.unionCmd.typebaseIdx[1].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[1].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[1].data = param.DataNo;          // データ
@@ -155,7 +155,7 @@ namespace NX2K_Project_Navigator {
             SearchParam(ref param, ref resDevice[0], DEVICE_SEL.UM);
 
             // 1番目のパラメータ
-            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.GET);               // データ種別
             sendCmd.unionCmd.typebaseIdx[0].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[0].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[0].data = param.DataNo;          // データ
@@ -164,7 +164,7 @@ namespace NX2K_Project_Navigator {
             param = m_flowTaskData[taskIndex].Step[stepIndex].Param[2];
             SearchParam(ref param, ref resDevice[1], DEVICE_SEL.UM);
             // 2番目のパラメータ
-            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);               // データ種別
+            sendCmd.unionCmd.typebaseIdx[1].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.GET);               // データ種別
             sendCmd.unionCmd.typebaseIdx[1].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[1].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[1].data = param.DataNo;          // データ
@@ -495,7 +495,7 @@ namespace NX2K_Project_Navigator {
             // 1番目のパラメータ
             TypeBase param = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
             SearchParam(ref param, ref resDevice[0], DEVICE_SEL.UM);
-            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.IMM);                  // データ種別
+            sendCmd.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(param.DataKind, TypeBase.DATA_KIND.GET);                  // データ種別
             sendCmd.unionCmd.typebaseIdx[0].unitID = param.UnitID;        // 実行ユニットID
             sendCmd.unionCmd.typebaseIdx[0].boardID = param.BoardID;       // 実行ボードID
             sendCmd.unionCmd.typebaseIdx[0].data = param.DataNo;          // データ

@@ -501,6 +501,24 @@ namespace Core
             }
         }
 
+        /// <summary>プロパティ：選択パーツの大きさ・文字サイズ・色（PartProperty）を編集し、変わっていれば全選択パーツに書く</summary>
+        public void ShowPartProperty(TaskForm task)
+        {
+            FlowDocument before = FlowDocument.FromDesignText(task.Document.ToDesignText());
+            using (PropertyForm form = new PropertyForm())
+            using (Core.propertylistener__.PartProperty property = new Core.propertylistener__.PartProperty(form, task.Selection))
+            {
+                property.Initialize();
+                form.ShowDialog(m_main_form);
+                if (property.Store())
+                {
+                    task.Commands.Push(before);
+                    Module1.MarkTaskUnsaved(task);
+                    task.Invalidate();
+                }
+            }
+        }
+
         void ApplyComment(string text)
         {
             if (!ParamTargetAlive() || m_param_step == null || m_param_step.Comment == text || IsDebugging)

@@ -1026,7 +1026,7 @@ namespace Core
             }
             menu.Items.Add(Module1.ParameterLabel(), null, delegate { ShowParameter(task, (task.Selection.Count == 1) ? task.Selection[0] : null); })
                 .Enabled = task.Selection.Count <= 1;
-            menu.Items.Add(Module1.PropertyLabel(), null, delegate { ShowFrameProperty(task); }).Enabled = task.Selection.Count == 0 && editable;
+            menu.Items.Add(Module1.PropertyLabel(), null, delegate { if (selected) ShowPartProperty(task); else ShowFrameProperty(task); }).Enabled = editable;
             menu.Show(task, location);
         }
 

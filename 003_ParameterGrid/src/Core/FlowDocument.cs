@@ -6,7 +6,7 @@ using NX_Fit_Lib.Data;
 
 namespace Core
 {
-    /// <summary>ステップのパラメータ（kind：データ種別 TypeBase.DATA_KIND、名称、値）</summary>
+    /// <summary>ステップのパラメータ（kind：引数の種類 TypeBase.TYPE_KIND 0 定数／1 UM・名称／2 UM間接、名称、値）</summary>
     public class FlowParam
     {
         public string Name;
@@ -25,6 +25,13 @@ namespace Core
         public int NextT = -1;
         public int NextF = -1;
         public List<FlowParam> Params = new List<FlowParam>();
+        /// <summary>プロパティ（PartProperty）：幅、高さ、文字サイズ、部位色・背景色・文字色（Color.Empty：オプションのグループの色）</summary>
+        public int Width = vpc.TaskViewProc.PART_WIDTH;
+        public int Height = vpc.TaskViewProc.PART_HEIGHT;
+        public int FontSize = vpc.TaskViewProc.FONT_SIZE;
+        public System.Drawing.Color PartColor;
+        public System.Drawing.Color BackColor;
+        public System.Drawing.Color TextColor;
 
         /// <summary>判断パーツは真・偽の2本の接続を持つ</summary>
         public bool IsJudge
@@ -186,6 +193,16 @@ namespace Core
             return text.Replace("\\r\\n", "\r\n");
         }
 
+        static string ColorText(System.Drawing.Color color)
+        {
+            return color.IsEmpty ? "" : color.ToArgb().ToString();
+        }
+
+        static System.Drawing.Color ParseColor(string text)
+        {
+            return (text == "") ? System.Drawing.Color.Empty : System.Drawing.Color.FromArgb(int.Parse(text));
+        }
+
         public string ToDesignText()
         {
             StringBuilder sb = new StringBuilder();
@@ -208,6 +225,8 @@ namespace Core
                 sb.AppendLine("next_t=" + s.NextT);
                 sb.AppendLine("next_f=" + s.NextF);
                 sb.AppendLine("comment=" + Escape(s.Comment));
+                sb.AppendLine("property=" + s.Width + "," + s.Height + "," + s.FontSize + "," + ColorText(s.PartColor) + ","
+                    + ColorText(s.BackColor) + "," + ColorText(s.TextColor));
                 foreach (FlowParam p in s.Params)
                 {
                     sb.AppendLine("param=" + p.Kind + "," + p.Name + "," + Escape(p.Value));
@@ -267,6 +286,15 @@ namespace Core
                     case "next_t": step.NextT = int.Parse(value); break;
                     case "next_f": step.NextF = int.Parse(value); break;
                     case "comment": step.Comment = Unescape(value); break;
+                    case "property":
+                        string[] values = value.Split(',');
+                        step.Width = int.Parse(values[0]);
+                        step.Height = int.Parse(values[1]);
+                        step.FontSize = int.Parse(values[2]);
+                        step.PartColor = ParseColor(values[3]);
+                        step.BackColor = ParseColor(values[4]);
+                        step.TextColor = ParseColor(values[5]);
+                        break;
                     case "param":
                         string[] fields = value.Split(new char[] { ',' }, 3);
                         step.Params.Add(new FlowParam { Kind = int.Parse(fields[0]), Name = fields[1], Value = Unescape(fields[2]) });

@@ -59,40 +59,6 @@ internal unsafe partial class Module1
         return s_param_sections.TryGetValue(name, out sections) ? sections : null;
     }
 
-    /// <summary>格納先のパラメータ（変数設定）か</summary>
-    internal static bool IsStoreParam(string name)
-    {
-        return name == "umName" || name == "umName1" || name == "mmName" || name == "mmName1";
-    }
-
-    /// <summary>データ種別（TypeBase.DATA_KIND）→ 値の種別（0 数値／1 UM／2 UM間接）</summary>
-    internal static int ValueKind(int data_kind)
-    {
-        switch ((TypeBase.DATA_KIND)data_kind)
-        {
-            case TypeBase.DATA_KIND.SET:
-            case TypeBase.DATA_KIND.GET:
-            case TypeBase.DATA_KIND.SET_STR:
-            case TypeBase.DATA_KIND.GET_STR:
-                return 1;
-            case TypeBase.DATA_KIND.IN_SET:
-            case TypeBase.DATA_KIND.IN_GET:
-            case TypeBase.DATA_KIND.IN_SET_STR:
-            case TypeBase.DATA_KIND.IN_GET_STR:
-                return 2;
-        }
-        return 0;
-    }
-
-    /// <summary>値の種別 → データ種別（格納先は変数設定、それ以外は変数取得）</summary>
-    internal static int DataKind(string name, int value_kind)
-    {
-        bool store = IsStoreParam(name);
-        if (value_kind == 1) return (int)(store ? TypeBase.DATA_KIND.SET : TypeBase.DATA_KIND.GET);
-        if (value_kind == 2) return (int)(store ? TypeBase.DATA_KIND.IN_SET : TypeBase.DATA_KIND.IN_GET);
-        return (int)TypeBase.DATA_KIND.IMM;
-    }
-
     /// <summary>ステップのパラメータからパーツのレコードを作る</summary>
     internal static Instructions.Part* NewPart(FlowStep step)
     {
@@ -107,7 +73,7 @@ internal unsafe partial class Module1
         for (int i = 0; i < count; i++)
         {
             FlowParam p = step.Params[i];
-            part->m_values[i].value.kind = ValueKind(p.Kind);
+            part->m_values[i].value.kind = p.Kind;
             part->m_values[i].value.Text = p.Value;
             string[] codes = GetParamCodes(p.Name);
             part->m_codes[i] = (codes == null) ? -1 : Math.Max(0, Array.IndexOf(codes, p.Value));
@@ -137,7 +103,7 @@ internal unsafe partial class Module1
             else
             {
                 value = part->m_values[i].value.Text;
-                kind = DataKind(p.Name, part->m_values[i].value.kind);
+                kind = part->m_values[i].value.kind;
             }
             if (step.PartsNo == (int)StepData.PARTS_NO.P_CALC_EXP && p.Name == "value")
             {
@@ -255,7 +221,7 @@ internal unsafe partial class Module1
             values[AXIS_VALUE] = single->m_value.Text;
             for (int k = 0; k < keys.Count; k++)
             {
-                list.Add(new FlowParam { Name = keys[k], Kind = DataKind(keys[k], kinds[k]), Value = values[k] });
+                list.Add(new FlowParam { Name = keys[k], Kind = kinds[k], Value = values[k] });
             }
         }
         if (list.Count == 0)

@@ -15,7 +15,7 @@ namespace Core.propertylistener__
 	/// Property set for the selected parts. Each flag tells whether the matching value is shared by
 	/// all selected parts.
 	/// </summary>
-	public class PartProperty : PropertyBase, IDisposable
+	public partial class PartProperty : PropertyBase, IDisposable
 	{
 		public unsafe ObjectAllocator* m_parts;
 

@@ -16,6 +16,7 @@ namespace Core.vpc
     {
         public const int PART_WIDTH = 140;
         public const int PART_HEIGHT = 44;
+        public const int FONT_SIZE = 8;
         public const int GRID = 20;
 
         public enum DragKind { NONE, MOVE, CONNECT, RUBBER, HAND }
@@ -32,7 +33,7 @@ namespace Core.vpc
 
         public static Rectangle Bounds(FlowStep step)
         {
-            return new Rectangle(step.X, step.Y, PART_WIDTH, PART_HEIGHT);
+            return new Rectangle(step.X, step.Y, step.Width, step.Height);
         }
 
         public static Point ToWorld(TaskForm form, Point screen)
@@ -81,7 +82,7 @@ namespace Core.vpc
                     }
                 }
             }
-            using (Font font = new Font(Control.DefaultFont.FontFamily, 8.0f))
+            using (Font font = new Font(Control.DefaultFont.FontFamily, FONT_SIZE))
             {
                 foreach (FlowStep step in form.Document.Steps)
                 {
@@ -93,7 +94,10 @@ namespace Core.vpc
                 }
                 foreach (FlowStep step in form.Document.Steps)
                 {
-                    DrawPart(g, font, form, step);
+                    using (Font part_font = new Font(font.FontFamily, step.FontSize))
+                    {
+                        DrawPart(g, part_font, form, step);
+                    }
                 }
             }
             DragState drag = form.Drag;
@@ -140,7 +144,9 @@ namespace Core.vpc
         static void DrawPart(Graphics g, Font font, TaskForm form, FlowStep step)
         {
             Rectangle r = Bounds(step);
-            Color fill = (step.StepID == form.StopStepID) ? Color.Yellow : EventListener.Instance.GetPartColor(step.PartsNo);
+            // パーツのプロパティの色（空ならオプションのグループの色）
+            Color fill = (step.StepID == form.StopStepID) ? Color.Yellow
+                : (step.PartColor.IsEmpty ? EventListener.Instance.GetPartColor(step.PartsNo) : step.PartColor);
             bool selected = form.Selection.Contains(step);
             bool error = (step.StepID == form.ErrorStepID);
             using (GraphicsPath path = new GraphicsPath())
@@ -188,8 +194,8 @@ namespace Core.vpc
                 text += "\n" + step.Comment.Replace("\r\n", " ");
             }
             int group = EventListener.Instance.GetPartGroup(step.PartsNo);
-            using (Brush back = new SolidBrush(EventListener.Instance.BackColors[group]))
-            using (Brush fore = new SolidBrush(EventListener.Instance.TextColors[group]))
+            using (Brush back = new SolidBrush(step.BackColor.IsEmpty ? EventListener.Instance.BackColors[group] : step.BackColor))
+            using (Brush fore = new SolidBrush(step.TextColor.IsEmpty ? EventListener.Instance.TextColors[group] : step.TextColor))
             {
                 SizeF size = g.MeasureString(text, font, r.Width - 8, format);
                 g.FillRectangle(back, r.Left + (r.Width - size.Width) / 2, r.Top + (r.Height - size.Height) / 2, size.Width, size.Height);

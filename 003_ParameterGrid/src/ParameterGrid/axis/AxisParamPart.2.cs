@@ -120,7 +120,7 @@ namespace ParameterGrid.axis
           FlowParam p = (0 <= old && old + k < step.Params.Count) ? step.Params[old + k]
             : new FlowParam { Name = keys[k], Kind = (int)TypeBase.DATA_KIND.IMM };
           p = new FlowParam { Name = p.Name, Kind = p.Kind, Value = p.Value };
-          if (k == 0) { p.Value = name; p.Kind = Module1.DataKind(keys[0], 1); }
+          if (k == 0) { p.Value = name; p.Kind = (int)TypeBase.TYPE_KIND.GLOBAL; }
           if (k == 1) { p.Value = m_original->m_singles[i].down_stop ? "1" : "0"; p.Kind = (int)TypeBase.DATA_KIND.IMM; }
           list.Add(p);
         }
