@@ -35,9 +35,9 @@ namespace NX2K_Project_Navigator
             // 引き数 - データ値 (定数以外はNA)
 
             SearchParam(ref tempTypeBase, ref resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.UM, });
-            // getTypeBaseDataKind is given Dat_REG as the kind to use for this slot, which
-            // separates it from the second and third slots that are mapped by hand.
-            tempSt.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(tempTypeBase.DataKind, TypeBase.DATA_KIND.Dat_REG);
+            // The first slot (the store's first UM) goes through getTypeBaseDataKind as a store,
+            // unlike the second and third slots that are mapped by hand.
+            tempSt.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(tempTypeBase.DataKind, TypeBase.DATA_KIND.SET);
             tempSt.unionCmd.typebaseIdx[0].datatype = tempSt.unionCmd.typebaseIdx[0].datatype;          //配列指定はOFF
             tempSt.unionCmd.typebaseIdx[0].unitID = tempTypeBase.UnitID;
             tempSt.unionCmd.typebaseIdx[0].boardID = tempTypeBase.BoardID;

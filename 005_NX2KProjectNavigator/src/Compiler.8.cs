@@ -262,9 +262,9 @@ namespace NX2K_Project_Navigator
 
             TypeBaseSt tyBaseSt;
             tyBaseSt = new TypeBaseSt();
-            // The trailing true passes the string flag through to getTypeBaseDataKind, with UM
-            // instead of BIN as the default kind.
-            tyBaseSt.datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.UM, true);
+            // The trailing true passes the string flag through to getTypeBaseDataKind; the copy
+            // target is stored (SET).
+            tyBaseSt.datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.SET, true);
             tyBaseSt.unitID = ty.UnitID;
             tyBaseSt.boardID = ty.BoardID;
             tyBaseSt.data = ty.DataNo;
@@ -310,7 +310,7 @@ namespace NX2K_Project_Navigator
             // 文字列選択
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
             SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
-            stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.UM, true);
+            stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.SET, true);
             stepSt.unionCmd.typebaseIdx[0].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[0].boardID = ty.BoardID;
             stepSt.unionCmd.typebaseIdx[0].data = ty.DataNo;
@@ -318,8 +318,8 @@ namespace NX2K_Project_Navigator
 
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
             SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
-            // The cut-out destination defaults to BIN while the source defaults to UM, both with
-            // the string flag.
+            // The cut-out destination passes BIN while the first operand is stored (SET), both
+            // with the string flag.
             stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.BIN, true);
             stepSt.unionCmd.typebaseIdx[1].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[1].boardID = ty.BoardID;
@@ -372,7 +372,7 @@ namespace NX2K_Project_Navigator
             SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.UM });
             // For number conversion the numeric result comes first and decides the executing unit;
             // for ITOA the string target is first instead.
-            stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.UM);
+            stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.SET);
             stepSt.unionCmd.typebaseIdx[0].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[0].boardID = ty.BoardID;
             stepSt.unionCmd.typebaseIdx[0].data = ty.DataNo;
@@ -422,7 +422,7 @@ namespace NX2K_Project_Navigator
             // 文字列選択
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
             SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
-            stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.UM, true);
+            stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.SET, true);
             stepSt.unionCmd.typebaseIdx[0].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[0].boardID = ty.BoardID;
             stepSt.unionCmd.typebaseIdx[0].data = ty.DataNo;
@@ -471,7 +471,7 @@ namespace NX2K_Project_Navigator
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
             // The length is stored in a UM variable, and that unit runs the step.
             SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.UM });
-            stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.UM);
+            stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.SET);
             stepSt.unionCmd.typebaseIdx[0].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[0].boardID = ty.BoardID;
             stepSt.unionCmd.typebaseIdx[0].data = ty.DataNo;
@@ -544,7 +544,7 @@ namespace NX2K_Project_Navigator
             // 検索文字列保存先
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
             SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.UM });
-            tyBaseSt.datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.UM);
+            tyBaseSt.datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.SET);
             tyBaseSt.unitID = ty.UnitID;
             tyBaseSt.boardID = ty.BoardID;
             tyBaseSt.data = ty.DataNo;

@@ -467,13 +467,13 @@ namespace NX2K_Project_Navigator
         }
 
         /// <summary>
-        /// True when any process named "flowchart_editor" is running, whether or not this class
-        /// started it.
+        /// True while the editor (in this process: the navigator's FlowChartEditor_Visible, as
+        /// ProjectManager.CheckEditorProc) is shown, whether or not this class started it.
         /// </summary>
         private bool CheckEditorProc()
         {
             bool flag = false;
-            if (0 < Process.GetProcessesByName("flowchart_editor").Length)
+            if (this.m_flowChartEditor_Visible)
             {
                 flag = true;
             }

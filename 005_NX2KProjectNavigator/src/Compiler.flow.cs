@@ -99,7 +99,7 @@ namespace NX2K_Project_Navigator
                     m_flowTaskData[taskIndex].Step[stepIndex].Param[2/*UM*/];
             SearchParam(ref typeBase, ref resDevice[1], DEVICE_SEL.UM);
             resSt.unionCmd.typebaseIdx[1/*UM*/].datatype_l =
-                (byte)getTypeBaseDataKind(typeBase.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.UM);
+                (byte)getTypeBaseDataKind(typeBase.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.GET);
             resSt.unionCmd.typebaseIdx[1/*UM*/].unitID = typeBase.UnitID;
             resSt.unionCmd.typebaseIdx[1/*UM*/].boardID = typeBase.BoardID;
             resSt.unionCmd.typebaseIdx[1/*UM*/].data = typeBase.DataNo;
@@ -147,7 +147,7 @@ namespace NX2K_Project_Navigator
                     m_flowTaskData[taskIndex].Step[stepIndex].Param[1/*UM*/];
             SearchParam(ref typeBase, ref resDevice[1], DEVICE_SEL.UM);
             resSt.unionCmd.typebaseIdx[1/*UM*/].datatype_l =
-                (byte)getTypeBaseDataKind(typeBase.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.UM);
+                (byte)getTypeBaseDataKind(typeBase.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.GET);
             resSt.unionCmd.typebaseIdx[1/*UM*/].unitID = typeBase.UnitID;
             resSt.unionCmd.typebaseIdx[1/*UM*/].boardID = typeBase.BoardID;
             resSt.unionCmd.typebaseIdx[1/*UM*/].data = typeBase.DataNo;
@@ -247,7 +247,7 @@ namespace NX2K_Project_Navigator
                     m_flowTaskData[taskIndex].Step[stepIndex].Param[2/*UM*/];
             SearchParam(ref typeBase, ref resDevice[1], DEVICE_SEL.UM);
             resSt.unionCmd.typebaseIdx[1/*UM*/].datatype_l =
-                (byte)getTypeBaseDataKind(typeBase.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.UM);
+                (byte)getTypeBaseDataKind(typeBase.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.GET);
             resSt.unionCmd.typebaseIdx[1/*UM*/].unitID = typeBase.UnitID;
             resSt.unionCmd.typebaseIdx[1/*UM*/].boardID = typeBase.BoardID;
             resSt.unionCmd.typebaseIdx[1/*UM*/].data = typeBase.DataNo;
@@ -360,7 +360,7 @@ namespace NX2K_Project_Navigator
                      m_flowTaskData[taskIndex].Step[stepIndex].Param[2/*UM*/];
             SearchParam(ref typeBase, ref resDevice[2], DEVICE_SEL.UM);
             resSt.unionCmd.typebaseIdx[2/*UM*/].datatype_l =
-                (byte)getTypeBaseDataKind(typeBase.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.UM);
+                (byte)getTypeBaseDataKind(typeBase.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.GET);
             resSt.unionCmd.typebaseIdx[2/*UM*/].unitID = typeBase.UnitID;
             resSt.unionCmd.typebaseIdx[2/*UM*/].boardID = typeBase.BoardID;
             resSt.unionCmd.typebaseIdx[2/*UM*/].data = typeBase.DataNo;
@@ -551,10 +551,10 @@ namespace NX2K_Project_Navigator
             typeBase =
                     m_flowTaskData[taskIndex].Step[stepIndex].Param[2/*UM*/];
             SearchParam(ref typeBase, ref resDevice[1], DEVICE_SEL.UM);
-            // The UM operand here uses the UM kind, while the pSCIGetEmg and pSCIGetReceiveCount
-            // handlers pass USM for their UM entry.
+            // The UM operand here is read (GET), while the pSCIGetEmg and pSCIGetReceiveCount
+            // handlers store into their UM entry (USM = SET).
             resSt.unionCmd.typebaseIdx[1/*UM*/].datatype_l =
-                (byte)getTypeBaseDataKind(typeBase.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.UM);
+                (byte)getTypeBaseDataKind(typeBase.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.GET);
             resSt.unionCmd.typebaseIdx[1/*UM*/].unitID = typeBase.UnitID;
             resSt.unionCmd.typebaseIdx[1/*UM*/].boardID = typeBase.BoardID;
             resSt.unionCmd.typebaseIdx[1/*UM*/].data = typeBase.DataNo;

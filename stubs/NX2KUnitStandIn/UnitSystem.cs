@@ -141,8 +141,9 @@ namespace NX2KUnitStandIn
                 {
                     err = e.Code;
                     body.Clear();
-                    int u = (req[5] >= 1 && req[5] <= Units.Length) ? req[5] : 1;
-                    Units[u - 1].Alarms.Add(new Alarm { Time = Now(), Code = err, Param = new int[] { req[2], req[5], 0 } });
+                    // a request for a unit that does not exist is in no unit's history
+                    int u = (req[5] >= 1 && req[5] <= Units.Length) ? req[5] : 0;
+                    if (u > 0) Units[u - 1].Alarms.Add(new Alarm { Time = Now(), Code = err, Param = new int[] { req[2], req[5], 0 } });
                 }
             }
             byte[] res = new byte[12 + body.Count];

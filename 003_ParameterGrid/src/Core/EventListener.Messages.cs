@@ -181,8 +181,17 @@ namespace Core
             int id;
             if (step_id != null && int.TryParse(step_id, out id) && task.Document.Find(id) != null)
             {
+                FlowStep step = task.Document.Find(id);
                 task.Selection.Clear();
-                task.Selection.Add(task.Document.Find(id));
+                task.Selection.Add(step);
+                // 見えている範囲（MDI の枠の内側）に無ければ、ステップが左上に来るように表示の原点を動かす
+                System.Drawing.Rectangle view = task.ClientRectangle;
+                if (task.Parent != null) view.Intersect(task.RectangleToClient(task.Parent.RectangleToScreen(task.Parent.ClientRectangle)));
+                System.Drawing.Rectangle b = vpc.TaskViewProc.Bounds(step);
+                if (!view.Contains(new System.Drawing.Rectangle(vpc.TaskViewProc.ToScreen(task, b.Location), System.Drawing.Size.Round(new System.Drawing.SizeF(b.Width * task.Zoom, b.Height * task.Zoom)))))
+                {
+                    task.Origin = new System.Drawing.Point(view.X + vpc.TaskViewProc.GRID - (int)(step.X * task.Zoom), view.Y + vpc.TaskViewProc.GRID - (int)(step.Y * task.Zoom));
+                }
             }
             return task;
         }

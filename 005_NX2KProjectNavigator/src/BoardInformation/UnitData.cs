@@ -27,7 +27,7 @@ namespace NX2K_Project_Navigator.BoardInformation
 		/// <summary>
 		/// Says what type each slot holds. Subclasses set it in their constructors.
 		/// </summary>
-		public enum BOARD_SEL { NONE, AXIS1, AXIS4, IO, AD, DA, CNT, SCI, AD2, IOPNP, UM, UT, TP};
+		public enum BOARD_SEL { NONE, AXIS1, AXIS4, IO, AD, DA, CNT, SCI, AD2, IOPNP, UM, UT, TP, USM};
 
 	}
 

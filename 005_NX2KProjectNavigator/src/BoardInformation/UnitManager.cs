@@ -870,6 +870,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                 }
             }
             outputList.AddRange(m_userMemoryList.OutputUserMemoryForEditor());
+            outputList.AddRange(m_userStringMemoryList.OutputUserMemoryForEditor());
             outputList.AddRange(m_userTimerList.OutputUserTimerForEditor());
 
             foreach (string output in outputList)

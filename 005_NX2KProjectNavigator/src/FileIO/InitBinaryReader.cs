@@ -197,6 +197,11 @@ namespace NX2K_Project_Navigator.FileIO
                 boardSel = BoardInformation.ExtBoardData.BOARD_SEL.UM;
                 return;
             }
+            else if (str == "[USM]")
+            {
+                boardSel = BoardInformation.ExtBoardData.BOARD_SEL.USM;
+                return;
+            }
             else if (str == "[TIMER]")
             {
                 boardSel = BoardInformation.ExtBoardData.BOARD_SEL.UT;
@@ -311,6 +316,9 @@ namespace NX2K_Project_Navigator.FileIO
 
                 case BoardInformation.ExtBoardData.BOARD_SEL.UT:
                     CheckInitDataText_UT(str);
+                    break;
+                case BoardInformation.ExtBoardData.BOARD_SEL.USM:
+                    CheckInitDataText_USM(str);
                     break;
                 case BoardInformation.ExtBoardData.BOARD_SEL.TP:
                     // The tpName line sets the panel name. Later lines in the same section are
@@ -894,6 +902,21 @@ namespace NX2K_Project_Navigator.FileIO
                 double.TryParse(tmpStrNext[1], out val);
                 m_cmplInitData.UMData[key].InitialValue = val;
             }
+        }
+        #endregion
+
+        #region ユーザ文字列メモリ用チェック関数
+        private void CheckInitDataText_USM(string str)
+        {
+            // "usm00012Name=xxx": the address is the number in the prefix; the unit is left 0 and
+            // FindUSM works it out from the address.
+            string[] tmpStrNext = str.Split('=');
+            if (!tmpStrNext[0].StartsWith("usm") || !tmpStrNext[0].EndsWith("Name")) { return; }
+
+            BoardInformation.USMData usm = new BoardInformation.USMData();
+            usm.Name = tmpStrNext[1];
+            usm.Address = uint.Parse(tmpStrNext[0].Substring(3, tmpStrNext[0].Length - 7));
+            m_cmplInitData.USMData[usm.Name] = usm;
         }
         #endregion
 

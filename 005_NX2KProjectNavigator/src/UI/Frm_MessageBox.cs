@@ -15,13 +15,15 @@ namespace NX2K_Project_Navigator.UI
         public int ret;
 
         private CheckBox chkOption;
+        // Visible reads false until the form is shown and after it closes
+        private bool m_showCheck;
 
         /// <summary>
         /// チェックボックスの状態
         /// </summary>
         public bool Check
         {
-            get { return chkOption.Visible && chkOption.Checked; }
+            get { return m_showCheck && chkOption.Checked; }
         }
 
         public Frm_MessageBox(string title, string message, Icon icon, string yesText, string noText, string checkText)
@@ -49,7 +51,8 @@ namespace NX2K_Project_Navigator.UI
             chkOption = new CheckBox();
             chkOption.Text = checkText;
             chkOption.AutoSize = true;
-            chkOption.Visible = !string.IsNullOrEmpty(checkText);
+            m_showCheck = !string.IsNullOrEmpty(checkText);
+            chkOption.Visible = m_showCheck;
 
             Button btnYes = new Button();
             btnYes.Text = yesText;
@@ -68,7 +71,7 @@ namespace NX2K_Project_Navigator.UI
 
             Size textSize = lbl.GetPreferredSize(new Size(360, 0));
             int y = Math.Max(56, 20 + textSize.Height + 12);
-            if (chkOption.Visible)
+            if (m_showCheck)
             {
                 chkOption.Location = new Point(60, y);
                 y += 28;
