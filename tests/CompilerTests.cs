@@ -151,8 +151,9 @@ namespace Tests
             Assert.Equal(expected, Compile(pm, prj, "main", OnePartFlow(partsNo, param)));
         }
 
-        // A named string memory and UM operands read or stored by DA, UM copy and string parts
-        // compile with the global codes (string get 18, set 1, get 2), not as UNIT_ASSIGN or NONE.
+        // A named string memory and UM operands read or stored by DA, string and emergency parts compile with
+        // the global codes (string get 18, set 1, get 2), not as UNIT_ASSIGN or NONE; a UM copy in the editor's
+        // parameter order compiles with its constant count.
         [Fact]
         public void NamedMemoriesCompileWithGlobalCodes()
         {
@@ -164,9 +165,11 @@ namespace Tests
                 "partsNo=0\nstepID=1\ncomment=\nnext_t=2\nnext_f=0\n" +
                 "partsNo=135\nstepID=2\nkind=1\nmmName=s1\nkind=0\njudge=0\nkind=0\nstring=abc\ncomment=\nnext_t=3\nnext_f=3\n" +
                 "partsNo=53\nstepID=3\nkind=1\nchName=da1\nkind=0\nbit=0\nkind=1\numName=cnt\ncomment=\nnext_t=4\nnext_f=4\n" +
-                "partsNo=101\nstepID=4\nkind=1\numName1=cnt\nkind=1\numName2=cnt\nkind=1\nnum=cnt\ncomment=\nnext_t=5\nnext_f=0\n" +
-                "partsNo=134\nstepID=5\nkind=1\numName=cnt\nkind=0\nstr=abc\ncomment=\nnext_t=6\nnext_f=0\n" +
-                "partsNo=999\nstepID=6\ncomment=\n";
+                "partsNo=101\nstepID=4\n" + string.Concat(Core.FlowDocument.ParamNames(101).ConvertAll(n => n == "num" ? "kind=0\nnum=5\n" : "kind=1\n" + n + "=cnt\n")) +
+                "comment=\nnext_t=5\nnext_f=0\n" +
+                "partsNo=134\nstepID=5\nkind=1\numName=cnt\nkind=1\nstring=s1\ncomment=\nnext_t=6\nnext_f=0\n" +
+                "partsNo=107\nstepID=6\nkind=1\numName=cnt\ncomment=\nnext_t=7\nnext_f=0\n" +
+                "partsNo=999\nstepID=7\ncomment=\n";
 
             Assert.Equal(CompileErrorInfo.COMPILE_ERROR.OK, Compile(pm, prj, "main", flow));
             FlowBinData bin;
@@ -174,9 +177,9 @@ namespace Tests
             {
                 bin = (FlowBinData)new XmlSerializer(typeof(FlowBinData)).Deserialize(r);
             }
-            Assert.Equal("18,2,1,1", string.Join(",", bin.StepSt[0].unionCmd.typebaseIdx[0].datatype_l,
-                bin.StepSt[1].unionCmd.typebaseIdx[1].datatype_l, bin.StepSt[2].unionCmd.typebaseIdx[0].datatype_l,
-                bin.StepSt[3].unionCmd.typebaseIdx[0].datatype_l));
+            Assert.Equal("18,2,1,18,1", string.Join(",", bin.StepSt[0].unionCmd.typebaseIdx[0].datatype_l,
+                bin.StepSt[1].unionCmd.typebaseIdx[1].datatype_l, bin.StepSt[3].unionCmd.typebaseIdx[0].datatype_l,
+                bin.StepSt[3].unionCmd.typebaseIdx[1].datatype_l, bin.StepSt[4].unionCmd.typebaseIdx[0].datatype_l));
         }
 
         [Fact]

@@ -199,7 +199,7 @@ namespace Tests
         [InlineData("ドウェル", "1=100", "kind=0\nname=\nkind=0\nvalue=100\n", "0")]
         [InlineData("ユーザメモリ値判断", "1=count;2=UMI;3=count", "kind=0\njudge=0\nkind=1\numName=count\nkind=2\nvalue=count\n", "2,5")]
         [InlineData("タイマ値取得", "0=count;1=T1", "kind=1\numName=count\nkind=1\ntimerName=T1\n", "1,2")]
-        [InlineData("ユーザメモリコピー", "0=count;1=count;2=UM;3=count", "kind=1\numName1=count\nkind=1\numName2=count\nkind=1\nnum=count\n", null)]
+        [InlineData("ユーザメモリコピー", "0=UM;1=count;2=count;3=count", "kind=1\nnum=count\nkind=1\numName1=count\nkind=1\numName2=count\n", null)]
         public void PartLayouts_AsTheCompilerReadsThem_Compile(string part, string edits, string param, string codes)
         {
             fe.TaskForm task = FlowWithSelectedPart("開始");

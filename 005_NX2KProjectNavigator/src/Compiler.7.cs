@@ -35,9 +35,9 @@ namespace NX2K_Project_Navigator
             // 引き数 - データ値 (定数以外はNA)
 
             SearchParam(ref tempTypeBase, ref resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.UM, });
-            // The first slot (the store's first UM) goes through getTypeBaseDataKind as a store,
-            // unlike the second and third slots that are mapped by hand.
-            tempSt.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(tempTypeBase.DataKind, TypeBase.DATA_KIND.SET);
+            // The first slot (the count, a constant or a UM that is read: Dat_REG = GET) goes
+            // through getTypeBaseDataKind, unlike the second and third slots that are mapped by hand.
+            tempSt.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(tempTypeBase.DataKind, TypeBase.DATA_KIND.Dat_REG);
             tempSt.unionCmd.typebaseIdx[0].datatype = tempSt.unionCmd.typebaseIdx[0].datatype;          //配列指定はOFF
             tempSt.unionCmd.typebaseIdx[0].unitID = tempTypeBase.UnitID;
             tempSt.unionCmd.typebaseIdx[0].boardID = tempTypeBase.BoardID;
@@ -48,8 +48,8 @@ namespace NX2K_Project_Navigator
             tempTypeBase = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
 
             SearchParam(ref tempTypeBase, ref resDevice[1], new DEVICE_SEL[] { DEVICE_SEL.UM, });
-            // The second argument keeps Number only when it is a constant; any variable is encoded
-            // as Dat_INT, whatever kind it was declared with.
+            // The second argument keeps Number only when it is given by name (Number = GLOBAL's 1);
+            // any other kind is encoded as Dat_INT.
             if (tempTypeBase.DataKind == (byte)TypeBase.DATA_KIND.Number)
             {
                 tempSt.unionCmd.typebaseIdx[1].datatype_l = (byte)TypeBase.DATA_KIND.Number;
@@ -67,7 +67,7 @@ namespace NX2K_Project_Navigator
             //3個目
             tempTypeBase = m_flowTaskData[taskIndex].Step[stepIndex].Param[2];
             SearchParam(ref tempTypeBase, ref resDevice[2], new DEVICE_SEL[] { DEVICE_SEL.UM, });
-            // A constant in the third argument becomes Dat_INT_ST, and anything else becomes
+            // A name in the third argument becomes Dat_INT_ST, and anything else becomes
             // Dat_INT_ARY. The second argument uses Number or Dat_INT instead, so the two branches
             // are not interchangeable.
             if (tempTypeBase.DataKind == (byte)TypeBase.DATA_KIND.Number)
@@ -190,8 +190,8 @@ namespace NX2K_Project_Navigator
             //1個目の引数
             TypeBase tempTypeBase = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
             SearchParam(ref tempTypeBase, ref resDevice[0], new DEVICE_SEL[] { DEVICE_SEL.UM, });
-            // Unlike pTPWrite, the fallback kind passed for the unit-memory slot is Number, not
-            // Dat_REG.
+            // Unlike pTPWrite, the unit-memory slot is stored here (Number = SET), not read
+            // (Dat_REG = GET).
             tempSt.unionCmd.typebaseIdx[0].datatype_l = getTypeBaseDataKind(tempTypeBase.DataKind, TypeBase.DATA_KIND.Number);
             tempSt.unionCmd.typebaseIdx[0].unitID = tempTypeBase.UnitID;
             tempSt.unionCmd.typebaseIdx[0].boardID = tempTypeBase.BoardID;

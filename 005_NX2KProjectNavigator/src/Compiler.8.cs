@@ -54,7 +54,7 @@ namespace NX2K_Project_Navigator
             typeBase = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
             // resDevice[0] is left at its default here; only the result slot reports a device.
             SearchParam(ref typeBase, ref resDevice[1], new DEVICE_SEL[] { DEVICE_SEL.UM });
-            stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(typeBase.DataKind, TypeBase.DATA_KIND.BIN);
+            stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(typeBase.DataKind, TypeBase.DATA_KIND.SET);
             stepSt.unionCmd.typebaseIdx[1].unitID = typeBase.UnitID;
             stepSt.unionCmd.typebaseIdx[1].boardID = typeBase.BoardID;
             stepSt.unionCmd.typebaseIdx[1].data = typeBase.DataNo;
@@ -103,7 +103,7 @@ namespace NX2K_Project_Navigator
             tyBase = m_flowTaskData[taskIndex].Step[stepIndex].Param[3];
             // Param[2] is used only as the subtype, so the result moves to Param[3].
             SearchParam(ref tyBase, ref resDevice[1], new DEVICE_SEL[] { DEVICE_SEL.UM });
-            stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(tyBase.DataKind, TypeBase.DATA_KIND.BIN);
+            stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(tyBase.DataKind, TypeBase.DATA_KIND.SET);
             stepSt.unionCmd.typebaseIdx[1].unitID = tyBase.UnitID;
             stepSt.unionCmd.typebaseIdx[1].boardID = tyBase.BoardID;
             stepSt.unionCmd.typebaseIdx[1].data = tyBase.DataNo;
@@ -145,7 +145,7 @@ namespace NX2K_Project_Navigator
 
             typeBase = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
             SearchParam(ref typeBase, ref resDevice[1], new DEVICE_SEL[] { DEVICE_SEL.UM });
-            stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(typeBase.DataKind, TypeBase.DATA_KIND.BIN);
+            stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(typeBase.DataKind, TypeBase.DATA_KIND.SET);
             stepSt.unionCmd.typebaseIdx[1].unitID = typeBase.UnitID;
             stepSt.unionCmd.typebaseIdx[1].boardID = typeBase.BoardID;
             stepSt.unionCmd.typebaseIdx[1].data = typeBase.DataNo;
@@ -255,10 +255,10 @@ namespace NX2K_Project_Navigator
 
             // コピー先
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
-            // The device kind depends on the stored kind: a BIN parameter is a string variable,
+            // The device kind depends on the stored kind: a name (GLOBAL) is a string variable,
             // anything else a string constant; this test must run before SearchParam can change
             // the kind.
-            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
+            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.TYPE_KIND.GLOBAL) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
 
             TypeBaseSt tyBaseSt;
             tyBaseSt = new TypeBaseSt();
@@ -309,7 +309,7 @@ namespace NX2K_Project_Navigator
 
             // 文字列選択
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
-            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
+            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.TYPE_KIND.GLOBAL) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.SET, true);
             stepSt.unionCmd.typebaseIdx[0].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[0].boardID = ty.BoardID;
@@ -317,8 +317,8 @@ namespace NX2K_Project_Navigator
             stepSt.unionCmd.typebaseIdx[0].val = ty.DataVal;
 
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
-            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
-            // The cut-out destination passes BIN while the first operand is stored (SET), both
+            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.TYPE_KIND.GLOBAL) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
+            // The cut-out source is read (BIN = GET) while the first operand is stored (SET), both
             // with the string flag.
             stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.BIN, true);
             stepSt.unionCmd.typebaseIdx[1].unitID = ty.UnitID;
@@ -379,7 +379,7 @@ namespace NX2K_Project_Navigator
             stepSt.unionCmd.typebaseIdx[0].val = ty.DataVal;
 
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
-            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
+            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.TYPE_KIND.GLOBAL) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.BIN, true);
             stepSt.unionCmd.typebaseIdx[1].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[1].boardID = ty.BoardID;
@@ -421,7 +421,7 @@ namespace NX2K_Project_Navigator
 
             // 文字列選択
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
-            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
+            SearchParam(ref ty, ref resDevice[0], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.TYPE_KIND.GLOBAL) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             stepSt.unionCmd.typebaseIdx[0].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.SET, true);
             stepSt.unionCmd.typebaseIdx[0].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[0].boardID = ty.BoardID;
@@ -478,7 +478,7 @@ namespace NX2K_Project_Navigator
             stepSt.unionCmd.typebaseIdx[0].val = ty.DataVal;
 
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
-            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
+            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.TYPE_KIND.GLOBAL) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             stepSt.unionCmd.typebaseIdx[1].datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.BIN, true);
             stepSt.unionCmd.typebaseIdx[1].unitID = ty.UnitID;
             stepSt.unionCmd.typebaseIdx[1].boardID = ty.BoardID;
@@ -553,7 +553,7 @@ namespace NX2K_Project_Navigator
 
             // 検索パターン
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[1];
-            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
+            SearchParam(ref ty, ref resDevice[1], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.TYPE_KIND.GLOBAL) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             tyBaseSt = new TypeBaseSt();
             tyBaseSt.datatype_l = this.getTypeBaseDataKind(ty.DataKind, TypeBase.DATA_KIND.BIN, true);
             tyBaseSt.unitID = ty.UnitID;
@@ -564,7 +564,7 @@ namespace NX2K_Project_Navigator
 
             // 検索対象
             ty = m_flowTaskData[taskIndex].Step[stepIndex].Param[2];
-            SearchParam(ref ty, ref resDevice[2], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.DATA_KIND.BIN) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
+            SearchParam(ref ty, ref resDevice[2], new DEVICE_SEL[] { (ty.DataKind == (byte)TypeBase.TYPE_KIND.GLOBAL) ? DEVICE_SEL.USM : DEVICE_SEL.NONE });
             // The search target goes through SetStringDataParam, which sets resDevice[2] again
             // after the SearchParam call just before it.
             this.SetStringDataParam(ref ls, ref resDevice[2], ty);

@@ -113,8 +113,8 @@ namespace Core
             // ドウェル：先頭の項目（コンパイラは読まない、グリッドにも出さない）と時間
             { StepData.PARTS_NO.P_TIMER_DWELL, new string[] { "name", "value" } },
             { StepData.PARTS_NO.P_GET_TIMER_VALUE, new string[] { "umName", "timerName" } },
-            // ユーザメモリコピー：格納先頭、コピー元、個数（元のエディタのレコードの並び：名称、名称、数値またはUM）
-            { StepData.PARTS_NO.P_UM_COPY, new string[] { "umName1", "umName2", "num" } },
+            // ユーザメモリコピー：個数（数値またはUM）、格納先頭、コピー元（コンパイラは個数を先頭で読み、検査する）
+            { StepData.PARTS_NO.P_UM_COPY, new string[] { "num", "umName1", "umName2" } },
             { StepData.PARTS_NO.P_SCI_GET_RECEIVE_COUNT, new string[] { "chName", "umName" } },
             { StepData.PARTS_NO.J_STR_CMP, new string[] { "string1", "judge", "string2" } },
         };

@@ -54,15 +54,15 @@ namespace NX_Fit_Lib.Data
             OPERAND = 32,
             NONE = 33,
             // Kinds the navigator's compiler and editor data use besides the transfer codes above.
-            BIN = 40,
-            Number = 41,
+            BIN = GET,               // 読み出す引数（状態・文字列の取得）
+            Number = SET,            // 名称で指定した変数（kind 1）、格納先
             EXPRESSION = GET,        // 読み出す引数（軸の値）
             NORMAL = IMM,            // ユニットなしの数値（定数として送る）
             UM = 44,
             system = GET,            // 読み出す引数（出力値・比較値）
             INITDATA = 46,
             DATA_KIND_LINK = GET,    // 読み出す引数（軸・AD・DA の値）
-            Dat_REG = 48,
+            Dat_REG = GET,           // 読み出す引数（個数・UM・タイマ・状態）
             ADDRESS = 49,
             COMBOVAL = 50,
             USM = SET,               // 格納先（ボードの値の取得）
