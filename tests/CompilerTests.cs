@@ -153,7 +153,8 @@ namespace Tests
 
         // A named string memory and UM operands read or stored by DA, string and emergency parts compile with
         // the global codes (string get 18, set 1, get 2), not as UNIT_ASSIGN or NONE; a UM copy in the editor's
-        // parameter order compiles with its constant count.
+        // parameter order compiles with its constant count and reads its source with get 2; a string copy
+        // between named string memories stores with string set 17, reads with copy get 21 and its UM count with 2.
         [Fact]
         public void NamedMemoriesCompileWithGlobalCodes()
         {
@@ -169,7 +170,8 @@ namespace Tests
                 "comment=\nnext_t=5\nnext_f=0\n" +
                 "partsNo=134\nstepID=5\nkind=1\numName=cnt\nkind=1\nstring=s1\ncomment=\nnext_t=6\nnext_f=0\n" +
                 "partsNo=107\nstepID=6\nkind=1\numName=cnt\ncomment=\nnext_t=7\nnext_f=0\n" +
-                "partsNo=999\nstepID=7\ncomment=\n";
+                "partsNo=137\nstepID=7\nkind=1\nmmName1=s1\nkind=1\nmmName2=s1\nkind=1\nvalue=cnt\ncomment=\nnext_t=8\nnext_f=0\n" +
+                "partsNo=999\nstepID=8\ncomment=\n";
 
             Assert.Equal(CompileErrorInfo.COMPILE_ERROR.OK, Compile(pm, prj, "main", flow));
             FlowBinData bin;
@@ -177,9 +179,11 @@ namespace Tests
             {
                 bin = (FlowBinData)new XmlSerializer(typeof(FlowBinData)).Deserialize(r);
             }
-            Assert.Equal("18,2,1,18,1", string.Join(",", bin.StepSt[0].unionCmd.typebaseIdx[0].datatype_l,
-                bin.StepSt[1].unionCmd.typebaseIdx[1].datatype_l, bin.StepSt[3].unionCmd.typebaseIdx[0].datatype_l,
-                bin.StepSt[3].unionCmd.typebaseIdx[1].datatype_l, bin.StepSt[4].unionCmd.typebaseIdx[0].datatype_l));
+            Assert.Equal("18,2,2,1,18,1,17,21,2", string.Join(",", bin.StepSt[0].unionCmd.typebaseIdx[0].datatype_l,
+                bin.StepSt[1].unionCmd.typebaseIdx[1].datatype_l, bin.StepSt[2].unionCmd.typebaseIdx[2].datatype_l,
+                bin.StepSt[3].unionCmd.typebaseIdx[0].datatype_l, bin.StepSt[3].unionCmd.typebaseIdx[1].datatype_l,
+                bin.StepSt[4].unionCmd.typebaseIdx[0].datatype_l, bin.StepSt[5].unionCmd.typebaseIdx[0].datatype_l,
+                bin.StepSt[5].unionCmd.typebaseIdx[1].datatype_l, bin.StepSt[5].unionCmd.typebaseIdx[2].datatype_l));
         }
 
         [Fact]

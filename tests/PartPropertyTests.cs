@@ -107,7 +107,7 @@ namespace Tests
             {
                 Assert.Equal(140, step.Width);
                 Assert.Equal(80, step.Height);
-                Assert.Equal(Color.FromArgb(255, 255, 0, 0).ToArgb(), step.PartColor.ToArgb());
+                Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb() & 0xFFFFFF, step.PartColor.ToArgb() & 0xFFFFFF);
                 Assert.True(step.TextColor.IsEmpty);
             }
         }

@@ -86,7 +86,7 @@ namespace NX2K_Project_Navigator
             tempSt.unionCmd.typebaseIdx[2].data = tempTypeBase.DataNo;
             tempSt.unionCmd.typebaseIdx[2].val = tempTypeBase.DataVal;
 
-            // The step runs on the unit of the third argument (the copy destination slot), not the
+            // The step runs on the unit of the third argument (the copy source slot), not the
             // first.
             tempSt.unitID = tempSt.unionCmd.typebaseIdx[2].unitID;
 

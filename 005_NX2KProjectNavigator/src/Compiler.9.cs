@@ -17,8 +17,8 @@ namespace NX2K_Project_Navigator
         /// <param name="stepIndex">ステップインデックス</param>
         private void SetPram_pStrCopy(int taskIndex, int stepIndex, out DEVICE_SEL[] resDevice)
         {
-            // This method always emits exactly three parameter entries, in the order source
-            // string, destination and length variable.
+            // This method always emits exactly three parameter entries, in the editor's order:
+            // destination (mmName1), copy source (mmName2) and count (value).
             NX_Fit_Lib.Data.StepSt stepSt = new NX_Fit_Lib.Data.StepSt();
             resDevice = new DEVICE_SEL[3];      // 引数３つ
 
@@ -33,7 +33,7 @@ namespace NX2K_Project_Navigator
             // [0] 文字列
             var baseP = this.m_flowTaskData[taskIndex].Step[stepIndex].Param[0];
 
-            // An ADDRESS argument is looked up as string memory. Anything else is looked up as
+            // A name (ADDRESS, kind 1) is looked up as string memory; a UM indirect (kind 2) as
             // user memory.
             this.SearchParam(ref baseP, ref resDevice[0],
                 (baseP.DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.ADDRESS) ? DEVICE_SEL.USM : DEVICE_SEL.UM
@@ -55,8 +55,8 @@ namespace NX2K_Project_Navigator
                 (baseP.DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.ADDRESS) ? DEVICE_SEL.USM : DEVICE_SEL.UM
             );
 
-            stepSt.unionCmd.typebaseIdx[1].datatype_l = (byte)this.getTypeBaseDataKindStrCpy(baseP.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.ADDRESS);
-            // Bit 0x40 is set only on the destination entry.
+            stepSt.unionCmd.typebaseIdx[1].datatype_l = (byte)this.getTypeBaseDataKindStrCpy(baseP.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.GET);
+            // Bit 0x40 is set only on the copy source entry, as on pUMCopy's source.
             stepSt.unionCmd.typebaseIdx[1].datatype |= (byte)0b0100_0000;
 
 
@@ -68,12 +68,12 @@ namespace NX2K_Project_Navigator
             // [2] 文字列長格納先変数
             baseP = this.m_flowTaskData[taskIndex].Step[stepIndex].Param[2];
 
-            // The length variable may only be user memory.
+            // The count (read) may only be a constant or user memory.
             this.SearchParam(ref baseP, ref resDevice[2],
                 DEVICE_SEL.UM
             );
 
-            stepSt.unionCmd.typebaseIdx[2].datatype_l = (byte)this.getTypeBaseDataKind(baseP.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.ADDRESS);
+            stepSt.unionCmd.typebaseIdx[2].datatype_l = (byte)this.getTypeBaseDataKind(baseP.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.GET);
             stepSt.unionCmd.typebaseIdx[2].datatype |= (byte)0x0 ;
 
             stepSt.unionCmd.typebaseIdx[2].unitID = baseP.UnitID;
@@ -133,7 +133,7 @@ namespace NX2K_Project_Navigator
             this.SearchParam(ref baseP, ref resDevice[1],
                 (baseP.DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.ADDRESS) ? DEVICE_SEL.USM : DEVICE_SEL.UM
             );
-            // The entries for the second argument go between the destination and the length
+            // The entries for the second argument go between the destination and the count
             // variable. That order is what ends up in the binary.
             SetStringDataParam(ref typeStList, ref resDevice[1], baseP);
 
@@ -145,7 +145,7 @@ namespace NX2K_Project_Navigator
                 DEVICE_SEL.UM
             );
 
-            typeBase.datatype_l = (byte)this.getTypeBaseDataKind(baseP.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.ADDRESS);
+            typeBase.datatype_l = (byte)this.getTypeBaseDataKind(baseP.DataKind, NX_Fit_Lib.Data.TypeBase.DATA_KIND.GET);
             typeBase.unitID = baseP.UnitID;
             typeBase.boardID = baseP.BoardID;
             typeBase.data = baseP.DataNo;

@@ -86,6 +86,9 @@ namespace NX2KUnitStandIn
             public bool Reflected;
             public HashSet<(int, int)> BreakPoints = new HashSet<(int, int)>();
             public List<Alarm> Alarms = new List<Alarm>();
+            /// <summary>Firmware file received by 0x20 (in 256-byte packets) and written by 0x21.</summary>
+            public byte[] Firmware = new byte[0];
+            public bool FirmwareWritten;
         }
 
         public readonly Unit[] Units;
@@ -434,6 +437,24 @@ namespace NX2KUnitStandIn
                 case 0x90: // 直接値1ステップ走行
                 case 0x91:
                     DirectStep(GetUnit(req[5]), req);
+                    break;
+
+                case 0x20: // ファーム転送 (FirmSender, port 8086): [packet no u16] at 12, then 256 bytes of the file (the last 0xFF-padded)
+                    {
+                        Unit u = GetUnit(req[5]);
+                        int no = (req[12] << 8) | req[13];
+                        if (u.Firmware.Length < no * 256 + 256) { Array.Resize(ref u.Firmware, no * 256 + 256); }
+                        Array.Copy(req, 14, u.Firmware, no * 256, Math.Min(256, req.Length - 14));
+                        u.FirmwareWritten = false;
+                    }
+                    break;
+
+                case 0x21: // ファーム書込み: the received file is written; nothing received is an error
+                    {
+                        Unit u = GetUnit(req[5]);
+                        if (u.Firmware.Length == 0) { throw new UnitError(ERR_CMDID); }
+                        u.FirmwareWritten = true;
+                    }
                     break;
 
                 default:
