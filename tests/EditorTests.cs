@@ -312,6 +312,20 @@ namespace Tests
         }
 
         [Fact]
+        public void NavigatorSaveAll_WritesShownChoiceAndClearsModified()
+        {
+            fe.TaskForm task = NewTask("Main");
+            Drop(task, "タイマ操作", 20, 20);
+
+            m_main.SaveAllPrg();
+
+            Assert.Contains("operation=0", File.ReadAllText(Path.Combine(m_dir, "Main.output")));
+            Assert.False(task.Modified);
+            Receive("ModifiedReq");
+            Assert.Equal("ModifiedRes [False]", EventListener.Instance.LastSent);
+        }
+
+        [Fact]
         public void Rules_JudgeConnectsTrueThenFalse_DeleteDropsConnections()
         {
             fe.TaskForm task = NewTask("Main");

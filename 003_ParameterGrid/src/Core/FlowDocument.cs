@@ -155,7 +155,7 @@ namespace Core
             return s_param_labels.TryGetValue(name, out label) ? label : null;
         }
 
-        /// <summary>パーツを置く（パラメータは ParamNames の並びで、即値・空の値）</summary>
+        /// <summary>パーツを置く（パラメータは ParamNames の並びで、即値・空の値。選択肢はグリッドの表示と同じ先頭の選択肢）</summary>
         public FlowStep AddStep(int parts_no, int x, int y)
         {
             FlowStep step = new FlowStep { PartsNo = parts_no, X = x, Y = y };
@@ -166,7 +166,8 @@ namespace Core
             }
             foreach (string name in ParamNames(parts_no))
             {
-                step.Params.Add(new FlowParam { Name = name, Kind = (int)TypeBase.DATA_KIND.IMM });
+                string[] codes = Module1.GetParamCodes(name);
+                step.Params.Add(new FlowParam { Name = name, Kind = (int)TypeBase.DATA_KIND.IMM, Value = (codes == null) ? "" : codes[0] });
             }
             Steps.Add(step);
             return step;

@@ -147,33 +147,71 @@ namespace NX2K_Project_Navigator.UI
             }
             DataGridViewRow row = dgvTargets.Rows[m_rows[m_current]];
             MessageBox.Show(this, Msg.装置何番にダウンロードします前 + (m_current + 1) + Msg.装置何番にダウンロードします後, Msg.一括ダウンロード);
-            if (!m_pm.IsConnected())
+            // The menu is open only while disconnected: each device is connected (Debug > Connect), downloaded
+            // to and disconnected in turn.
+            m_step = m_pm.StartDebug() ? STEP.CONNECT : STEP.STANDBY;
+            if (m_step == STEP.STANDBY)
             {
-                row.Cells[2].Value = Msg.ユニットに接続していません;
-                lblStatus.Text = Msg.ユニットに接続していません;
-                LockUI(false);
+                NotConnected();
                 return;
             }
-            m_pm.AllDownLoad_TPIPAdr = IPAddress.Parse(Convert.ToString(row.Cells[1].Value)).GetAddressBytes();
-            m_pm.StartDownLoad(true, m_current);
-            row.Cells[2].Value = Msg.ダウンロード中;
-            lblStatus.Text = Msg.ダウンロード中;
             downloadWaitTimer.Enabled = true;
         }
 
+        private void NotConnected()
+        {
+            dgvTargets.Rows[m_rows[m_current]].Cells[2].Value = Msg.ユニットに接続していません;
+            lblStatus.Text = Msg.ユニットに接続していません;
+            LockUI(false);
+        }
+
+        private enum STEP { STANDBY, CONNECT, DOWNLOAD, DISCONNECT }
+        private STEP m_step = STEP.STANDBY;
+
         private void downloadWaitTimer_Tick(object sender, EventArgs e)
         {
+            MonitorDebugger.STATE state = m_pm.MoniDebuggerState;
+            if (m_step == STEP.CONNECT)
+            {
+                if (m_pm.Step_CheckStartDebug != ProjectManager.STEP_CHECK_START_DEBUG.STANDBY || state == MonitorDebugger.STATE.START_READY)
+                    return;
+                if (state != MonitorDebugger.STATE.MONITOR && state != MonitorDebugger.STATE.DEBUGGER)
+                {
+                    downloadWaitTimer.Enabled = false;
+                    m_step = STEP.STANDBY;
+                    NotConnected();
+                    return;
+                }
+                DataGridViewRow row = dgvTargets.Rows[m_rows[m_current]];
+                m_pm.AllDownLoad_TPIPAdr = IPAddress.Parse(Convert.ToString(row.Cells[1].Value)).GetAddressBytes();
+                m_pm.StartDownLoad(true, m_current);
+                row.Cells[2].Value = Msg.ダウンロード中;
+                lblStatus.Text = Msg.ダウンロード中;
+                m_step = STEP.DOWNLOAD;
+                return;
+            }
+            if (m_step == STEP.DISCONNECT)
+            {
+                if (state != MonitorDebugger.STATE.STANDBY)
+                    return;
+                downloadWaitTimer.Enabled = false;
+                m_step = STEP.STANDBY;
+                StartNext();
+                return;
+            }
             if (m_pm.DownLoadState)
                 return;
-            downloadWaitTimer.Enabled = false;
             Loader.DOWNLOAD_ENDSTATUS status = m_pm.DownLoad_EndStatus;
             dgvTargets.Rows[m_rows[m_current]].Cells[2].Value = status.ToString();
             if (status == Loader.DOWNLOAD_ENDSTATUS.OK)
             {
-                StartNext();
+                m_pm.EndDebug();
+                m_step = STEP.DISCONNECT;
             }
             else
             {
+                downloadWaitTimer.Enabled = false;
+                m_step = STEP.STANDBY;
                 lblStatus.Text = status.ToString();
                 LockUI(false);
             }

@@ -3818,9 +3818,11 @@ namespace NX2K_Project_Navigator.UI
                                 // Clearing the flag makes the next FormClosing skip the editor
                                 // query. Without it, Close() would send "ModifiedReq" again and
                                 // loop. The editor answers inside the FormClosing that sent
-                                // "ModifiedReq", so the close is posted to run after it.
+                                // "ModifiedReq", so the close is posted to run after it; the
+                                // interlock disables the form meanwhile and Mono ignores Close()
+                                // on a disabled form.
                                 m_checkEditorProcFlag = false;
-                                BeginInvoke(new MethodInvoker(Close));
+                                BeginInvoke(new MethodInvoker(() => { Enabled = true; Close(); }));
                             }
                             else
                             {
@@ -3849,7 +3851,7 @@ namespace NX2K_Project_Navigator.UI
                                     break;
                                 case CONFIRM_MODIFIED.END_APP:
                                     m_checkEditorProcFlag = false;
-                                    BeginInvoke(new MethodInvoker(Close));
+                                    BeginInvoke(new MethodInvoker(() => { Enabled = true; Close(); }));
                                     break;
                                 default:
                                     break;

@@ -1,0 +1,80 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Core;
+using NX2K_Project_Navigator;
+using NX_Fit_Lib.Data;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The navigator's jump to a search result (ProjectManager.HighlightStep: "ErrorStep [uuid] [step]" to the editor), and
+    /// its compile while the editor is shown (the compiler leaves the input merge to the open editor).
+    /// </summary>
+    public class SearchJumpTests : IDisposable
+    {
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "jump_" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            try { Directory.Delete(m_dir, true); } catch (IOException) { }
+        }
+
+        private struct COPYDATASTRUCT
+        {
+            public IntPtr dwData;
+            public uint cbData;
+            public IntPtr lpData;
+        }
+
+        [Fact]
+        public void Jump_OpensTheFlowAndBringsTheFoundStepIntoView()
+        {
+            Directory.CreateDirectory(m_dir);
+            FlowDocument doc = new FlowDocument { Name = "main1" };
+            doc.AddStep((int)StepData.PARTS_NO.START, 20, 20);
+            doc.AddStep((int)StepData.PARTS_NO.J_BIT_IN, 20, 100);
+            FlowStep found = doc.AddStep((int)StepData.PARTS_NO.J_BIT_IN, 20, 2000);
+            doc.Save(m_dir);
+            fe.MainForm main = new fe.MainForm("/proc", "normal", "/debugger", "NX-Fit", "/project", m_dir);
+            main.Show();
+            try
+            {
+                string text = "ErrorStep [" + doc.TaskID + "] [" + found.StepID + "]";
+                COPYDATASTRUCT cds = new COPYDATASTRUCT { cbData = (uint)((text.Length + 1) * 2), lpData = Marshal.StringToHGlobalUni(text) };
+                IntPtr lparam = Marshal.AllocHGlobal(Marshal.SizeOf(cds));
+                Marshal.StructureToPtr(cds, lparam, false);
+                Message m = Message.Create(main.Handle, 0x004A, IntPtr.Zero, lparam);
+                feh.EventManager.Instance.MainWndProc(ref m);
+                Marshal.FreeHGlobal(lparam);
+                Marshal.FreeHGlobal(cds.lpData);
+
+                fe.TaskForm task = (fe.TaskForm)main.ActiveMdiChild;
+                Assert.Equal(found.StepID, task.ErrorStepID);
+                Assert.True(task.ClientRectangle.Contains(Core.vpc.TaskViewProc.ToScreen(task, new Point(found.X, found.Y))));
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void Compile_WhileTheEditorIsShown_StartsNoSecondEditorToMerge()
+        {
+            Directory.CreateDirectory(Path.Combine(m_dir, "FlowChart"));
+            File.WriteAllText(Path.Combine(m_dir, "FlowChart", "input_diff.txt"), "1 IO in_bit00Name=\"sw\" → \"sw2\"\r\n");
+            Compiler compiler = new Compiler { ProjectFolder = m_dir, FlowChartEditor_Visible = true };
+            int merges = 0;
+            compiler.evh_Show_FlowChartEditor_Merge += (s, e) => merges++;
+
+            compiler.StartCompile();
+            compiler.Step();
+
+            Assert.Equal(0, merges);
+        }
+    }
+}
