@@ -136,6 +136,9 @@ namespace NX2K_Project_Navigator.UI
         /// </summary>
         public void Init(PCIPConfig pc, List<PCIPConfig> pcNetList, NX2KIPConfig[] nx2k)
         {
+            // 一覧のアダプタには保存済みのPCのIP設定を持たせる（PCNetController.GetPCIPSettings(ipconf) と同じ）
+            if (pc != null)
+                foreach (PCIPConfig p in pcNetList) { p.IPAdrsAsByteArray = (byte[])pc.IPAdrsAsByteArray.Clone(); p.Mask = (byte[])pc.Mask.Clone(); }
             network.Init(pc, pcNetList);
             m_nx2k = new NX2KIPConfig[nx2k.Length];
             for (int i = 0; i < nx2k.Length; i++)
