@@ -3385,7 +3385,6 @@ namespace NX2K_Project_Navigator
 							if (m_validationInput == 1)
 							{
 								SetMessage(MSG_ERR_VALIDATION_1, Color.Red);
-								MessageBox.Show(MSG_ERR_VALIDATION_1+"\r\n"+MSG_ERR_VALIDATION_2, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
 								ret = BACK;
 							}
 							else
@@ -3402,6 +3401,11 @@ namespace NX2K_Project_Navigator
 				}
 
                 DelReq(m_validation_ReqID.UnitID, m_validation_ReqID.ReqID);
+				// 受信ロックの外で表示（表示中もモニタの応答を受け取る）
+				if (ret == BACK && m_validationInput == 1)
+				{
+					MessageBox.Show(MSG_ERR_VALIDATION_1+"\r\n"+MSG_ERR_VALIDATION_2, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 			}
 			else
 			{
@@ -4641,9 +4645,9 @@ namespace NX2K_Project_Navigator
 					else
 					{
 						m_stepSetNX2kIP = STEP_SET_VAR.STANDBY;
-						if (CompleteSetVar != null)
+						if (CompleteSetNX2kIP != null)
 						{
-							CompleteSetVar(m_unitID_SetVar, false);
+							CompleteSetNX2kIP(m_unitID_SetVar, false);
 						}
 					}
                     break;

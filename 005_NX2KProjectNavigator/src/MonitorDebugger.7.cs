@@ -952,7 +952,7 @@ namespace NX2K_Project_Navigator
             BaseCommunicator.DATA_SEL dtSel = BaseCommunicator.DATA_SEL.SYS_RESET;
             double[] dArrIn = new double[1];
 
-            recv.Init(0);   //受信データ初期化
+            recv.Init(0, true);   //受信データ初期化 (AutoDel: RecvEvh matches the reply with m_sysReset_ReqID)
 
             // The array is recreated on every call, one entry per unit. Units whose send fails
             // keep default (zero) IDs.

@@ -45,6 +45,7 @@ namespace NX2KUnitStandIn
         private static readonly double ERROR_INFO = No("MAIN:エラー情報");
         private static readonly double IP_ADR = No("MAIN:IPアドレス");
         private static readonly double SUB_NET = No("MAIN:サブネットマスク");
+        private static readonly double MAC_ADR = No("MAIN:MACアドレス");
         private static readonly double TIMER = No("MAIN:ユーザタイマ");
         private static readonly double TIMER_STATE = No("MAIN:ユーザタイマ状態");
         private const int TIMER_NUM = 100;
@@ -124,7 +125,7 @@ namespace NX2KUnitStandIn
                 // IP address and mask are kept as the program writes them (IPConfig.GetIPDouble: a 32-bit int)
                 u.Words[(0, IP_ADR)] = (127 << 24) | u.ID;
                 u.Words[(0, SUB_NET)] = unchecked((int)0xFF000000);
-                u.Words[(0, No("MAIN:MACアドレス"))] = 0x00005A4E3200L + u.ID;
+                u.Words[(0, MAC_ADR)] = 0x00005A4E3200L + u.ID;
                 Units[i] = u;
             }
         }
@@ -264,6 +265,10 @@ namespace NX2KUnitStandIn
                     {
                         Unit u = GetUnit(req[5]);
                         u.RunState = RUN_STATE_DL_WAIT;
+                        // the tasks go back to their first steps and the breakpoints are gone (the program sends them
+                        // all again after a reset, MonitorDebugger RecvEvh / SetAllBreakPoint)
+                        u.TaskStep.Clear();
+                        u.BreakPoints.Clear();
                         SysRun = false;
                         StartedTasks.Clear();
                     }
@@ -493,6 +498,14 @@ namespace NX2KUnitStandIn
                 du.Strings[(board, no)] = str;
                 return;
             }
+            // IP reconfigure (Loader.SetVar_SetNX2kIP): MAIN:サブネットマスク = mask, then the addresses of units 1..;
+            // the unit keeps its mask and its own address (it goes on listening where it is)
+            if (board == 0 && no == SUB_NET && n > 2)
+            {
+                Write(du, 0, SUB_NET, GetDouble(req, o + 24));
+                if (du.ID + 1 < n) { Write(du, 0, IP_ADR, GetDouble(req, o + (du.ID + 1) * 16 + 8)); }
+                return;
+            }
             for (int i = 1; i < n; i++)
             {
                 int p = o + i * 16;
@@ -548,6 +561,8 @@ namespace NX2KUnitStandIn
                 }
                 // Answered as a 32-bit integer in the low 4 bytes (Loader.GetVarToAddress)
                 if (no == IP_ADR || no == SUB_NET) { return BitConverter.Int64BitsToDouble((uint)(int)Stored(u, board, no)); }
+                // The MAC as a 48-bit integer in the 8 bytes (Frm_SetMAC.GetWaitTimer_Tick takes the reply's bytes)
+                if (no == MAC_ADR) { return BitConverter.Int64BitsToDouble((long)Stored(u, board, no)); }
                 DateTime start;
                 if (TIMER <= no && no < TIMER + TIMER_NUM && u.TimerStart.TryGetValue((int)(no - TIMER), out start))
                 {

@@ -61,10 +61,10 @@ namespace NX2K_Project_Navigator.UI
 
             network = new UC_Network();
             network.Location = new Point(8, 8);
+            this.Controls.Add(network);
 
             ipNow = new UC_IPBoxList();
             GroupBox grpNow = NewGroup(Msg.現在のユニットのIPアドレス, ipNow, network.Bottom + 8, 8);
-            this.Controls.Add(network);
             this.Controls.Add(grpNow);
 
             int right = grpNow.Right;
@@ -199,13 +199,14 @@ namespace NX2K_Project_Navigator.UI
         }
 
         /// <summary>
-        /// 書き換えに成功した新しいIPアドレスを現在の値に反映する
+        /// 書き換えに成功した新しいIPアドレスを現在の値に反映する（IPアドレスの書込みはサブネットマスクも運ぶ）
         /// </summary>
         public void UpdateNowNX2KIP()
         {
             if (ipNew == null) return;
             for (int i = 0; i < m_nx2k.Length; i++)
                 ipNow.IPAddress(i, ipNew.IPAddress(i));
+            UpdateNowNX2KMask();
         }
 
         /// <summary>

@@ -2800,7 +2800,7 @@ namespace NX2K_Project_Navigator.UI
                 (object sender, EventArgs e) =>
                 {
                     Frm_NetSelect netsel = (Frm_NetSelect)sender;
-                    netsel.Init(netsel.PCConf, NX_Fit_Lib.Network.PCNetController.GetPCIPSettings());
+                    netsel.Init(netsel.PCConf, m_projectManager.GetPCNetworkList(netsel.PCConf));
                 };
             m_NetSelect.OpenWizard +=
                 (object sender, EventArgs e) =>
@@ -2837,7 +2837,7 @@ namespace NX2K_Project_Navigator.UI
         {
             m_NetConfWizard = new Frm_NetworkConfWizard();
             var pc = m_projectManager.PC_IP;
-            var pcNwList = NX_Fit_Lib.Network.PCNetController.GetPCIPSettings();
+            var pcNwList = m_projectManager.GetPCNetworkList(pc);
             m_NetConfWizard.Init(pc, pcNwList);
 
             m_NetConfWizard.Load +=
@@ -2861,7 +2861,7 @@ namespace NX2K_Project_Navigator.UI
                 (object sender, EventArgs e) =>
                 {
                     var pc2 = m_NetConfWizard.PCConf;
-                    var pcNwList2 = NX_Fit_Lib.Network.PCNetController.GetPCIPSettings();
+                    var pcNwList2 = m_projectManager.GetPCNetworkList(pc2);
                     m_NetConfWizard.Init(pc2, pcNwList2);
                 };
 
