@@ -4,9 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using NX2K_Project_Navigator;
+using NX2K_Project_Navigator.UI;
 using NX2KUnitStandIn;
 using NX_Fit_Lib.Network;
 using Xunit;
@@ -40,16 +43,7 @@ namespace Tests
             m_pm.CorrespondFirmNo = 5;
             m_pm.Init((t, m) => { }, () => m_connected++, () => m_disconnected++, (s, e) => { }, (s, e) => { });
             m_pm.InitNetConfig();
-            // the settings NX2K_IP_Config.xml / PC_IP_Config.xml hold: every unit and the PC on the loopback adapter
-            // (the stand-in answers units 3.. with its no-such-unit error)
-            var ip = new NX2KIPConfig[25];
-            for (int i = 0; i < ip.Length; i++)
-            {
-                byte[] adr = new byte[] { 127, 0, 0, 1 };
-                ip[i] = new NX2KIPConfig(adr, new byte[] { 255, 0, 0, 0 }, (ushort)m_port) { UnitID = i + 1 };
-            }
-            m_pm.NX2K_IP(ip);
-            m_pm.PC_IP = new PCIPConfig(new byte[] { 127, 0, 0, 1 }, new byte[] { 255, 0, 0, 0 }) { NetName = "lo" };
+            UseLoopback(m_pm);
             // a project of two units
             m_pm.NewProject("prj", m_dir, false, "");
             m_pm.m_unitManager.AddUnit();
@@ -69,6 +63,22 @@ namespace Tests
             m_pm.EndComm();
             if (m_srv != null) { m_srv.Stop(); }
             try { Directory.Delete(m_dir, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// The settings NX2K_IP_Config.xml / PC_IP_Config.xml hold: every unit and the PC on the loopback adapter
+        /// (the stand-in answers units 3.. with its no-such-unit error).
+        /// </summary>
+        private void UseLoopback(ProjectManager pm)
+        {
+            var ip = new NX2KIPConfig[25];
+            for (int i = 0; i < ip.Length; i++)
+            {
+                byte[] adr = new byte[] { 127, 0, 0, 1 };
+                ip[i] = new NX2KIPConfig(adr, new byte[] { 255, 0, 0, 0 }, (ushort)m_port) { UnitID = i + 1 };
+            }
+            pm.NX2K_IP(ip);
+            pm.PC_IP = new PCIPConfig(new byte[] { 127, 0, 0, 1 }, new byte[] { 255, 0, 0, 0 }) { NetName = "lo" };
         }
 
         private static int FreePort()
@@ -168,10 +178,9 @@ namespace Tests
             Assert.True(Step(() => m_pm.MoniDebuggerState == state, 30000));
         }
 
-        [Fact]
-        public void Download_BothUnitsWithTheLastCode_ThenUploadBringsTheProjectBack()
+        /// <summary>A flow of unit 1 (start, dwell, end) and the code of the last good download.</summary>
+        private void WriteFlowAndLastCode()
         {
-            StartUnits(2, CODE);
             File.WriteAllText(Path.Combine(m_pm.PrjPath, "FlowChart", "main.output"),
                 "taskID=00000001-0000-0000-0000-000000000001\ntaskKind=0\nstartState=1\nemgState=0\n" +
                 "partsNo=0\nstepID=1\ncomment=\nnext_t=2\nnext_f=0\n" +
@@ -181,6 +190,13 @@ namespace Tests
             string param = ApplicationInfo.App.Path + "\\Param";
             Directory.CreateDirectory(param);
             File.WriteAllText(param + "\\LastValidationCode.txt", CODE.ToString() + Environment.NewLine);
+        }
+
+        [Fact]
+        public void Download_BothUnitsWithTheLastCode_ThenUploadBringsTheProjectBack()
+        {
+            StartUnits(2, CODE);
+            WriteFlowAndLastCode();
             // Debug > Connect compiles the changed flow first, then connects (another project on the units: monitor)
             Connect(MonitorDebugger.STATE.MONITOR);
 
@@ -203,6 +219,120 @@ namespace Tests
             m_pm.StartUpload();
             Assert.True(Step(() => opened != null, 60000));
             Assert.True(File.Exists(opened));
+        }
+
+        [DllImport("__Internal")]
+        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        [Fact]
+        public void GetBoardData_CopiesTheUnitsBoardsIntoTheProject()
+        {
+            StartUnits(2);
+            m_sys.Units[1].BoardTypes.Add(3);   // unit 2: IO in slot 1
+            m_pm.SaveProject();
+            // the navigator started with the project as its argument (as EditorHostTests does)
+            string exe = typeof(MainForm).Assembly.Location;
+            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(exe), "Param"));
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(exe), "Param", "Option.dat"), "Download_NotAsk=False\r\nNoInquireStartup=True\r\n");
+            string[] hostArgs = Environment.GetCommandLineArgs();
+            mono_runtime_set_main_args(2, new[] { exe, m_pm.ArchivePath });
+            MainForm f;
+            try { f = new MainForm(); } finally { mono_runtime_set_main_args(hostArgs.Length, hostArgs); }
+            f.Show();
+            var pm = (ProjectManager)typeof(MainForm).GetField("m_projectManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            UseLoopback(pm);
+            pm.StartDebug();
+            var getBoardData = (ToolStripButton)typeof(MainForm).GetField("tsbGetBoardData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            Assert.True(Step(() => pm.MoniDebuggerState == MonitorDebugger.STATE.MONITOR && getBoardData.Enabled, 30000));
+            Assert.IsNotType<NX2K_Project_Navigator.BoardInformation.IOBoard>(pm.GetHandleBoard(2, 1));
+
+            // Debug > Get board data, "take the connected units into the project?" Yes
+            getBoardData.PerformClick();
+
+            Assert.IsType<NX2K_Project_Navigator.BoardInformation.IOBoard>(pm.GetHandleBoard(2, 1));
+            pm.EndDebug();
+            Assert.True(Step(() => pm.MoniDebuggerState == MonitorDebugger.STATE.STANDBY, 30000));
+            f.Close();
+            Assert.True(Step(() => f.IsDisposed, 20000));
+        }
+
+        [Fact]
+        public void Debug_RunStopStep_DriveTheUnits()
+        {
+            StartUnits(2, CODE);
+            WriteFlowAndLastCode();
+            Connect(MonitorDebugger.STATE.MONITOR);
+            m_pm.StartDownLoad(true, 0);
+            Assert.True(Step(() => m_pm.MoniDebuggerState == MonitorDebugger.STATE.DEBUGGER && m_sys.Units[0].RunState == 3, 60000));
+            Assert.False(m_sys.SysRun);
+
+            // Debug > Run, Stop, Step (MainForm.tsmiDebugRun_Click, tsmiDebugStop_Click, tsmiDebugStepRun_Click)
+            m_pm.Debug_Run();
+            Assert.True(Step(() => m_sys.SysRun, 10000));
+            m_pm.Debug_Stop();
+            Assert.True(Step(() => !m_sys.SysRun, 10000));
+            m_pm.Debug_OneStep();
+            Assert.True(Step(() => m_sys.StepCount == 1, 10000));
+        }
+
+        [Fact]
+        public void FirmUpdate_BothUnitsReceiveTheFileAndWriteIt()
+        {
+            StartUnits(2);
+            m_srv.Listen(IPAddress.Loopback, 8086);   // FirmSender reaches each unit's address on port 8086
+            byte[] firm = Enumerable.Range(0, 600).Select(i => (byte)(i * 7)).ToArray();
+            string file = Path.Combine(m_dir, "firm.bin");
+            File.WriteAllBytes(file, firm);
+
+            // Tools > Firmware update (MainForm.EventFirmUpdate): the file chosen, the unit count the project's, Start
+            ProjectManager pm = m_pm;
+            using (var form = new Frm_FirmUpdate(ref pm))
+            {
+                form.Show();
+                form.Controls.OfType<TextBox>().Single().Text = file;
+                Button start = form.Controls.OfType<Button>().Single(b => b.Text == "転送開始");
+                start.PerformClick();
+                Assert.True(Step(() => start.Enabled, 30000));
+            }
+
+            // the stand-in keeps whole 256-byte packets, the last one padded with 0xFF
+            Assert.All(m_sys.Units, u =>
+            {
+                Assert.Equal(firm, u.Firmware.Take(600));
+                Assert.All(u.Firmware.Skip(600), b => Assert.Equal(0xFF, b));
+                Assert.True(u.FirmwareWritten);
+            });
+        }
+
+        [Fact]
+        public void AllDownload_OneDevice_BothUnitsGetTheProject()
+        {
+            StartUnits(2, CODE);
+            WriteFlowAndLastCode();
+            m_pm.SaveProject();
+
+            // Tools > All download (MainForm.AllDownloadToolStripMenuItem_Click): one device with its touch panel
+            // address, Start; "download to device 1, connect it" is answered OK
+            ProjectManager pm = m_pm;
+            using (var form = new FormAllDownload(m_pm.ArchivePath, ref pm))
+            {
+                form.Show();
+                DataGridView grid = form.Controls.OfType<DataGridView>().Single();
+                grid.Rows.Add(null, "127.0.0.1");
+                form.Controls.OfType<Button>().Single(b => b.Text == "開始").PerformClick();
+                Label status = form.Controls.OfType<Label>().Last();
+                Assert.True(Step(() => status.Text == "一括ダウンロードが完了しました", 90000), status.Text);
+                Assert.Equal("OK", grid.Rows[0].Cells[2].Value);
+            }
+
+            // each unit holds the downloaded project and runs it; the link was dropped after the download
+            Assert.All(m_sys.Units, u =>
+            {
+                Assert.Equal(m_pm.PrjID, u.PrjID);
+                Assert.True(u.Reflected && u.Flash.ContainsKey(0x18) && u.RunState == 3);
+            });
+            Assert.True(m_sys.Units[0].Flash.ContainsKey(0x1B));
+            Assert.Equal(MonitorDebugger.STATE.STANDBY, m_pm.MoniDebuggerState);
         }
 
         [Fact]
