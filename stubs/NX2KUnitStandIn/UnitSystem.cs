@@ -48,6 +48,9 @@ namespace NX2KUnitStandIn
         private static readonly double MAC_ADR = No("MAIN:MACアドレス");
         private static readonly double TIMER = No("MAIN:ユーザタイマ");
         private static readonly double TIMER_STATE = No("MAIN:ユーザタイマ状態");
+        private static readonly double EMG_STATE = No("MAIN:非常停止状態");
+        /// <summary>The board number the monitor and ManuOpe_USM_WriteVal give string memory; the flows give it as MAIN (0).</summary>
+        private const int USM_BOARD = 240;
         private const int TIMER_NUM = 100;
         private const int ERROR_INFO_NUM = 4;
         private static readonly HashSet<double> MainNumbers = new HashSet<double>(
@@ -90,6 +93,10 @@ namespace NX2KUnitStandIn
             /// <summary>Firmware file received by 0x20 (in 256-byte packets) and written by 0x21.</summary>
             public byte[] Firmware = new byte[0];
             public bool FirmwareWritten;
+            /// <summary>Texts sent by SCI送信 (command 8): board, channel, text.</summary>
+            public List<(int Board, int Ch, string Text)> SciSent = new List<(int, int, string)>();
+            /// <summary>Axes jogging (board, first data number of the axis) since when.</summary>
+            public Dictionary<(int, double), DateTime> Jog = new Dictionary<(int, double), DateTime>();
         }
 
         public readonly Unit[] Units;
@@ -98,6 +105,8 @@ namespace NX2KUnitStandIn
         public int StopPC;
         public int StepCount;
         public readonly HashSet<int> StartedTasks = new HashSet<int>();
+        /// <summary>Tasks ended by 0x43 (a task started with the flows runs until it is ended).</summary>
+        public readonly HashSet<int> EndedTasks = new HashSet<int>();
 
         private class UnitError : Exception
         {
@@ -271,6 +280,7 @@ namespace NX2KUnitStandIn
                         u.BreakPoints.Clear();
                         SysRun = false;
                         StartedTasks.Clear();
+                        EndedTasks.Clear();
                     }
                     break;
 
@@ -294,7 +304,7 @@ namespace NX2KUnitStandIn
                         for (int i = 0; i < n; i++)
                         {
                             int id = (req[14 + i * 2] << 8) | req[15 + i * 2];
-                            if (cmd == 0x42) { StartedTasks.Add(id); } else { StartedTasks.Remove(id); }
+                            if (cmd == 0x42) { StartedTasks.Add(id); EndedTasks.Remove(id); } else { StartedTasks.Remove(id); EndedTasks.Add(id); }
                         }
                     }
                     break;
@@ -335,6 +345,8 @@ namespace NX2KUnitStandIn
                             throw new UnitError(ERR_TASKID);
                         }
                         u.TaskStep[taskNo] = (req[18] << 8) | req[19];
+                        StartedTasks.Add(taskNo);
+                        EndedTasks.Remove(taskNo);
                     }
                     break;
 
@@ -344,6 +356,7 @@ namespace NX2KUnitStandIn
                         var pcs = new List<byte[]>();
                         foreach (Unit u in Units.Where(x => TaskRecords(x).Count > 0).Take(1))
                         {
+                            RunToBreakPoint(u);
                             for (int i = 0; i < TaskRecords(u).Count; i++) { pcs.Add(PCBlock(u, i)); }
                         }
                         PutU16(body, pcs.Count);
@@ -475,6 +488,12 @@ namespace NX2KUnitStandIn
         private void DirectStep(Unit u, byte[] req)
         {
             int n = (req[16] << 8) | req[17];
+            // 非常停止解除 (command 16, ManuOpe_ClearEmg: no operands)
+            if (req[12] == 16 && n == 0)
+            {
+                u.Words.Remove((0, EMG_STATE));
+                return;
+            }
             if (n < 1 || 36 + n * 16 > req.Length)
             {
                 throw new UnitError(ERR_STEPINF);
@@ -484,16 +503,25 @@ namespace NX2KUnitStandIn
             Unit du = req[o + 1] == 0 ? u : GetUnit(req[o + 1]);
             int board = req[o + 2];
             double no = GetDouble(req, o + 8);
+            var s = new List<byte>();
+            for (int i = 1; i < n; i++) { s.AddRange(req.Skip(o + i * 16 + 8).Take(8)); }
             if (kind == 0)
             {
+                // SCI送信 (command 8, MonitorDebugger.ManuOpe_SCI_Send): the channel, then the text in 8-byte pieces
+                if (req[12] == 8)
+                {
+                    CheckBoard(du, board);
+                    du.SciSent.Add((board, (int)no, System.Text.Encoding.ASCII.GetString(s.TakeWhile(b => b != 0).ToArray())));
+                }
                 return;
             }
             if (StringKinds.Contains(kind))
             {
-                var s = new List<byte>();
-                for (int i = 1; i < n; i++) { s.AddRange(req.Skip(o + i * 16 + 8).Take(8)); }
                 byte[] str = new byte[256];
-                Array.Copy(s.ToArray(), str, Math.Min(s.Count, 255));
+                // the text is the string pieces (kind 16); the closing constant is not part of it
+                byte[] text = Enumerable.Range(1, n - 1).Where(i => StringKinds.Contains(req[o + i * 16])).SelectMany(i => req.Skip(o + i * 16 + 8).Take(8)).ToArray();
+                Array.Copy(text, str, Math.Min(text.Length, 255));
+                board = board == USM_BOARD ? 0 : board;
                 CheckBoard(du, board);
                 du.Strings[(board, no)] = str;
                 return;
@@ -506,6 +534,8 @@ namespace NX2KUnitStandIn
                 if (du.ID + 1 < n) { Write(du, 0, IP_ADR, GetDouble(req, o + (du.ID + 1) * 16 + 8)); }
                 return;
             }
+            // DA出力 (ManuOpe_DA_Output): ch1 value, ch2 value, channel mask; only the masked channels take their value
+            int daMask = (Is(du, board, "DA") && no == No("DA:1:出力値") && n == 4) ? (int)GetDouble(req, o + 3 * 16 + 8) : -1;
             for (int i = 1; i < n; i++)
             {
                 int p = o + i * 16;
@@ -514,8 +544,43 @@ namespace NX2KUnitStandIn
                 {
                     v = Read(req[p + 1] == 0 ? u : GetUnit(req[p + 1]), req[p + 2], v);
                 }
+                if (i < 3 && daMask >= 0 && (daMask & (1 << (i - 1))) == 0) { continue; }
                 Write(du, board, no + i - 1, v);
             }
+            if (Is(du, board, "AXIS1", "AXIS4")) { Axis(du, board, no, n - 1); }
+        }
+
+        /// <summary>
+        /// An axis written by the manual axis commands (ManuOpe_Axis_*): a drive start moves it (動作モード 0 inch by,
+        /// 1 to, the amount in 移動方向; 2 jogs that way at 駆動速度 until 軸停止), 原点復帰スタート takes it to 0.
+        /// </summary>
+        private void Axis(Unit u, int board, double first, int count)
+        {
+            double axis = first - first % 56;
+            Func<string, double> at = f => axis + No("AXIS:1:" + f);
+            Func<string, bool> set = f => first <= at(f) && at(f) < first + count && Stored(u, board, at(f)) != 0;
+            double pos = Stored(u, board, at("指令値"));
+            DateTime since;
+            if (set("軸駆動スタート"))
+            {
+                double mode = Stored(u, board, at("動作モード"));
+                double amount = Stored(u, board, at("移動方向"));
+                if (mode == 2) { u.Jog[(board, axis)] = DateTime.Now; }
+                else { pos = mode == 1 ? amount : pos + amount; }
+            }
+            else if (set("原点復帰スタート")) { pos = 0; }
+            else if (set("軸停止") && u.Jog.TryGetValue((board, axis), out since))
+            {
+                pos += Math.Sign(Stored(u, board, at("移動方向"))) * Stored(u, board, at("駆動速度")) * (DateTime.Now - since).TotalSeconds;
+                u.Jog.Remove((board, axis));
+            }
+            else
+            {
+                return;
+            }
+            u.Words[(board, at("指令値"))] = pos;
+            u.Words[(board, at("フィードバック値"))] = pos;
+            u.Words[(board, at("軸動作ステータス"))] = u.Jog.ContainsKey((board, axis)) ? 1 : 0;
         }
 
         private void CheckBoard(Unit u, int board)
@@ -621,6 +686,11 @@ namespace NX2KUnitStandIn
 
         private const double IO_PORT = 0x50;
 
+        private static bool Is(Unit u, int board, params string[] types)
+        {
+            return 1 <= board && board <= u.BoardTypes.Count && types.Contains(BoardNames[u.BoardTypes[board - 1]]);
+        }
+
         private static bool IsIO(Unit u, int board)
         {
             return board <= u.BoardTypes.Count && (BoardNames[u.BoardTypes[board - 1]] == "IO" || BoardNames[u.BoardTypes[board - 1]] == "IOPNP");
@@ -634,6 +704,7 @@ namespace NX2KUnitStandIn
 
         private byte[] ReadString(Unit u, int board, double no)
         {
+            board = board == USM_BOARD ? 0 : board;
             CheckBoard(u, board);
             byte[] s;
             return u.Strings.TryGetValue((board, no), out s) ? s : new byte[256];
@@ -646,7 +717,7 @@ namespace NX2KUnitStandIn
             int step;
             if (!u.TaskStep.TryGetValue(taskNo, out step)) { step = (rec[20] << 8) | rec[21]; }
             byte[] pc = new byte[88];
-            pc[1] = (byte)(SysRun ? 0 : 2);
+            pc[1] = (byte)(Busy(rec, taskNo) ? 1 : 0);
             pc[2] = (byte)((taskNo + 1) >> 8);
             pc[3] = (byte)(taskNo + 1);
             pc[4] = (byte)(taskNo >> 8);
@@ -654,6 +725,32 @@ namespace NX2KUnitStandIn
             pc[6] = (byte)(step >> 8);
             pc[7] = (byte)step;
             return pc;
+        }
+
+        /// <summary>A task runs (TASK_STATE BUSY) when the flows start it (init state 1) or 0x42 / a PC set does, until 0x43 ends it.</summary>
+        private bool Busy(byte[] rec, int taskNo)
+        {
+            return StartedTasks.Contains(taskNo) || (rec[16] == 1 && !EndedTasks.Contains(taskNo));
+        }
+
+        /// <summary>
+        /// A running system reaches the breakpoints of its running tasks: it stops (BREAK_CMP, stop factor BREAK_P,
+        /// stop PC = the task) at the first one that is not the step the task stands on (it goes on past that one).
+        /// </summary>
+        private void RunToBreakPoint(Unit u)
+        {
+            List<byte[]> tasks = TaskRecords(u);
+            foreach (var bp in u.BreakPoints.OrderBy(b => b.Item1).ThenBy(b => b.Item2))
+            {
+                if (!SysRun || bp.Item1 >= tasks.Count || !Busy(tasks[bp.Item1], bp.Item1)) { continue; }
+                int step;
+                if (!u.TaskStep.TryGetValue(bp.Item1, out step)) { step = (tasks[bp.Item1][20] << 8) | tasks[bp.Item1][21]; }
+                if (step == bp.Item2) { continue; }
+                u.TaskStep[bp.Item1] = bp.Item2;
+                SysRun = false;
+                StopFactor = 1;
+                StopPC = bp.Item1;
+            }
         }
 
         private static void WriteArea(Unit u, int area, int adr, byte[] data)

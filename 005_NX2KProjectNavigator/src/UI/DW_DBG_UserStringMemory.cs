@@ -41,6 +41,9 @@ namespace NX2K_Project_Navigator.UI
             // This is the blank input row. Other handlers treat the last row as the place for a
             // new entry, so delete and delete-all never remove it.
             dgvUSM.Rows.Add();
+            // The form's BindingContext is made before the replay: made by the first combo cell under Mono, it
+            // rebinds the grid, which ends the edit begun below before its editing control is shown.
+            this.BindingContext = new BindingContext();
             // While this flag is set, EditingControlShowing takes its text from the saved monitor
             // list instead of from the user. Each BeginEdit/EndEdit pair below therefore replays
             // one saved address through the normal entry path.

@@ -514,6 +514,10 @@ namespace NX2K_Project_Navigator.UI
             {
                 m_pm.DelMoniInfo_AD(board.UnitID, board.BoardID);
             }
+            else if (sender is DW_DBG_AD2)
+            {
+                m_pm.DelMoniInfo_AD2(board.UnitID, board.BoardID);
+            }
             else if (sender is DW_DBG_DA)
             {
                 m_pm.DelMoniInfo_DA(board.UnitID, board.BoardID);

@@ -101,6 +101,8 @@ namespace NX2K_Project_Navigator.UI
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.TabStop = false;
             manager.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
+            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 106));
+            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 96));
             this.tableLayoutPanel1.Controls.Add(this.lblCh4Mntr, 1, 3);
             this.tableLayoutPanel1.Controls.Add(this.lblCh3Mntr, 1, 2);
             this.tableLayoutPanel1.Controls.Add(this.lblCh2Mntr, 1, 1);
@@ -143,6 +145,9 @@ namespace NX2K_Project_Navigator.UI
             this.lblCh1Mntr.ForeColor = Color.Black;
             this.lblCh1Mntr.Name = "lblCh1Mntr";
             manager.ApplyResources(this.tableLayoutPanel2, "tableLayoutPanel2");
+            this.tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 106));
+            this.tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 96));
+            this.tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 71));
             this.tableLayoutPanel2.Controls.Add(this.btnCh1Update, 2, 0);
             this.tableLayoutPanel2.Controls.Add(this.lblCh4Ctrl, 0, 3);
             this.tableLayoutPanel2.Controls.Add(this.lblCh1Ctrl, 0, 0);

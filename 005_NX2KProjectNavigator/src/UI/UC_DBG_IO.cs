@@ -95,7 +95,8 @@ namespace NX2K_Project_Navigator.UI
         private static Button CtrlButton(int bit, string state)
         {
             Button btn = new Button();
-            btn.Name = "btnCtrl" + bit.ToString("D2") + state;
+            // DW_DBG_IO sends the number in the name as ManuOpe_IO_BitOut's bit number, which counts from 1
+            btn.Name = "btnCtrl" + (bit + 1).ToString("D2") + state;
             btn.Text = state;
             btn.Dock = DockStyle.Fill;
             btn.Margin = new Padding(1);
