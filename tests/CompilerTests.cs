@@ -186,6 +186,30 @@ namespace Tests
                 bin.StepSt[5].unionCmd.typebaseIdx[1].datatype_l, bin.StepSt[5].unionCmd.typebaseIdx[2].datatype_l));
         }
 
+        // A timer read only into unit 2's user memory is placed on unit 2 as its timer 0: UTNo 100 (unit 2 * 100 + 0),
+        // the step's timer operand on unit 2 with the unit's own timer data number (before, unit 1).
+        [Fact]
+        public void TimerUsedOnUnit2IsPlacedOnUnit2()
+        {
+            string prj;
+            ProjectManager pm = NewProject(out prj);
+            pm.AddUnit();
+            pm.GetHandleUsearMemory().AddUserMemory(new UserMemory { FitAddress = 40001, Name = "cnt2" });
+            pm.GetHandleUserTimer().AddUserTimer("timer000", new UserTimer { ID = "timer000", Name = "t1" });
+            pm.SaveUnitData();
+            pm.OutputBoardInfoForCompiler();
+
+            Assert.Equal(CompileErrorInfo.COMPILE_ERROR.OK, Compile(pm, prj, "main", OnePartFlow(115, "kind=1\numName=cnt2\nkind=2\ntimerName=t1\n")));
+            Assert.Contains("<UTNo>100</UTNo>", File.ReadAllText(Path.Combine(prj, "UT_INFO.xml")));
+            FlowBinData bin;
+            using (StreamReader r = new StreamReader(Path.Combine(prj, "FlowBinData", "main.bindata")))
+            {
+                bin = (FlowBinData)new XmlSerializer(typeof(FlowBinData)).Deserialize(r);
+            }
+            Assert.Equal(2, bin.StepSt[0].unionCmd.typebaseIdx[1].unitID);
+            Assert.Equal(ParamIDAllocateMap.DataIDAllocation["MAIN:ユーザタイマ"], bin.StepSt[0].unionCmd.typebaseIdx[1].data);
+        }
+
         [Fact]
         public void SubroutinesCallingEachOtherAreRejected()
         {

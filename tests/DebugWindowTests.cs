@@ -160,6 +160,40 @@ namespace Tests
             foreach (Form f in new Form[] { usm, ut, task }) { f.Close(); }
         }
 
+        [Fact]
+        public void MemoryWindows_OpenedAgain_ShowTheEnteredNamesAndTheirValues()
+        {
+            Assert.True(m_pm.StartDebug());
+            Assert.True(Step(() => m_pm.MoniDebuggerState == MonitorDebugger.STATE.MONITOR, 30000));
+            m_pm.ManuOpe_USM_WriteVal("[0000105]", "kept");
+            m_pm.ManuOpe_UM_WriteVal("[0000005]", 42.5);
+            ProjectManager pm = m_pm;
+            // DW_MonitorDebugger's buttons open the windows; the user types an address in the name cell and leaves it
+            var usm = new DW_DBG_UserStringMemory(m_pm.Unit.GetHandleUserStringMemory(), ref pm);
+            var um = new DW_DBG_UserMemory(m_pm.Unit.GetHandleUserMemory(), ref pm);
+            foreach (var w in new[] { (f: (Form)usm, grid: "dgvUSM", name: "105"), (f: (Form)um, grid: "dgvUM", name: "5") })
+            {
+                w.f.Show();
+                DataGridView g = Field<DataGridView>(w.f, w.grid);
+                g.CurrentCell = g[0, 0];
+                g.BeginEdit(false);
+                g.EditingControl.Text = w.name;
+                g.EndEdit();
+                w.f.Close();
+            }
+            // opened again: the names come back and their values are read from the units
+            usm = new DW_DBG_UserStringMemory(m_pm.Unit.GetHandleUserStringMemory(), ref pm);
+            um = new DW_DBG_UserMemory(m_pm.Unit.GetHandleUserMemory(), ref pm);
+            usm.Show();
+            um.Show();
+            DataGridView usmGrid = Field<DataGridView>(usm, "dgvUSM"), umGrid = Field<DataGridView>(um, "dgvUM");
+            Assert.Equal("[0000105]", usmGrid.Rows[0].Cells[0].Value);
+            Assert.Equal("[0000005]", umGrid.Rows[0].Cells[0].Value);
+            Assert.True(Step(() => "kept".Equals(usmGrid.Rows[0].Cells[1].Value) && "42.5".Equals(umGrid.Rows[0].Cells[1].Value), 15000));
+            usm.Close();
+            um.Close();
+        }
+
         [DllImport("__Internal")]
         private static extern int mono_runtime_set_main_args(int argc, string[] argv);
 

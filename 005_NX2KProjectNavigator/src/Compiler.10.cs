@@ -48,10 +48,10 @@ namespace NX2K_Project_Navigator
                     }
                 }
                 UT_INFO utInfo = m_utInfo[utLoopCnt];
-                // UTNo is a running counter per chosen unit, starting at 0, so timers placed on
-                // the same unit are numbered 0, 1, 2 in m_utInfo order. The per-unit counts are
-                // kept across all timers in unit_UTnum.
-                utInfo.UTNo = unit_UTnum[maxUnit - 1];
+                // UTNo is (chosen unit - 1) * 100 plus a running counter per unit, starting at 0, so
+                // timers placed on unit 2 are numbered 100, 101, 102 in m_utInfo order. The per-unit
+                // counts are kept across all timers in unit_UTnum.
+                utInfo.UTNo = (maxUnit - 1) * (int)BoardInformation.UTNO_FLOM_RULE.BOARD_NO + unit_UTnum[maxUnit - 1];
                 unit_UTnum[maxUnit - 1]++;
                 m_utInfo[utLoopCnt] = utInfo;
 
@@ -62,12 +62,12 @@ namespace NX2K_Project_Navigator
                     // UTNo, not from maxUnit directly.
                     m_flowBinData[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.TASK_NO]].StepSt[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.STEP_NO]].unionCmd.typebaseIdx[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.PARAM_NO]].unitID = (byte)GetUnitID_flomUTNo((int)m_utInfo[utLoopCnt].UTNo);
                     m_flowBinData[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.TASK_NO]].StepSt[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.STEP_NO]].unionCmd.typebaseIdx[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.PARAM_NO]].boardID = 0;
-                    m_flowBinData[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.TASK_NO]].StepSt[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.STEP_NO]].unionCmd.typebaseIdx[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.PARAM_NO]].data = tbase_UTNo_sample.DataNo + m_utInfo[utLoopCnt].UTNo;
+                    m_flowBinData[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.TASK_NO]].StepSt[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.STEP_NO]].unionCmd.typebaseIdx[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.PARAM_NO]].data = tbase_UTNo_sample.DataNo + m_utInfo[utLoopCnt].UTNo % (int)BoardInformation.UTNO_FLOM_RULE.BOARD_NO;
                     if (m_flowBinData[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.TASK_NO]].StepSt[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.STEP_NO]].unionCmd.typebaseIdx[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.PARAM_NO]].datatype_l == 1)
                     {
                         // When datatype_l is 1, the data number is shifted by 100. For example,
-                        // DataNo + UTNo 2 becomes DataNo + 102 instead of DataNo + 2.
-                        m_flowBinData[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.TASK_NO]].StepSt[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.STEP_NO]].unionCmd.typebaseIdx[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.PARAM_NO]].data = tbase_UTNo_sample.DataNo + m_utInfo[utLoopCnt].UTNo + 100;
+                        // the unit's timer 2 becomes DataNo + 102 instead of DataNo + 2.
+                        m_flowBinData[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.TASK_NO]].StepSt[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.STEP_NO]].unionCmd.typebaseIdx[m_utInfo[utLoopCnt].PartsInfo[partsLoopCnt][(int)UT_STEP_DATA.PARAM_NO]].data = tbase_UTNo_sample.DataNo + m_utInfo[utLoopCnt].UTNo % (int)BoardInformation.UTNO_FLOM_RULE.BOARD_NO + 100;
                     }
                 }
             }
@@ -370,7 +370,7 @@ namespace NX2K_Project_Navigator
                 // ユーザタイマ名
                 if (tempSt.unionCmd.typebaseIdx[typeIndex].val == this.m_utInfo[umuut_umLoopCnt].UTName)
                 {
-                    this.m_flowBinData[taskIndex].StepSt[stepIndex].unitID = (byte)GetUnitID_flomUMNo((int)this.m_utInfo[umuut_umLoopCnt].UTNo);
+                    this.m_flowBinData[taskIndex].StepSt[stepIndex].unitID = (byte)GetUnitID_flomUTNo((int)this.m_utInfo[umuut_umLoopCnt].UTNo);
                     this.m_flowTaskData[taskIndex].Step[stepIndex].StartEvent.UnitID = (ushort)(byte)GetUnitID_flomUTNo((int)this.m_utInfo[umuut_umLoopCnt].UTNo);
                     return;
                 }

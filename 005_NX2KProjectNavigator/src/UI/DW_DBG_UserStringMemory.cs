@@ -245,7 +245,9 @@ namespace NX2K_Project_Navigator.UI
         private void dgvUSM_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             DataGridView g_Dgv = (DataGridView)sender;
-            if (g_Dgv.Rows[e.RowIndex].Cells[e.ColumnIndex] is DataGridViewComboBoxCell)
+            // During the constructor's replay the text is the saved address set by EditingControlShowing; EndEdit
+            // validates the cell under Mono, whose empty editor text would replace it.
+            if (g_Dgv.Rows[e.RowIndex].Cells[e.ColumnIndex] is DataGridViewComboBoxCell && !m_moniListInitFlag)
             {
                 DataGridViewComboBoxCell g_Cbc = (DataGridViewComboBoxCell)g_Dgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 string inputStr = "";

@@ -141,6 +141,9 @@ namespace NX2K_Project_Navigator.UI
 
             //表示方式用ディクショナリを初期化
             this.m_hexDispFlag = new Dictionary<string, bool>();
+            // The form's BindingContext is made before the replay: made by the first combo cell under Mono, it
+            // rebinds the grid, which ends the edit begun below before its editing control is shown.
+            this.BindingContext = new BindingContext();
             // While this flag is set, the editing-control handler seeds the edit string from the
             // saved monitor list instead of from typing.
             this.m_moniListInitFlag = true;
@@ -507,7 +510,9 @@ namespace NX2K_Project_Navigator.UI
         {
             // Only the name column is a combo cell; value cells pass through unchanged.
             DataGridView dataGrid = (DataGridView)sender;
-            if (dataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex] is DataGridViewComboBoxCell)
+            // During the constructor's replay the text is the saved address set by EditingControlShowing; EndEdit
+            // validates the cell under Mono, whose empty editor text would replace it.
+            if (dataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex] is DataGridViewComboBoxCell && !m_moniListInitFlag)
             {
                 DataGridViewComboBoxCell cbc =
                     (DataGridViewComboBoxCell)dataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];

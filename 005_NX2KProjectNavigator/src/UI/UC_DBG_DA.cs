@@ -84,7 +84,8 @@ namespace NX2K_Project_Navigator.UI
             btn.Name = name;
             btn.Text = "送信";
             btn.Dock = DockStyle.Fill;
-            btn.Margin = new Padding(1);
+            // the whole 24 px row: Mono leaves the caption out of a lower button
+            btn.Margin = new Padding(0);
             return btn;
         }
 

@@ -99,7 +99,8 @@ namespace NX2K_Project_Navigator.UI
             btn.Name = "btnCtrl" + (bit + 1).ToString("D2") + state;
             btn.Text = state;
             btn.Dock = DockStyle.Fill;
-            btn.Margin = new Padding(1);
+            // the whole 24 px row: Mono leaves the caption out of a lower button
+            btn.Margin = new Padding(0);
             return btn;
         }
     }
