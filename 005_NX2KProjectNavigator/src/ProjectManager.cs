@@ -910,46 +910,45 @@ namespace NX2K_Project_Navigator
         public void GetMessage(out string[] message, out Color[] color)
         {
             // Writers on the communication threads share LogMessage's lock: sizing and draining stay one step
-            lock (LogMessage._csLogMessage)
+            Monitor.Enter(LogMessage._csLogMessage);
+            // Both arrays are sized from the combined counter before any source is drained. The
+            // read order of the sources must match the sources summed in MessageCounter, or the
+            // index i runs past the arrays.
+            message = new String[MessageCounter + 1];
+            color = new Color[MessageCounter + 1];
+
+            string[] messageUser;
+            Color[] colorUser;
+
+            int i = 0;
+            // This drains the log until its counter drops below zero, so each GetMessage call on
+            // the log must remove one entry. Otherwise the loop never ends.
+            while ( 0 <= m_logMessage.MessageCounter )
             {
-                // Both arrays are sized from the combined counter before any source is drained. The
-                // read order of the sources must match the sources summed in MessageCounter, or the
-                // index i runs past the arrays.
-                message = new String[MessageCounter + 1];
-                color = new Color[MessageCounter + 1];
-
-                string[] messageUser;
-                Color[] colorUser;
-
-                int i = 0;
-                // This drains the log until its counter drops below zero, so each GetMessage call on
-                // the log must remove one entry. Otherwise the loop never ends.
-                while ( 0 <= m_logMessage.MessageCounter )
-                {
-                    m_logMessage.GetMessage(out message[i], out color[i]);
-                    i++;
-                }
-
-                // 各ユニットのメッセージ状態を取得
-                m_userProgManager.GetMessage(out messageUser, out colorUser);
-                int j = 0;
-                while ( j < messageUser.Length )
-                {
-                    message[i] = messageUser[j];
-                    color[i] = colorUser[j];
-                    i++;
-                    j++;
-                }
-                j = 0;
-                // The loader is drained the same way as the log, one message per call until its
-                // counter is negative.
-                while ( 0 <= m_loader.MessageCounter )
-                {
-                    m_loader.GetMessage(out message[i], out color[i]);
-                    i++;
-                    j++;
-                }
+                m_logMessage.GetMessage(out message[i], out color[i]);
+                i++;
             }
+
+            // 各ユニットのメッセージ状態を取得
+            m_userProgManager.GetMessage(out messageUser, out colorUser);
+            int j = 0;
+            while ( j < messageUser.Length )
+            {
+                message[i] = messageUser[j];
+                color[i] = colorUser[j];
+                i++;
+                j++;
+            }
+            j = 0;
+            // The loader is drained the same way as the log, one message per call until its
+            // counter is negative.
+            while ( 0 <= m_loader.MessageCounter )
+            {
+                m_loader.GetMessage(out message[i], out color[i]);
+                i++;
+                j++;
+            }
+            Monitor.Exit(LogMessage._csLogMessage);
         }
 
         #endregion メッセージ
