@@ -219,5 +219,23 @@ namespace Tests
             Assert.Equal(CompileErrorInfo.COMPILE_ERROR.CIRCULAR_REFERENCE_OCCURS,
                 Compile(pm, prj, "a", SubFlow("a", "b"), "b", SubFlow("b", "a")));
         }
+
+        // A flow drawn in the editor whose start part was dropped after the others (the compiler takes the first record as the start).
+        [Fact]
+        public void EditorFlowWithStartPlacedLastCompiles()
+        {
+            string prj;
+            ProjectManager pm = NewProject(out prj);
+            Core.FlowDocument doc = new Core.FlowDocument { Name = "main" };
+            Core.FlowStep bit = doc.AddStep((int)StepData.PARTS_NO.P_BIT_OUT, 20, 100);
+            Core.FlowStep end = doc.AddStep((int)StepData.PARTS_NO.END, 20, 180);
+            doc.AddStep((int)StepData.PARTS_NO.START, 20, 20).NextT = bit.StepID;
+            bit.NextT = end.StepID;
+            bit.Params[0].Kind = 1;
+            bit.Params[0].Value = "lamp";
+            doc.Save(Path.Combine(prj, "FlowChart"));
+
+            Assert.Equal(CompileErrorInfo.COMPILE_ERROR.OK, Compile(pm, prj));
+        }
     }
 }

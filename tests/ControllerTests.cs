@@ -52,7 +52,11 @@ namespace Tests
             m_answer.Tick += (o, e) =>
             {
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
-                if (f != null) { m_boxes.Add(f.Text); f.DialogResult = DialogResult.Yes; }
+                if (f == null) { return; }
+                m_boxes.Add(f.Text);
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (text != null) { m_boxes.Add((string)text.GetValue(f)); }
+                f.DialogResult = DialogResult.Yes;
             };
             m_answer.Start();
         }
@@ -224,13 +228,10 @@ namespace Tests
         [DllImport("__Internal")]
         private static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
-        [Fact]
-        public void GetBoardData_CopiesTheUnitsBoardsIntoTheProject()
+        /// <summary>The navigator started with the project as its argument (as EditorHostTests does), connected.</summary>
+        private MainForm StartMainForm(out ProjectManager pm)
         {
-            StartUnits(2);
-            m_sys.Units[1].BoardTypes.Add(3);   // unit 2: IO in slot 1
             m_pm.SaveProject();
-            // the navigator started with the project as its argument (as EditorHostTests does)
             string exe = typeof(MainForm).Assembly.Location;
             Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(exe), "Param"));
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(exe), "Param", "Option.dat"), "Download_NotAsk=False\r\nNoInquireStartup=True\r\n");
@@ -239,9 +240,19 @@ namespace Tests
             MainForm f;
             try { f = new MainForm(); } finally { mono_runtime_set_main_args(hostArgs.Length, hostArgs); }
             f.Show();
-            var pm = (ProjectManager)typeof(MainForm).GetField("m_projectManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            pm = (ProjectManager)typeof(MainForm).GetField("m_projectManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
             UseLoopback(pm);
             pm.StartDebug();
+            return f;
+        }
+
+        [Fact]
+        public void GetBoardData_CopiesTheUnitsBoardsIntoTheProject()
+        {
+            StartUnits(2);
+            m_sys.Units[1].BoardTypes.Add(3);   // unit 2: IO in slot 1
+            ProjectManager pm;
+            MainForm f = StartMainForm(out pm);
             var getBoardData = (ToolStripButton)typeof(MainForm).GetField("tsbGetBoardData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
             Assert.True(Step(() => pm.MoniDebuggerState == MonitorDebugger.STATE.MONITOR && getBoardData.Enabled, 30000));
             Assert.IsNotType<NX2K_Project_Navigator.BoardInformation.IOBoard>(pm.GetHandleBoard(2, 1));
@@ -339,10 +350,21 @@ namespace Tests
         public void Download_UnitCountMismatch_IsRefused()
         {
             StartUnits(1);
-            Connect(MonitorDebugger.STATE.MONITOR);
+            ProjectManager pm;
+            MainForm f = StartMainForm(out pm);
+            var download = (ToolStripButton)typeof(MainForm).GetField("tsbDownload", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            Assert.True(Step(() => pm.MoniDebuggerState == MonitorDebugger.STATE.MONITOR && download.Enabled, 30000));
 
-            // MainForm.tsbDownload_Click refuses when the project's units differ from the connected ones
-            Assert.NotEqual(m_pm.UnitNum, m_pm.UnitInfo_Real.Length);
+            // Debug > Download with two units in the project and one connected
+            download.PerformClick();
+
+            Assert.Contains("プロジェクトのユニット数と実際に接続しているユニット数が一致しないためダウンロードできません", m_boxes);
+            Step(() => false, 2000);
+            Assert.Empty(m_sys.Units[0].Areas);
+            pm.EndDebug();
+            Assert.True(Step(() => pm.MoniDebuggerState == MonitorDebugger.STATE.STANDBY, 30000));
+            f.Close();
+            Assert.True(Step(() => f.IsDisposed, 20000));
         }
 
         [Fact]

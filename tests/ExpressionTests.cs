@@ -30,6 +30,7 @@ namespace Tests
         [InlineData("(a+b)*c", " a b + c ×")]
         [InlineData("-x%3", " x MINUS 3 %")]
         [InlineData("log10($@5)/変数Ａ", " $@5 LOG10 変数Ａ /")]
+        [InlineData("_a+COUNT_A*2", " _a COUNT_A 2 × +")]
         public void Precedence(string exp, string rpn)
         {
             Parser p = new Parser();
@@ -69,7 +70,8 @@ namespace Tests
         [InlineData("abc", true)]
         [InlineData("123UM", false)]
         [InlineData("sin", false)]
-        [InlineData("a_b", false)]
+        [InlineData("COUNT_A", true)]
+        [InlineData("_a", true)]
         [InlineData("", false)]
         public void NameCheck(string name, bool ok)
         {

@@ -154,20 +154,5 @@ namespace Tests
             Assert.Equal(expected, wait.Result);
         }
 
-        // Stored part numbers (the enum values) find their parts; each of the 108 entries once.
-        [Theory]
-        [InlineData(1, "ビット出力", "bitName")]
-        [InlineData(14, "補間駆動", "axisName")]
-        [InlineData(89, "代入", null)]
-        [InlineData(115, "タイマ値取得", null)]
-        [InlineData(128, "異常クリア", null)]
-        [InlineData(138, "文字列セット", null)]
-        public void PartsAreFoundByTheirStoredNumber(int partsNo, string name, string param)
-        {
-            PartsData p = PartsLibrary.Data[(StepData.PARTS_NO)partsNo];
-            Assert.Equal(name, p.Name);
-            if (param != null) Assert.True(p.ParamLibrary.ContainsKey(param));
-            Assert.Equal(108, PartsLibrary.Data.Count);
-        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -40,8 +41,11 @@ namespace Tests
             var srv = new UnitServer(new UnitSystem(1, null, UnitSystem.DefaultFirmVer, null));
             srv.Listen(IPAddress.Loopback, port);
 
+            string exe = typeof(MainForm).Assembly.Location;
+            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(exe), "Param"));
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(exe), "Param", "Option.dat"), "Download_NotAsk=False\r\nNoInquireStartup=True\r\n");
             string[] hostArgs = Environment.GetCommandLineArgs();
-            mono_runtime_set_main_args(1, new[] { typeof(MainForm).Assembly.Location });
+            mono_runtime_set_main_args(1, new[] { exe });
             MainForm f;
             try { f = new MainForm(); }
             finally { mono_runtime_set_main_args(hostArgs.Length, hostArgs); }

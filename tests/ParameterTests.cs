@@ -118,7 +118,7 @@ namespace Tests
             Assert.Equal(Color.Gray, form.dataGridView2[0, 0].Style.ForeColor);
             string output = SavedOutput(task);
             Assert.Contains("kind=1\naxisName=Y1\n", output);
-            Assert.Contains("kind=1\nspeed=count\n", output);
+            Assert.Contains("kind=1\nspeed=[0000001]count\n", output);
             Assert.Contains("kind=0\npos=1500\n", output);
             Assert.DoesNotContain("X1", output);
         }
@@ -188,18 +188,18 @@ namespace Tests
             Assert.Empty(Messages(() => calc.button1.PerformClick()));
 
             Assert.False(calc.Visible);
-            Assert.Contains("kind=1\numName=count\nkind=0\nvalue=count*2\n", SavedOutput(task));
+            Assert.Contains("kind=1\numName=[0000001]count\nkind=0\nvalue=count*2\n", SavedOutput(task));
         }
 
         // Parts the compiler reads in another layout than PartsLibrary's list of names (two values, a first field
         // it skips, another order, no names there): given values in their grid, saved, and compiled by the navigator
         // with start and end connected in the editor.
         [Theory]
-        [InlineData("加算", "0=count;1=UM;2=count;3=UMI;4=count", "kind=1\numName=count\nkind=1\nvalue=count\nkind=2\nvalue=count\n", "1,2,5")]
+        [InlineData("加算", "0=count;1=UM;2=count;3=UMI;4=count", "kind=1\numName=[0000001]count\nkind=1\nvalue=[0000001]count\nkind=2\nvalue=[0000001]count\n", "1,2,5")]
         [InlineData("ドウェル", "1=100", "kind=0\nname=\nkind=0\nvalue=100\n", "0")]
-        [InlineData("ユーザメモリ値判断", "1=count;2=UMI;3=count", "kind=0\njudge=0\nkind=1\numName=count\nkind=2\nvalue=count\n", "2,5")]
-        [InlineData("タイマ値取得", "0=count;1=T1", "kind=1\numName=count\nkind=1\ntimerName=T1\n", "1,2")]
-        [InlineData("ユーザメモリコピー", "0=UM;1=count;2=count;3=count", "kind=1\nnum=count\nkind=1\numName1=count\nkind=1\numName2=count\n", null)]
+        [InlineData("ユーザメモリ値判断", "1=count;2=UMI;3=count", "kind=0\njudge=0\nkind=1\numName=[0000001]count\nkind=2\nvalue=[0000001]count\n", "2,5")]
+        [InlineData("タイマ値取得", "0=count;1=T1", "kind=1\numName=[0000001]count\nkind=1\ntimerName=T1\n", "1,2")]
+        [InlineData("ユーザメモリコピー", "0=UM;1=count;2=count;3=count", "kind=1\nnum=[0000001]count\nkind=1\numName1=[0000001]count\nkind=1\numName2=[0000001]count\n", null)]
         public void PartLayouts_AsTheCompilerReadsThem_Compile(string part, string edits, string param, string codes)
         {
             fe.TaskForm task = FlowWithSelectedPart("開始");

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Core;
 using NX2K_Project_Navigator;
+using NX2K_Project_Navigator.Search;
 using NX_Fit_Lib.Data;
 using Xunit;
 
@@ -60,6 +62,27 @@ namespace Tests
             {
                 main.Close();
             }
+        }
+
+        // View > ユーザメモリ検索 (the navigator's Searcher) finds a user memory that an editor-made flow reads, by name and by number.
+        [Fact]
+        public void Search_FindsMemoryReadInEditorMadeFlow()
+        {
+            Directory.CreateDirectory(m_dir);
+            ProjectManager pm = new ProjectManager();
+            pm.NewProject("prj", m_dir, false, "");
+            pm.GetHandleUsearMemory().AddUserMemory(new NX2K_Project_Navigator.BoardInformation.UserMemory { FitAddress = 3, Name = "cnt" });
+            pm.OutputBoardInfoForEditor();
+            string flowDir = Path.Combine(m_dir, "prj", "FlowChart");
+            FlowDocument doc = new FlowDocument { Name = "main1" };
+            FlowStep add = doc.AddStep((int)StepData.PARTS_NO.P_CALC_ADD, 20, 20);
+            add.Params[1].Kind = 1;
+            add.Params[1].Value = "cnt";
+            doc.Save(flowDir);
+
+            List<Searcher.SearchTarget> um = new List<Searcher.SearchTarget> { Searcher.SearchTarget.UM };
+            Assert.Equal(add.StepID, Assert.Single(new Searcher(pm).Search("cnt", -1, flowDir, um)).StepID);
+            Assert.Equal(add.StepID, Assert.Single(new Searcher(pm).Search("", 3, flowDir, um)).StepID);
         }
 
         [Fact]

@@ -566,9 +566,9 @@ namespace NX2K_Project_Navigator
         public struct UM_INFO
         {
             /// <summary>
-            /// The stored number runs from 0 to 199.
+            /// (unit - 1) * 40000 + the address in the unit - 1, as GetUnitID_flomUMNo reads it.
             /// </summary>
-            public int UMNo;                                    // 0-199
+            public int UMNo;
             public string UMName;
             public int UMUnitID;
             public uint UMAddress;

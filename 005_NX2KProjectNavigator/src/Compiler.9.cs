@@ -744,6 +744,14 @@ namespace NX2K_Project_Navigator
                 umInfo = new UM_INFO();
                 umInfo.PartsInfo = new List<int[]>();
                 umInfo.UMName = umName;
+                // 格納先のユニット・アドレス（[番地]名称 または 名称で検索）
+                BoardInformation.UMData um;
+                if (this.m_cmplInitData.FindUM(umName, out um))
+                {
+                    umInfo.UMUnitID = um.UnitID;
+                    umInfo.UMAddress = (uint)um.Nx2kAddress;
+                    umInfo.UMNo = (um.UnitID - 1) * (int)BoardInformation.UMNO_FLOM_RULE.BOARD_NO + (um.Nx2kAddress - 1) % (int)BoardInformation.UMNO_FLOM_RULE.BOARD_NO;
+                }
                 umInfo.PartsInfo.Add(partsInfo);
                 this.m_umInfo.Add(umInfo);//初出の変数とその格納先変数名を取得
             }

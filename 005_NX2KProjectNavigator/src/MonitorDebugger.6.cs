@@ -800,8 +800,8 @@ namespace NX2K_Project_Navigator
                     }
                 }
 
-                // AD2 entries are built with the AD2 board kind and start with eight channel
-                // values at zero.
+                // AD2 entries are built with the channel count (MON_VAL_MAX) and start with eight
+                // channel values at zero.
                 monitorAD2 = new MonitorDebugger.MONITOR_DATA_AD2((int)Def.AD2_BOARD.MON_VAL_MAX);
                 monitorAD2.Inf.unitID = unitID;
                 monitorAD2.Inf.boardID = boardID;

@@ -126,6 +126,10 @@ namespace NX2K_Project_Navigator
 
         #region 共通
         // --- 共通 ---
+        /// <summary>
+        /// Lock guarding the receive lists. Where both locks are held, this one is always taken
+        /// first and m_syncObj_MonitorData inside it, so new code should keep that order.
+        /// </summary>
         private object m_syncObject_ReqRecv;
         private System.Threading.Thread m_Thread_Step;
         private bool m_Thread_Step_Live;
@@ -293,6 +297,9 @@ namespace NX2K_Project_Navigator
         #endregion // シーケンス
 
         #region その他
+        /// <summary>
+        /// Indexed by unitID - 1, because the unit IDs used here start at 1.
+        /// </summary>
         private List<BaseCommunicator.REQ_RECV>[] m_reqRecv;
 
         // --- データ等 ---

@@ -10,7 +10,8 @@
 // --port P      TCP port, repeatable (8086 = NX2K_Port_TO_FIT, 8089 = NX2K_Port_TO_LIB); default 8086
 // --boards U:T  extension boards of unit U in slot order (AXIS1 AXIS4 IO AD DA CNT SCI AD2 IOPNP UM UT TP)
 // --code C      validation code the units start with (otherwise none until one is written)
-// --firm V      firmware version reported (4928..4932 are accepted by the program), default 4932
+// --firm V      firmware version the units report (shown in the unit info; the program does not check it: it
+//               refuses a unit whose compatibility number 対応番号, always 5 here, differs from its own), default 4932
 // Unit u also listens on 127.0.0.u, so a per-unit address list (NX2K_IP_Config.xml) can reach each unit.
 using System;
 using System.Collections.Generic;

@@ -115,6 +115,7 @@ namespace Core
         /// <summary>パラメータ：ステップのパラメータ（step が null ならフローのタスク設定）をパラメータウインドウに出す</summary>
         public void ShowParameter(TaskForm task, FlowStep step)
         {
+            CommitParamEdit();
             ReleaseParam();
             HookParameterForms();
             m_param_task = task;
@@ -127,6 +128,8 @@ namespace Core
             m_param_part = Module1.NewPart(step);
             string title = step.StepID + ": " + step.PartsName;
             ParameterForm_Axis axis_form = m_main_form.parameter_form_Axis;
+            // 左の一覧はフロー操作ではフロー、ほかは軸
+            axis_form.dataGridView2.Columns[0].HeaderText = fe.Resources.GetString(step.PartsNo == (int)StepData.PARTS_NO.P_TASK_CTRL ? "IDS_FLOW_SELECTION" : "IDS_AXIS_SELECTION");
             switch ((StepData.PARTS_NO)step.PartsNo)
             {
                 case StepData.PARTS_NO.P_AXIS_ABS: m_param = new ParamABSDrive(axis_form, m_param_part, ABSDriveParamNames(step)); break;
@@ -339,7 +342,7 @@ namespace Core
 
         void HookGrid(DataGridView dgv)
         {
-            // 選択肢・チェックは選んだときに確定する
+            // 選択肢・チェックは選んだときに確定する（Mono のグリッドはこれを知らせないので、取る前に CommitParamEdit でも確定する）
             dgv.CurrentCellDirtyStateChanged += delegate
             {
                 if (dgv.IsCurrentCellDirty && !(dgv.CurrentCell is DataGridViewTextBoxCell))
@@ -516,6 +519,19 @@ namespace Core
                     Module1.MarkTaskUnsaved(task);
                     task.Invalidate();
                 }
+            }
+        }
+
+        /// <summary>編集中のセル・コメントを書き戻す（パラメータを取る前：表示の切り替え・保存）。Mono のグリッドは選んだだけでは確定せず、
+        /// コメント欄はウインドウの外をクリックしても Leave が来ない</summary>
+        public void CommitParamEdit()
+        {
+            ParameterPartControl part_ctrl = Module1.FindParameterPartControl(m_main_form.parameter_form.panel1);
+            Module1.FindParameterPartDetailControl(part_ctrl.panel_detail).dataGridView1.EndEdit();
+            m_main_form.parameter_form_Axis.dataGridView1.EndEdit();
+            if (part_ctrl.Visible)
+            {
+                ApplyComment(part_ctrl.textBox_comment.Text);
             }
         }
 

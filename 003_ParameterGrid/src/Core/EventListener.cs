@@ -261,11 +261,12 @@ namespace Core
                 OptionEnvPartsColorControl control = new OptionEnvPartsColorControl();
                 control.Dock = DockStyle.Fill;
                 Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+                // 大きさはコントロールを置く前に取る（置くと Fill で既定の大きさのフォームに合わされる）
+                form.ClientSize = new Size(control.Width, control.Height + ok.Height);
                 form.Controls.Add(control);
                 form.Controls.Add(ok);
                 form.AcceptButton = ok;
                 form.Text = fe.Resources.GetString("IDS_PART_COLOR");
-                form.ClientSize = new Size(control.Width, control.Height + ok.Height);
                 form.ShowInTaskbar = false;
                 form.StartPosition = FormStartPosition.CenterParent;
                 control.SetData(names.Count, names, PartNames, groups, part, back, text);
@@ -646,6 +647,7 @@ namespace Core
 
         public void SaveTask(TaskForm task)
         {
+            CommitParamEdit();
             task.Document.Save(task.Folder);
             Module1.ClearTaskUnsaved(task);
         }
@@ -688,6 +690,7 @@ namespace Core
         /// <summary>開いているフローを保存する（only_modified：未保存のものだけ）</summary>
         public void SaveAll(bool only_modified)
         {
+            CommitParamEdit();
             foreach (TaskForm t in Tasks)
             {
                 if (!only_modified || t.Modified) SaveTask(t);
@@ -774,10 +777,11 @@ namespace Core
                 Dictionary<string, string> renames = new Dictionary<string, string>();
                 for (int i = 0; i < from.Count; i++)
                 {
+                    // 番号で付け替える（置換後のアドレスに名称がなければ「[番号7桁]」：検索とコンパイラは番号で読む）
                     string old_name;
-                    if (m_memory_names.TryGetValue(from[i], out old_name) && value[i] != "")
+                    if (m_memory_names.TryGetValue(from[i], out old_name))
                     {
-                        renames[old_name] = value[i];
+                        renames[old_name] = (value[i] != "") ? value[i] : "[" + uint.Parse(Regex.Match(to[i], "\\d+").Value).ToString("D7") + "]";
                     }
                 }
                 RenameValues(renames, targets);

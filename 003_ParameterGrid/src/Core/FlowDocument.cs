@@ -309,8 +309,11 @@ namespace Core
             return doc;
         }
 
-        /// <summary>コンパイラ向けの出力（ステップID順、エンドはコメントで終わる）</summary>
-        public string ToOutputText()
+        /// <summary>
+        /// コンパイラ向けの出力（開始が先頭：コンパイラは先頭のステップを開始として読む、ほかはステップID順、エンドはコメントで終わる）。
+        /// ユーザメモリ・ユーザ文字列メモリの名称は「[番号7桁]名称」（numbers：um／usm と名称 → [番号]、検索とコンパイラの読む形）
+        /// </summary>
+        public string ToOutputText(Dictionary<string, string> numbers)
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("taskID=" + TaskID);
@@ -318,15 +321,23 @@ namespace Core
             sb.AppendLine("startState=" + StartState);
             sb.AppendLine("emgState=" + EmgState);
             List<FlowStep> steps = new List<FlowStep>(Steps);
-            steps.Sort((a, b) => a.StepID.CompareTo(b.StepID));
+            steps.Sort((a, b) => (a.PartsNo == (int)StepData.PARTS_NO.START ? 0 : a.StepID).CompareTo(b.PartsNo == (int)StepData.PARTS_NO.START ? 0 : b.StepID));
             foreach (FlowStep s in steps)
             {
                 sb.AppendLine("partsNo=" + s.PartsNo);
                 sb.AppendLine("stepID=" + s.StepID);
                 foreach (FlowParam p in s.Params)
                 {
+                    // 定数でもボード等の名称の項目でもない値（文字列メモリの項目は usm から探す）
+                    string[] sections = Module1.GetParamSections(p.Name);
+                    string number = "";
+                    if (p.Kind != 0 && (sections == null || sections[0].EndsWith("UM"))
+                        && !numbers.TryGetValue((p.Name.StartsWith("mm") ? "usm=" : "um=") + p.Value, out number))
+                    {
+                        numbers.TryGetValue((p.Name.StartsWith("mm") ? "um=" : "usm=") + p.Value, out number);
+                    }
                     sb.AppendLine("kind=" + p.Kind);
-                    sb.AppendLine(p.Name + "=" + p.Value);
+                    sb.AppendLine(p.Name + "=" + number + p.Value);
                 }
                 sb.AppendLine("comment=" + Escape(s.Comment));
                 if (!s.IsEnd)
@@ -343,7 +354,18 @@ namespace Core
         {
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, Name + ".design"), ToDesignText(), Encoding.UTF8);
-            File.WriteAllText(Path.Combine(folder, Name + ".output"), ToOutputText(), Encoding.UTF8);
+            // メモリの番号はナビゲータの書く input.txt（um＜番号＞Name=名称、usm＜番号＞Name=名称）から
+            Dictionary<string, string> numbers = new Dictionary<string, string>();
+            string input = Path.Combine(folder, "input.txt");
+            foreach (string line in File.Exists(input) ? File.ReadAllLines(input, Encoding.UTF8) : new string[0])
+            {
+                System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(line, "^(um|usm)(\\d+)Name=(.+)$");
+                if (m.Success)
+                {
+                    numbers[m.Groups[1].Value + "=" + m.Groups[3].Value] = "[" + uint.Parse(m.Groups[2].Value).ToString("D7") + "]";
+                }
+            }
+            File.WriteAllText(Path.Combine(folder, Name + ".output"), ToOutputText(numbers), Encoding.UTF8);
             FlowImageExport.Write(folder, this);
         }
 

@@ -61,7 +61,7 @@ namespace ParameterParts
     {
       // The check row must be row 0, because UpdateAxisList_EnableState reads row 0 as this check
       // box.
-      AddCheckRow(s_flow_selection, single->execute);
+      AddCheckRow(string.Format(s_flow_selection, m_task_names[m_active_index]), single->execute);
       string[] items = new string[2];
       items[0] = s_start;
       items[1] = s_stop;

@@ -319,18 +319,18 @@ namespace NX2K_Project_Navigator.UI
             this.uC_DBG_P1 = new NX2K_Project_Navigator.UI.UC_DBG_P();
             this.SuspendLayout();
             // uC_DBG_CntrlBtns1
-            this.uC_DBG_CntrlBtns1.Location = new System.Drawing.Point(573, 463);
+            this.uC_DBG_CntrlBtns1.Location = new System.Drawing.Point(573, 496);
             this.uC_DBG_CntrlBtns1.Size = new System.Drawing.Size(85, 36);
             this.uC_DBG_CntrlBtns1.TabIndex = 2;
             // uC_DBG_P1
             this.uC_DBG_P1.Location = new System.Drawing.Point(23, 38);
             this.uC_DBG_P1.Margin = new System.Windows.Forms.Padding(1);
             this.uC_DBG_P1.Name = "uC_DBG_P1";
-            this.uC_DBG_P1.Size = new System.Drawing.Size(718, 421);
+            this.uC_DBG_P1.Size = new System.Drawing.Size(729, 454);
             this.uC_DBG_P1.TabIndex = 1;
             // DW_DBG_P1
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(747, 511);
+            this.ClientSize = new System.Drawing.Size(781, 544);
             this.Controls.Add(this.uC_DBG_P1);
             this.Name = "DW_DBG_P1";
             this.Text = "DW_DBG_P1";

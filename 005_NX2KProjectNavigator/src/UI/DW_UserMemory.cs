@@ -622,7 +622,8 @@ namespace NX2K_Project_Navigator.UI
 			// セル修正前の値と同じ場合、保存されていないフラグを立てない。
 			UserMemory tmpUm = (UserMemory)userMemoryBindingSource.List[e.RowIndex];
 			// namevalue、commentの値をnullにしない
-			if (tmpUm.Name == null)
+			// Monoは CellValidated の後で入力値を確定するので、不正な名称はここでも消す
+			if (tmpUm.Name == null || (((DataGridView)sender).Columns[e.ColumnIndex].HeaderText == Msg.名称 && checkUMName(tmpUm.Name) != string.Empty))
 			{
 				tmpUm.Name = string.Empty;
 			}
@@ -718,7 +719,8 @@ namespace NX2K_Project_Navigator.UI
 				{
 					showUMNameErrorMessage(colName, adrs, umName, message);
 					// An invalid name is cleared rather than kept, so it never reaches the edit
-					// list through CellEndEdit.
+					// list through CellEndEdit (Mono commits the typed text after this event;
+					// CellEndEdit clears it there).
 					cell.Value = "";
 				}
 

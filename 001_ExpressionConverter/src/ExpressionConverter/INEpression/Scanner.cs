@@ -7,7 +7,7 @@ namespace ExpressionConverter.INEpression
 {
     /// <summary>
     /// 式の字句解析(1行)
-    /// 数値、名前(英字・ひらがな・カタカナ・漢字で始まり、英数字等が続く)、関数名、( ) + - * / % ^ ; $ @
+    /// 数値、名前(英字・ひらがな・カタカナ・漢字・_で始まり、英数字・_等が続く)、関数名、( ) + - * / % ^ ; $ @
     /// </summary>
     public class Scanner : ScanBase
     {
@@ -54,8 +54,8 @@ namespace ExpressionConverter.INEpression
                 }
                 yylval.real = double.Parse(m_text.Substring(start, m_pos - start), CultureInfo.InvariantCulture);
                 token = (int)Tokens.n;
-            } else if (char.IsLetter(m_text[m_pos])) {
-                while (m_pos < m_text.Length && char.IsLetterOrDigit(m_text[m_pos])) m_pos++;
+            } else if (char.IsLetter(m_text[m_pos]) || m_text[m_pos] == '_') {
+                while (m_pos < m_text.Length && (char.IsLetterOrDigit(m_text[m_pos]) || m_text[m_pos] == '_')) m_pos++;
                 Tokens fun;
                 token = funWords.TryGetValue(m_text.Substring(start, m_pos - start), out fun) ? (int)fun : (int)Tokens.v;
             } else if ("()+-*/%^;$@".IndexOf(m_text[m_pos]) >= 0) {

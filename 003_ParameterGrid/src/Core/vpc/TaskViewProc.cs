@@ -130,10 +130,18 @@ namespace Core.vpc
             Rectangle b = Bounds(to);
             PointF start = side ? new PointF(a.Right, a.Top + a.Height / 2) : new PointF(a.Left + a.Width / 2, a.Bottom);
             PointF end = new PointF(b.Left + b.Width / 2, b.Top);
+            PointF[] line = { start, end };
+            if (end.Y <= start.Y)
+            {
+                // 上（前）のステップへ戻る接続：直線ではパーツに隠れるので右を回って上から入る
+                float x = Math.Max(a.Right, b.Right) + GRID / 2;
+                float y = side ? start.Y : start.Y + GRID / 2;
+                line = new PointF[] { start, new PointF(start.X, y), new PointF(x, y), new PointF(x, end.Y - GRID / 2), new PointF(end.X, end.Y - GRID / 2), end };
+            }
             using (Pen pen = new Pen(Color.Black, 1.5f))
             {
                 pen.CustomEndCap = new AdjustableArrowCap(4, 5);
-                g.DrawLine(pen, start, end);
+                g.DrawLines(pen, line);
             }
             if (label != null)
             {
