@@ -83,6 +83,8 @@ namespace fe
 
         public ParameterForm_Axis()
         {
+            // BindingContext は先に作る（Mono は初めて選択肢の編集を始めたときに作り、両グリッドの現在セルを先頭行へ戻すため、一覧の選択が変わって編集中のグリッドが作り直される）
+            BindingContext = new BindingContext();
             dataGridView1 = ParameterPartDetailControl.NewGrid();
             dataGridView2 = new DataGridView();
             dataGridView2.Dock = DockStyle.Left;

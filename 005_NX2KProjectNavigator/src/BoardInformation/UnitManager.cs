@@ -648,23 +648,24 @@ namespace NX2K_Project_Navigator.BoardInformation
                     }
 
 
+                    // The editor merges input_diff.txt and then rereads input.txt for the names:
+                    // input.txt is written before UpdateProjectID sends it MergeInputDiffReq.
+                    OutputBoardInfoForEditor(this.FolderPath + "\\input.txt");
                     // Both delegates are called without a null check, so they must be assigned
                     // before any write that finds changes.
                     this.UpdateProjectID();
                     this.SaveInitData();
                     OutputBoardInfoForCompiler();
-                    // The editor merges input_diff.txt and then rereads input.txt for the names.
-                    OutputBoardInfoForEditor(this.FolderPath + "\\input.txt");
                 }
                 else
                 {
                     // 登録情報に差分がなくても、ボード削除などの変更があった場合はコンパイル用ファイルを出力する
                     if (isFlag == true)
                     {
+                        OutputBoardInfoForEditor(this.FolderPath + "\\input.txt");
                         this.UpdateProjectID();
                         this.SaveInitData();
                         OutputBoardInfoForCompiler();
-                        OutputBoardInfoForEditor(this.FolderPath + "\\input.txt");
                     }
                 }
             }

@@ -73,7 +73,8 @@ namespace NX2K_Project_Navigator.UI
             dgvTargets.Columns[1].Width = 180;
             dgvTargets.Columns[2].ReadOnly = true;
             dgvTargets.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            dgvTargets.RowsAdded += (s, e) => NumberRows();
+            // 追加した行の値は RowsAdded の後に入る（Mono）：番号は追加が済んでから振る
+            dgvTargets.RowsAdded += (s, e) => dgvTargets.BeginInvoke(new MethodInvoker(NumberRows));
 
             lblStatus = new Label();
             lblStatus.SetBounds(12, 258, 436, 20);

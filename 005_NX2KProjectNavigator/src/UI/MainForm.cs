@@ -3476,10 +3476,11 @@ namespace NX2K_Project_Navigator.UI
             {
                 return;
             }
+            // 先にダイアログを閉じる：モーダルのダイアログが出ている間、MonoはほかのウィンドウのClose()を無視する
+            ((Form)sender).Close();
             m_InitSetting.CloseAllWindows();
             m_projectManager.NewProject(e.ProjectName, e.ProjectFolderPath, e.Protect, e.Pass);
             m_InitSetting.Init(ref m_projectManager.m_unitManager);
-            ((Form)sender).Close();
             if (true == m_GetBoardDataProcFlag)
             {
                 m_GetBoardDataProcFlag = false;
