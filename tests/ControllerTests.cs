@@ -334,6 +334,7 @@ namespace Tests
                 Label status = form.Controls.OfType<Label>().Last();
                 Assert.True(Step(() => status.Text == "一括ダウンロードが完了しました", 90000), status.Text);
                 Assert.Equal("OK", grid.Rows[0].Cells[2].Value);
+                form.Close();
             }
 
             // each unit holds the downloaded project and runs it; the link was dropped after the download
@@ -344,6 +345,11 @@ namespace Tests
             });
             Assert.True(m_sys.Units[0].Flash.ContainsKey(0x1B));
             Assert.Equal(MonitorDebugger.STATE.STANDBY, m_pm.MoniDebuggerState);
+            // closed, the project is open as usual again: the next connect finds its own project on the units and
+            // starts debugging (waiting here for the editor) instead of the all download's monitor mode
+            Assert.True(m_pm.StartDebug());
+            Assert.False(Step(() => m_pm.MoniDebuggerState == MonitorDebugger.STATE.MONITOR, 15000));
+            Assert.Equal(MonitorDebugger.STATE.START_READY, m_pm.MoniDebuggerState);
         }
 
         [Fact]

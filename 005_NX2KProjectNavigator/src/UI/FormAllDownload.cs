@@ -86,6 +86,9 @@ namespace NX2K_Project_Navigator.UI
             btnStop.Click += (s, e) => { m_pm.StopDownLoad(); };
             btnClose = NewButton(Msg.閉じる, 356);
             btnClose.Click += (s, e) => this.Close();
+            // 一括ダウンロード用に開いたプロジェクトは閉じるときに通常どおり開き直す（一括ダウンロードのままでは以後の接続が
+            // モニタモードになり、エディタが閉じられる）
+            this.FormClosed += (s, e) => { if (m_current >= 0 && m_pm.MoniDebuggerState == MonitorDebugger.STATE.STANDBY) m_pm.OpenProject(m_archivePath, false, false, m_pm.PrjPath); };
 
             this.Controls.AddRange(new Control[] { lblPrj, dgvTargets, lblStatus, btnStart, btnStop, btnClose });
 
