@@ -325,6 +325,7 @@ namespace Tests
             // Tools > All download (MainForm.AllDownloadToolStripMenuItem_Click): one device with its touch panel
             // address, Start; "download to device 1, connect it" is answered OK
             ProjectManager pm = m_pm;
+            string prjPath = m_pm.PrjPath;
             using (var form = new FormAllDownload(m_pm.ArchivePath, ref pm))
             {
                 form.Show();
@@ -334,8 +335,16 @@ namespace Tests
                 Label status = form.Controls.OfType<Label>().Last();
                 Assert.True(Step(() => status.Text == "一括ダウンロードが完了しました", 90000), status.Text);
                 Assert.Equal("OK", grid.Rows[0].Cells[2].Value);
+                Assert.Equal("1", grid.Rows[0].Cells[0].Value);
+                // connected again from the network selection that the disconnect brings up (all download: monitor),
+                // then closed: the window disconnects before it closes
+                Assert.True(m_pm.StartDebug());
+                Assert.True(Step(() => m_pm.MoniDebuggerState == MonitorDebugger.STATE.MONITOR, 30000));
                 form.Close();
+                Assert.True(Step(() => !form.Visible, 30000));
             }
+            // downloaded from the working folder that the editor saves into, which stays the project's
+            Assert.Equal(prjPath, m_pm.PrjPath);
 
             // each unit holds the downloaded project and runs it; the link was dropped after the download
             Assert.All(m_sys.Units, u =>

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace NX2K_Project_Navigator.UI
 {
     /// <summary>
-    /// 一括ダウンロード。保存済みプロジェクト（アーカイブ）を一括ダウンロード用に開き、
+    /// 一括ダウンロード。開いているプロジェクトを作業フォルダのまま一括ダウンロード用に開き直し、
     /// 一覧の装置ごとにタッチパネルのIPアドレスを書き換えて順にダウンロードする。
     /// 装置を切り替えるたびに、接続先を次の装置へつなぎ替えてから続行する。
     /// </summary>
@@ -73,8 +73,9 @@ namespace NX2K_Project_Navigator.UI
             dgvTargets.Columns[1].Width = 180;
             dgvTargets.Columns[2].ReadOnly = true;
             dgvTargets.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            // 追加した行の値は RowsAdded の後に入る（Mono）：番号は追加が済んでから振る
+            // 追加した行の値は RowsAdded の後に入る（Mono）：番号は追加が済んでから振る。入力で足した行は UserAddedRow だけが来る（Mono）
             dgvTargets.RowsAdded += (s, e) => dgvTargets.BeginInvoke(new MethodInvoker(NumberRows));
+            dgvTargets.UserAddedRow += (s, e) => dgvTargets.BeginInvoke(new MethodInvoker(NumberRows));
 
             lblStatus = new Label();
             lblStatus.SetBounds(12, 258, 436, 20);
@@ -87,7 +88,8 @@ namespace NX2K_Project_Navigator.UI
             btnClose = NewButton(Msg.閉じる, 356);
             btnClose.Click += (s, e) => this.Close();
             // 一括ダウンロード用に開いたプロジェクトは閉じるときに通常どおり開き直す（一括ダウンロードのままでは以後の接続が
-            // モニタモードになり、エディタが閉じられる）
+            // モニタモードになり、エディタが閉じられる）。接続が残っていれば先に切断する
+            this.FormClosing += FormAllDownload_FormClosing;
             this.FormClosed += (s, e) => { if (m_current >= 0 && m_pm.MoniDebuggerState == MonitorDebugger.STATE.STANDBY) m_pm.OpenProject(m_archivePath, false, false, m_pm.PrjPath); };
 
             this.Controls.AddRange(new Control[] { lblPrj, dgvTargets, lblStatus, btnStart, btnStop, btnClose });
@@ -105,10 +107,25 @@ namespace NX2K_Project_Navigator.UI
             return btn;
         }
 
+        private void FormAllDownload_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            MonitorDebugger.STATE state = m_pm.MoniDebuggerState;
+            if (m_current < 0 || state == MonitorDebugger.STATE.STANDBY)
+                return;
+            e.Cancel = true;
+            if (m_step != STEP.CLOSE && (state == MonitorDebugger.STATE.MONITOR || state == MonitorDebugger.STATE.DEBUGGER))
+            {
+                m_pm.EndDebug();
+                m_step = STEP.CLOSE;
+                downloadWaitTimer.Enabled = true;
+            }
+        }
+
         private void NumberRows()
         {
             for (int i = 0; i < dgvTargets.Rows.Count; i++)
-                dgvTargets.Rows[i].Cells[0].Value = (i + 1).ToString();
+                if (!dgvTargets.Rows[i].IsNewRow)
+                    dgvTargets.Rows[i].Cells[0].Value = (i + 1).ToString();
         }
 
         private void btnStart_Click(object sender, EventArgs e)
@@ -132,9 +149,9 @@ namespace NX2K_Project_Navigator.UI
             if (m_rows.Count == 0)
                 return;
 
-            // The archive is opened in all-download mode: a left-over working folder is restored
-            // without asking, and the loader writes the touch panel address into each unit's data.
-            m_pm.OpenProject(m_archivePath, false, true);
+            // The project is reopened in all-download mode from its working folder (the one the editor
+            // saves into), and the loader writes the touch panel address into each unit's data.
+            m_pm.OpenProject(m_archivePath, false, true, m_pm.PrjPath);
             LockUI(true);
             m_current = -1;
             StartNext();
@@ -169,7 +186,7 @@ namespace NX2K_Project_Navigator.UI
             LockUI(false);
         }
 
-        private enum STEP { STANDBY, CONNECT, DOWNLOAD, DISCONNECT }
+        private enum STEP { STANDBY, CONNECT, DOWNLOAD, DISCONNECT, CLOSE }
         private STEP m_step = STEP.STANDBY;
 
         private void downloadWaitTimer_Tick(object sender, EventArgs e)
@@ -194,6 +211,15 @@ namespace NX2K_Project_Navigator.UI
                 m_step = STEP.DOWNLOAD;
                 return;
             }
+            if (m_step == STEP.CLOSE)
+            {
+                if (state != MonitorDebugger.STATE.STANDBY)
+                    return;
+                downloadWaitTimer.Enabled = false;
+                m_step = STEP.STANDBY;
+                this.Close();
+                return;
+            }
             if (m_step == STEP.DISCONNECT)
             {
                 if (state != MonitorDebugger.STATE.STANDBY)
@@ -209,7 +235,7 @@ namespace NX2K_Project_Navigator.UI
             dgvTargets.Rows[m_rows[m_current]].Cells[2].Value = status.ToString();
             if (status == Loader.DOWNLOAD_ENDSTATUS.OK)
             {
-                m_pm.EndDebug();
+                // 一括ダウンロードの正常終了では ProjectManager.CheckLoaderState が接続を切る：切れるのを待つ
                 m_step = STEP.DISCONNECT;
             }
             else
