@@ -95,6 +95,7 @@ namespace fe
             dataGridView2.ColumnCount = 1;
             dataGridView2.Columns[0].HeaderText = Resources.GetString("IDS_AXIS_SELECTION");
             dataGridView2.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            dataGridView2.Columns[0].SortMode = DataGridViewColumnSortMode.NotSortable;
             Controls.Add(dataGridView1);
             Controls.Add(dataGridView2);
             Text = Resources.GetString("IDS_PARAMETER");
@@ -139,6 +140,9 @@ namespace fe
             dgv.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             // 3列目は編集可／不可のフラグ（表示しない）
             dgv.Columns[2].Visible = false;
+            // パラメータは行位置で読むため、ヘッダのクリックで並べ替えない
+            foreach (DataGridViewColumn column in dgv.Columns)
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
             return dgv;
         }
     }

@@ -3551,6 +3551,8 @@ namespace NX2K_Project_Navigator.UI
             {
                 return;
             }
+            // 先にダイアログを閉じる：モーダルのダイアログが出ている間、MonoはほかのウィンドウのClose()を無視する
+            ((Form)sender).Close();
 
             if (true == saveOpendProject())
             {
@@ -3582,7 +3584,6 @@ namespace NX2K_Project_Navigator.UI
                 }
             }
             m_projectManager.CloseFlowEditor();
-            ((Form)sender).Close();
         }
         private DialogResult AskFileOverride(string fileName)
         {
