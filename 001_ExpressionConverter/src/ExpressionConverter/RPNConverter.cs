@@ -68,7 +68,7 @@ namespace ExpressionConverter {
 							// Pop while the top binds at least as tightly, so equal priorities
 							// group left: a - b - c gives a b - c -, and 2 ^ 3 ^ 2 gives 2 3 ^ 2
 							// ^.
-							if (OpPriority[opStack.Peek().Kind] < OpPriority[tok.Kind])
+							if (IsPrefix(tok.Kind) || OpPriority[opStack.Peek().Kind] < OpPriority[tok.Kind])
 								break;
 							retExp.AddTail(opStack.Pop());
 						}
@@ -82,6 +82,27 @@ namespace ExpressionConverter {
 				retExp.AddTail(opStack.Pop());
 			}
 			return retExp;
+		}
+
+		private static bool IsPrefix(ExpTokenKind kind) {
+			switch (kind) {
+				case ExpTokenKind.MINUS:
+				case ExpTokenKind.POINTER:
+				case ExpTokenKind.ABS:
+				case ExpTokenKind.SQRT:
+				case ExpTokenKind.SIN:
+				case ExpTokenKind.COS:
+				case ExpTokenKind.TAN:
+				case ExpTokenKind.ASIN:
+				case ExpTokenKind.ACOS:
+				case ExpTokenKind.ATAN:
+				case ExpTokenKind.EXP:
+				case ExpTokenKind.LOGE:
+				case ExpTokenKind.LOG10:
+					return true;
+				default:
+					return false;
+			}
 		}
 	}
 }
