@@ -139,7 +139,7 @@ namespace Graph
         {
             Bitmap bmp = new Bitmap(this.m_picWidth, this.m_picHeight);
             Graphics g = Graphics.FromImage(bmp);
-            g.FillRectangle(Brushes.Blue, new Rectangle(0, 0, this.m_picWidth, this.m_picHeight));
+            using (SolidBrush backBrush = new SolidBrush(this.m_backGroundColor)) g.FillRectangle(backBrush, new Rectangle(0, 0, this.m_picWidth, this.m_picHeight));
             // StringSize is set up again on every draw and IsInit is cleared afterwards, so the
             // next call measures from scratch with this font and bounds.
             StringSize.Init(this.m_widthMax, this.m_heightMax, this.m_font);
@@ -152,7 +152,7 @@ namespace Graph
             // wide, space 20 and box 250, copies start at x, x+100 and x+200.
             while (m_messagePosX < this.m_picWidth)
             {
-                g.DrawString(this.m_messageStr, this.m_font, Brushes.Yellow, m_messagePosX, this.m_messagePosY);
+                using (SolidBrush msgBrush = new SolidBrush(this.m_messageStrColor)) g.DrawString(this.m_messageStr, this.m_font, msgBrush, m_messagePosX, this.m_messagePosY);
                 m_messagePosX += strOneSetWight;
             }
             // Once the first copy has scrolled fully off the left edge, the start moves forward by
