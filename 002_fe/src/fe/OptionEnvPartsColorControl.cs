@@ -576,7 +576,7 @@ namespace fe
         private void numericUpDown_part_color_ValueChanged(object sender, EventArgs e)
         {
             m_part_color[selected_image] = Color.FromArgb(
-                    (int)((double)numericUpDown_part_color.Value * 2.55),
+                    (int)Math.Round((double)numericUpDown_part_color.Value * 2.55),
                     m_part_color[selected_image].R,
                     m_part_color[selected_image].G,
                     m_part_color[selected_image].B);
@@ -586,7 +586,7 @@ namespace fe
         private void numericUpDown_back_color_ValueChanged(object sender, EventArgs e)
         {
             m_back_color[selected_image] = Color.FromArgb(
-                    (int)((double)numericUpDown_back_color.Value * 2.55),
+                    (int)Math.Round((double)numericUpDown_back_color.Value * 2.55),
                     m_back_color[selected_image].R,
                     m_back_color[selected_image].G,
                     m_back_color[selected_image].B);
@@ -596,7 +596,7 @@ namespace fe
         private void numericUpDown_text_color_ValueChanged(object sender, EventArgs e)
         {
             m_text_color[selected_image] = Color.FromArgb(
-                    (int)((double)numericUpDown_text_color.Value * 2.55),
+                    (int)Math.Round((double)numericUpDown_text_color.Value * 2.55),
                     m_text_color[selected_image].R,
                     m_text_color[selected_image].G,
                     m_text_color[selected_image].B);
