@@ -995,14 +995,14 @@ namespace NX2K_Project_Navigator
             // Each alarm record is 24 bytes after a 12-byte header: an 8-byte time read as a
             // double at +0, a 4-byte big-endian error code at +8, and three 4-byte big-endian
             // parameters at +12, +16 and +20. For example, a 60-byte reply holds (60 - 12) / 24 =
-            // 2 records. A trailing partial record is dropped by the integer division. A reply no
-            // longer than the header returns 0 with an empty array, so the out value is never
+            // 2 records. A trailing partial record is dropped by the integer division. A reply
+            // shorter than the header returns 0 with an empty array, so the out value is never
             // null.
             lock (m_syncObject_ReqRecv)
             {
                 length = m_reqRecv[unitID - 1][dataIndex].RecvData.Length - addr;
 
-                if (0 < length)
+                if (0 <= length)
                 {
                     unit = length / bin_alarmHistory_info;
 
