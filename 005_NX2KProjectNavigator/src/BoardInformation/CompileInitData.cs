@@ -40,10 +40,10 @@ namespace NX2K_Project_Navigator.BoardInformation
 			if (key.Contains('[') && key.Contains(']'))
 			{ // UM変数名の場合、添え字に番地を記述しているか調べて番地検索
 				int start = key.IndexOf('[') + 1;
-				// end is one less than the index of ']', and it is passed as a length. For
-				// "UM[12]" this reads "12"; the result is exact only when '[' is at index 1.
+				// end is one less than the index of ']', so the subscript runs from start to end.
+				// For "UM[12]" this reads "12".
 				int end = key.IndexOf(']') - 1;
-				int.TryParse(key.Substring(start, end), out adr);
+				int.TryParse(key.Substring(start, end - start + 1), out adr);
 				// Valid addresses are 1 to 40000 per unit, or 1000001 to 1000000 + 10000 per unit.
 				// For example, with 2 units the ranges are 1–40000 and 1000001–1020000.
 				if ((1L <= adr && adr <= 40000L * unitNum) ||
@@ -125,7 +125,7 @@ namespace NX2K_Project_Navigator.BoardInformation
 			{ // USM変数名の場合、添え字に番地を記述しているか調べて番地検索
 				int start = key.IndexOf('[') + 1;
 				int end = key.IndexOf(']') - 1;
-				int.TryParse(key.Substring(start, end), out adr);
+				int.TryParse(key.Substring(start, end - start + 1), out adr);
 				// Each unit holds 100 USM addresses, so the valid range is 1 to 100 × unitNum.
 				if (1 <= adr && adr <= 100 * unitNum)
 				{
