@@ -216,7 +216,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                  if (f.EndsWith(".csv") || f.EndsWith(".CSV"))
                  {
                      //拡張子なしの取得(インチキだけど)
-                     string csvstr = f.Replace(".csv","");
+                     string csvstr = f.Substring(0, f.Length - 4);
                      int strStart = csvstr.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
                      // strLen ends up one past the remaining length, and the -1 in Substring
                      // cancels it, so the text after the last backslash is taken exactly.
@@ -459,8 +459,12 @@ namespace NX2K_Project_Navigator.BoardInformation
 
 					foreach(int m in this.m_userMemories.Keys)
 					{
-						// A key present here but missing from tp throws KeyNotFoundException,
-						// because only the counts were checked.
+						// A key present here but missing from tp makes the panels unequal.
+						if (!tp.m_userMemories.ContainsKey(m))
+						{
+							return false;
+						}
+
 						if (this.m_userMemories[m].Name != tp.m_userMemories[m].Name)
 						{
 							return false;
