@@ -66,7 +66,7 @@ namespace NX2K_Project_Navigator.BoardInformation
 
         /// <summary>
         /// Splits a tool address into a 1-based unit number and an address within that unit, 40000
-        /// addresses per unit.
+        /// addresses per unit (10000 from 1000001).
         /// </summary>
         public static void GetUnitNoAndNX2KAddress(int fitUMAddress, out int UnitID, out int Nx2kUMAddress)
         {
@@ -94,21 +94,22 @@ namespace NX2K_Project_Navigator.BoardInformation
             else
             { 	// 以下、外部コモン変数を対象とする処理
                 int lOutNX2kMaxUMIndex = 40001;	// 外部コモン部のNX2000上のユニット変数の開始位置
+                lNX2kMaxUMIndex = 10000;		// 外部コモン部の1ユニットあたりの変数の数(NX2000) 10,000
 
                 // 外部コモン変数 FIT上のユニット変数番号から最大値を引いた数で計算
                 int lOut_UMIndex = fitUMAddress - lFitMaxUMIndex;
 
-                // Offsets above 1000000 are split the same way. For example, 1000001 gives unit 1
-                // at address 40001.
+                // Offsets above 1000000 are split 10000 a unit. For example, 1000001 gives unit 1
+                // at address 40001, and 1010001 unit 2 at address 40001.
                 UnitID = (lOut_UMIndex + lNX2kMaxUMIndex - 1) / lNX2kMaxUMIndex;
 
-                // The external common area is shifted to 40001 to 80000. A remainder of 0 is
-                // replaced by 50000 below, so 1040000 gives unit 1 at address 50000.
+                // The external common area is shifted to 40001 to 50000. A remainder of 0 is
+                // replaced by 50000 below, so 1040000 gives unit 4 at address 50000.
                 Nx2kUMAddress = lOut_UMIndex % lNX2kMaxUMIndex + lOutNX2kMaxUMIndex - 1;
                 // 40000で割り切れる場合の調整
                 if (lOut_UMIndex % lNX2kMaxUMIndex == 0)
                 {
-                    Nx2kUMAddress = 50000;
+                    Nx2kUMAddress = lOutNX2kMaxUMIndex + lNX2kMaxUMIndex - 1;
                 }
             }
         }
