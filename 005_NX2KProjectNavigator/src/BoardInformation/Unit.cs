@@ -95,7 +95,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                     {
                         IOBoard board = new IOBoard();
                         board.UnitID = this.UnitID;
-                        board.BoardID = pos;
+                        board.BoardID = boardID;
                         boardList[pos] = board;
                         break;
                     }
@@ -104,7 +104,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                     {
                         IOPNPBoard board = new IOPNPBoard();
                         board.UnitID = this.UnitID;
-                        board.BoardID = pos;
+                        board.BoardID = boardID;
                         boardList[pos] = board;
                         break;
                     }
@@ -113,7 +113,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                     {
                         ADBoard board = new ADBoard();
                         board.UnitID = this.UnitID;
-                        board.BoardID = pos;
+                        board.BoardID = boardID;
                         boardList[pos] = board;
                         break;
                     }
@@ -122,7 +122,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                     {
                         AD2Board board = new AD2Board();
                         board.UnitID = this.UnitID;
-                        board.BoardID = pos;
+                        board.BoardID = boardID;
                         boardList[pos] = board;
                         break;
                     }
@@ -131,7 +131,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                     {
                         DABoard board = new DABoard();
                         board.UnitID = this.UnitID;
-                        board.BoardID = pos;
+                        board.BoardID = boardID;
                         boardList[pos] = board;
                         break;
                     }
@@ -140,7 +140,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                     {
                         P4Board board = new P4Board();
                         board.UnitID = this.UnitID;
-                        board.BoardID = pos;
+                        board.BoardID = boardID;
                         boardList[pos] = board;
                         break;
                     }
@@ -149,7 +149,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                     {
                         P1Board board = new P1Board();
                         board.UnitID = this.UnitID;
-                        board.BoardID = pos;
+                        board.BoardID = boardID;
                         boardList[pos] = board;
                         break;
                     }
@@ -158,7 +158,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                     {
                         CounterBoard board = new CounterBoard();
                         board.UnitID = this.unitID;
-                        board.BoardID = pos;
+                        board.BoardID = boardID;
                         boardList[pos] = board;
                         break;
                     }
@@ -167,7 +167,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                     {
                         SCIBoard board = new SCIBoard();
                         board.UnitID = this.unitID;
-                        board.BoardID = pos;
+                        board.BoardID = boardID;
                         boardList[pos] = board;
                         break;
                     }
@@ -257,7 +257,10 @@ namespace NX2K_Project_Navigator.BoardInformation
             touchPanel.UnitID = this.unitID;
             touchPanel.TouchPanelID = touchPanelID;
             int idx = touchPanelID - 1;
-            touchPanelList.Insert(idx, touchPanel);
+            if (idx < touchPanelList.Count)
+                touchPanelList[idx] = touchPanel;
+            else
+                touchPanelList.Insert(idx, touchPanel);
 
             return true;
         }
