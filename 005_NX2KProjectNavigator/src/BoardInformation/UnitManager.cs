@@ -431,9 +431,9 @@ namespace NX2K_Project_Navigator.BoardInformation
             // Collapses the type name to a family key so that, for example, P1 and P4 boards, or
             // IO and IO(PNP) boards, are checked against each other for duplicate names.
             string brdRegex = newBrd.BoardTypeName;
-            // The checks run in order and each tests the already reduced value, so "IO(PNP)",
-            // which contains "P", first becomes "P" and is then compared as the P family.
-            if (brdRegex.Contains("P"))
+            // The checks run in order and each tests the already reduced value; only type names
+            // starting with "P" become "P", so "IO(PNP)" is compared as the IO family.
+            if (brdRegex.StartsWith("P"))
             {
                 brdRegex = "P";
             }
