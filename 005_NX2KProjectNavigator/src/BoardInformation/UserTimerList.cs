@@ -73,6 +73,7 @@ namespace NX2K_Project_Navigator.BoardInformation
             // Scans IDs like "timer007" round-robin from the last position, wrapping at
             // MaxAddress, and gives up after one full cycle.
             string id;
+            if ((UInt32)m_id > MaxAddress) m_id = (int)MinAddress;
             int firstM_id = m_id;
 
             do
