@@ -359,6 +359,9 @@ namespace NX2K_Project_Navigator {
 			// in another array. Setting m_errMsg afterwards works because the called overload
 			// never touches it.
 			this.SetErrInfo(taskID, stepID, err, data);
+			// For any other code the string is the first data item, such as a task name.
+			if(err != COMPILE_ERROR.CALC_EXP_VAL)
+				m_data.Insert(0, msg);
 			m_errMsg = msg;
 		}
 
