@@ -585,99 +585,99 @@ namespace NX2K_Project_Navigator
                 // number selects the position range and the error code.
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_ABS:        // 絶対位置移動
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_JOG:       // 連続移動
-                    CheckFlowStepParam_Axis_pAxisMove(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pAxisMove(taskIndex, stepIndex);
                     break;
                 // pOrg
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_ORG:       // 原点復帰
-                    CheckFlowStepParam_Axis_pOrg(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pOrg(taskIndex, stepIndex);
                     break;
                 // pInt
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_INT:        // 速度性格
-                    CheckFlowStepParam_Axis_pInt(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pInt(taskIndex, stepIndex);
                     break;
                 // pStop
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_STOP:        //　駆動中断
-                    CheckFlowStepParam_Axis_pStop(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pStop(taskIndex, stepIndex);
                     break;
                 // pSpeedOverRide
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_SPD_OVRD:    // 速度変更
-                    CheckFlowStepParam_Axis_pSpeedOverRide(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pSpeedOverRide(taskIndex, stepIndex);
                     break;
                 // pPosOverRide
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_AXIS_POS_OVRD:         // 相対移動距離変更
-                    CheckFlowStepParam_Axis_pPosOverRide(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pPosOverRide(taskIndex, stepIndex);
                     break;
                 // pWritePos
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_WRITE_AXIS_POS:           // 指令位置の設定
-                    CheckFlowStepParam_Axis_pWritePos(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pWritePos(taskIndex, stepIndex);
                     break;
                 // pOutAlmClr
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_ALM_CLR:        // アラーム信号出力
-                    CheckFlowStepParam_Axis_pOutAlmClr(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pOutAlmClr(taskIndex, stepIndex);
                     break;
                 // pOutSvOn
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_SV_ON:          // サーボON信号出力
-                    CheckFlowStepParam_Axis_pOutSvOn(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pOutSvOn(taskIndex, stepIndex);
                     break;
                 // pOutBreak
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_BREAK:         // 非常停止信号出力
-                    CheckFlowStepParam_Axis_pOutBreak(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pOutBreak(taskIndex, stepIndex);
                     break;
                 // pOutDevClr
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_OUT_AXIS_DEV_CLR:        // 偏差カウンタ消去
-                    CheckFlowStepParam_Axis_pOutDevClr(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pOutDevClr(taskIndex, stepIndex);
                     break;
                 // pGetPos
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.P_GET_AXIS_POS:          // 駆動位置の読出
-                    CheckFlowStepParam_Axis_pGetPos(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_pGetPos(taskIndex, stepIndex);
                     break;
                 // jBusy
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_BUSY:         // ビジー状態読出
-                    CheckFlowStepParam_Axis_jBusy(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jBusy(taskIndex, stepIndex);
                     break;
                 // jPos
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_POS:        // 指令到達位置読出
-                    CheckFlowStepParam_Axis_jPos(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jPos(taskIndex, stepIndex);
                     break;
                 // jAlm
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ALM:          // アラーム信号読出
-                    CheckFlowStepParam_Axis_jAlm(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jAlm(taskIndex, stepIndex);
                     break;
                 // jELp
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ELP:         // + 方向リミット信号読出
-                    CheckFlowStepParam_Axis_jELp(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jELp(taskIndex, stepIndex);
                     break;
                 // jELm
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ELM:         // - 方向リミット信号読出
-                    CheckFlowStepParam_Axis_jELm(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jELm(taskIndex, stepIndex);
                     break;
                 // jOrg
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ORG:          // 原点信号読出
-                    CheckFlowStepParam_Axis_jOrg(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jOrg(taskIndex, stepIndex);
                     break;
                 // jInp
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_INP:          // INP信号読出
-                    CheckFlowStepParam_Axis_jInp(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jInp(taskIndex, stepIndex);
                     break;
                 // jAlmClr
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ALM_CLR:       // アラーム出力の読出
-                    CheckFlowStepParam_Axis_jAlmClr(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jAlmClr(taskIndex, stepIndex);
                     break;
                 // jSvOn
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_SV_ON:         // サーボON信号出力読出
-                    CheckFlowStepParam_Axis_jSvOn(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jSvOn(taskIndex, stepIndex);
                     break;
                 // jBreak
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_BREAK:          // 非常停止信号出力読出
-                    CheckFlowStepParam_Axis_jBreak(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jBreak(taskIndex, stepIndex);
                     break;
                 // jDevClr
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_DEV_CLR:       // 偏差カウンタ消去出力読出
-                    CheckFlowStepParam_Axis_jDevClr(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jDevClr(taskIndex, stepIndex);
                     break;
                 // jOrgIng
                 case (int)NX_Fit_Lib.Data.StepData.PARTS_NO.J_AXIS_ORG_ING:     // 原点復帰中読み出し
-                    CheckFlowStepParam_Axis_jOrgIng(taskIndex, stepIndex);
+                    err = CheckFlowStepParam_Axis_jOrgIng(taskIndex, stepIndex);
                     break;
             }
             return err;
