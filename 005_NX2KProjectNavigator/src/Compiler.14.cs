@@ -1077,7 +1077,7 @@ namespace NX2K_Project_Navigator
             //task,bin,floファイルの存在チェック
             fileNames[0] = System.IO.Directory.GetFiles(this.m_projectFolder + "\\FlowTaskData", "*.taskdata");
             fileNames[1] = System.IO.Directory.GetFiles(this.m_projectFolder + "\\FlowBinData", "*.bindata");
-            fileNames[2] = System.IO.Directory.GetFiles(this.m_projectFolder + "\\FlowChart", "*.output");
+            fileNames[2] = System.IO.Directory.Exists(this.m_projectFolder + "\\FlowChart") ? System.IO.Directory.GetFiles(this.m_projectFolder + "\\FlowChart", "*.output") : new string[0];
 
 
             //ファイル数が同じか
