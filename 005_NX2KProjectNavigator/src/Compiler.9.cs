@@ -644,7 +644,7 @@ namespace NX2K_Project_Navigator
                                     bool isMemNoIndex = true;
                                     if (memIndex > 0 && 0 < memIndex && memIndex < memEndIndex && memEndIndex == 5)
                                     {
-                                        isMemNoIndex = Int32.TryParse(baseSt2.DataVal.Substring(memIndex, memEndIndex), out memNo);
+                                        isMemNoIndex = Int32.TryParse(baseSt2.DataVal.Substring(memIndex, memEndIndex - memIndex + 1), out memNo);
                                     }
                                     else
                                     {
