@@ -414,9 +414,8 @@ namespace NX2K_Project_Navigator
             resSt.unionCmd.typebaseIdx[1].data = 1;
             resSt.unionCmd.typebaseIdx[1].val = "1";
 
-            // The unit ID is fixed at 1 rather than taken from the SCI operand, so the step's
-            // start event always reports unit 1 for this command.
-            resSt.unitID = 1;
+            // The SCI operand at index 0 supplies the unit ID.
+            resSt.unitID = resSt.unionCmd.typebaseIdx[0].unitID;
 
             // 工程基本設定にユニットIDを設定
             m_flowTaskData[taskIndex].Step[stepIndex].StartEvent.UnitID = (ushort)resSt.unitID;
