@@ -394,7 +394,7 @@ namespace NX2K_Project_Navigator.Doc
             ColumnText tactics = new ColumnText(writer.DirectContentUnder);
             // The caller's y counts down from the top of the page. For example, y = 100 on A4
             // gives a PDF y of 842 - 100 = 742. The leading is fixed at 15.
-            tactics.SetSimpleColumn(x, PageHeight - y, width, height, 15, _alignment);
+            tactics.SetSimpleColumn(x, PageHeight - y, x + width, PageHeight - y - height, 15, _alignment);
             return tactics;
         }
         #region ドキュメント要素取得
@@ -460,9 +460,9 @@ namespace NX2K_Project_Navigator.Doc
             table.SpacingAfter = 10;
             table.DefaultCell.BorderColor = new BaseColor(255, 255, 255);
 
-            // A title row, which also takes a table number, is added only for this exact title.
-            // Any other title, including null, produces no caption and no table number.
-            if (title == Msg.ユニット + "01")
+            // A title row, which also takes a table number, is added only when a title is given.
+            // A null title produces no caption and no table number.
+            if (title != null)
             {
                 PdfPCell titleCell = getTitleCell(title);
                 titleCell.Colspan = tblData.MaxColCount;
