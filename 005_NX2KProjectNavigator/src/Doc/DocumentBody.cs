@@ -981,14 +981,14 @@ namespace NX2K_Project_Navigator.Doc
                         }
                         else if (!tp.UserMemories.ContainsKey(nextAdr) ||
                            (tp.UserMemories.ContainsKey(nextAdr) &&
-                              tp.UserMemories[nextAdr].Kind != BoardInformation.TouchPanelMemory.MEMORY_KIND.USER) ||
+                              tp.UserMemories[nextAdr].Kind != BoardInformation.TouchPanelMemory.MEMORY_KIND.SYSTEM_RESERVED) ||
                            tp.UserMemories.Keys.Max() == tpMem.Address)
                         {
                            // システム予約メモリの終わり
                            tableData.Add(new PDFTableDataRow()
                            { 
                               getSubHeaderCell(tpMem.Address.ToString()),
-                              getNormalCell(Msg.システム予約メモリ, 1, 3, keyboardHeight),
+                              getNormalCell(Msg.システム予約メモリ, 1, 2, keyboardHeight),
                            });
                            固定文字列を追加済み = false;
                         }
