@@ -60,14 +60,17 @@ namespace NX2K_Project_Navigator.Doc
             cb.SetFontAndSize(FontFactory.BaseFont, 10);
 
             // Page 1 gets no number, so page N shows the numeral for N−1: page 2 shows ⅰ and page
-            // 27 shows ⅹⅹⅵ. Page 28 or later has no key, and the lookup throws
-            // KeyNotFoundException.
+            // 27 shows ⅹⅹⅵ. Page 28 or later has no key, and shows its number in Arabic
+            // digits instead.
             if (writer.CurrentPageNumber != 1)
             {
                 cb.BeginText();
                 // The number sits 30 points below the bottom margin, which is 20 points below the
                 // ruled line.
-                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "-" + pageDic[writer.PageNumber - 1] + "-", document.Right / 2, document.Bottom - 30, 0);
+                string numeral;
+                if (!pageDic.TryGetValue(writer.PageNumber - 1, out numeral))
+                    numeral = (writer.PageNumber - 1).ToString();
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "-" + numeral + "-", document.Right / 2, document.Bottom - 30, 0);
                 cb.EndText();
             }
 
