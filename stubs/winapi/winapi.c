@@ -157,7 +157,7 @@ int32_t DestroyIcon(intptr_t hicon)
 #define E_INVALIDARG ((int32_t)0x80070057)
 #define E_FAIL ((int32_t)0x80004005)
 
-/* Short on purpose: the callers pass a default StringBuilder (16 characters + NUL). */
+/* The folder the font link is made in; the caller passes a MAX_PATH (260) buffer. */
 #define FONTS_DIR "/tmp/nx2k-fonts"
 
 /* TrueType outlines first: iTextSharp.LGPLv2.Core's CFF subsetter fails on the CID-keyed Noto CJK. */

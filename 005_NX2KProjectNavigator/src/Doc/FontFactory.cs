@@ -95,7 +95,7 @@ namespace NX2K_Project_Navigator.Doc
         public static string GetFontsFolderPath()
         {
             //20 -> The Fonts virtual folder.
-            StringBuilder buf = new StringBuilder();
+            StringBuilder buf = new StringBuilder(260);
             // Flag 0 (SHGFP_TYPE_CURRENT) asks for the folder's current location rather than its
             // default one.
             SHGetFolderPath(IntPtr.Zero, CSIDL_FONTS, IntPtr.Zero, 0, buf);
