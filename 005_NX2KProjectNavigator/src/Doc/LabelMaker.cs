@@ -221,8 +221,9 @@ namespace NX2K_Project_Navigator.Doc
                 // The image is loaded and the stream closed before drawing, because the same file
                 // is overwritten later.
                 using (FileStream fileStream = new FileStream(info.path + info.srcFileNames[i], FileMode.Open, FileAccess.ReadWrite))
+                using (Image srcImg = Image.FromStream(fileStream))
                 {
-                    img = Image.FromStream(fileStream);
+                    img = new Bitmap(srcImg);
                 }
                 Bitmap bitmap = new Bitmap(img);
                 using (Graphics gra = Graphics.FromImage(bitmap))
