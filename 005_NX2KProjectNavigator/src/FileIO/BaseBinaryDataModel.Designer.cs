@@ -104,7 +104,7 @@ namespace NX2K_Project_Navigator.FileIO
             bool isFind = false;
             int elementSize = 0;
 
-            foreach (BaseBinaryDataModel _src in this.ByteData)
+            foreach (object _src in this.ByteData)
             {
                 // 同一オブジェクトが見つかったら終了
                 if (_src == element)
@@ -112,7 +112,14 @@ namespace NX2K_Project_Navigator.FileIO
                     isFind = true;
                     break;
                 }
-                elementSize += _src.DataSize;
+                if (_src is byte)
+                {
+                    elementSize += 1;
+                }
+                else if (_src is IFBinaryData)
+                {
+                    elementSize += ((IFBinaryData)_src).DataSize;
+                }
             }
             if (!isFind)
             {
