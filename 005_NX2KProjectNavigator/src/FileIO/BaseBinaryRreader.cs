@@ -16,7 +16,10 @@ namespace NX2K_Project_Navigator.FileIO
                 byte[] buf = br.ReadBytes((int)br.BaseStream.Length);
                 br.Close();
 
-                binaryObject.SetByteData(buf);
+                if (!binaryObject.SetByteData(buf))
+                {
+                    ret = 0;
+                }
 
             }
             catch
