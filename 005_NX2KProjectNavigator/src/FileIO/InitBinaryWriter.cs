@@ -244,13 +244,13 @@ namespace NX2K_Project_Navigator.FileIO
                 foreach (var cell in userMemoryList.Values)
                 {
                     // Only cells inside the non-volatile or volatile range are candidates; the
-                    // inner test then keeps those in this unit's window: 1..1000000 and
-                    // 1000001..1250000, each shifted by 40000 and 10000 per unit index. For unit
-                    // index 2 the windows are 80001..1080000 and 1020001..1270000.
+                    // inner test then keeps those in this unit's window: 1..40000 and
+                    // 1000001..1010000, each shifted by 40000 and 10000 per unit index. For unit
+                    // index 2 the windows are 80001..120000 and 1020001..1030000.
                     if (((userMemoryList.NonVolatileMemoryMinAdrs <= cell.FitAddress) && (cell.FitAddress <= userMemoryList.NonVolatileMemoryMaxAdrs))
                     || ((userMemoryList.VolatileMemoryMinAdrs <= cell.FitAddress) && (cell.FitAddress <= userMemoryList.VolatileMemoryMaxAdrs)))
-                        if (((1 + 40000 * i <= cell.FitAddress) && (cell.FitAddress <= 1000000 + 40000 * i))
-                            || ((1000001 + 10000 * i <= cell.FitAddress) && (cell.FitAddress <= 1250000 + 10000 * i)))
+                        if (((1 + 40000 * i <= cell.FitAddress) && (cell.FitAddress <= 40000 + 40000 * i))
+                            || ((1000001 + 10000 * i <= cell.FitAddress) && (cell.FitAddress <= 1010000 + 10000 * i)))
                             if (cell.InitialValue != 0)
                             {
                                 count++;
