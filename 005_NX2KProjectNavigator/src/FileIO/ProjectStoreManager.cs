@@ -165,7 +165,9 @@ namespace NX2K_Project_Navigator.FileIO
         {
             
             //prj名前変更
-            File.Move(this.WorkingProjectFilePath, this.WorkingFolderPath + "\\" + newProjectName + "." + ProjectFileExtension);
+            string newProjectFilePath = this.WorkingFolderPath + "\\" + newProjectName + "." + ProjectFileExtension;
+            File.Move(this.WorkingProjectFilePath, newProjectFilePath);
+            this.WorkingProjectFilePath = newProjectFilePath;
 
             if (File.Exists(saveAsFilePath))
             {
