@@ -84,7 +84,7 @@ namespace Graph
             Bitmap bmp = new Bitmap(m_picWidth, m_picHeight);
             Graphics g = Graphics.FromImage(bmp);
 
-            g.FillRectangle(Brushes.Blue, new Rectangle(0, 0, m_picWidth, m_picHeight));
+            using (Brush backBrush = new SolidBrush(m_backGroundColor)) g.FillRectangle(backBrush, new Rectangle(0, 0, m_picWidth, m_picHeight));
             
             // ピクセルから文字の幅を求める
             StringSize.Init(m_widthMax, m_heightMax, m_font);
@@ -98,7 +98,7 @@ namespace Graph
             // Repeats copies until past the right edge, so the strip has no gaps.
             while (startPosX < m_picWidth)
             {
-                g.DrawString(m_messageStr, m_font, Brushes.Yellow, startPosX, m_messagePosY);
+                using (Brush msgBrush = new SolidBrush(m_messageStrColor)) g.DrawString(m_messageStr, m_font, msgBrush, startPosX, m_messagePosY);
                 startPosX += interval;
             }
 
