@@ -70,9 +70,8 @@ namespace NX2K_Project_Navigator.Log
             }
             m_messageBuffer[0] = message;
             m_messageColorBuffer[0] = color;
-            // The counter is not capped at 19, so more than 20 writes without reads push it past
-            // the buffer end.
-            m_messageCounter++;
+            // The counter is capped at 19, so it never points past the buffer end.
+            if (m_messageCounter < MESSAGE_BUFFER_NUM - 1) m_messageCounter++;
 
             // An empty message is still stored; only a stack trace goes to the log file.
             if (message == "")
@@ -99,13 +98,17 @@ namespace NX2K_Project_Navigator.Log
         public void GetMessage( out string message, out Color color )
         {
             Monitor.Enter(_csLogMessage);
-
-            // メッセージ取り出し
-            message = m_messageBuffer[m_messageCounter];
-            color = m_messageColorBuffer[m_messageCounter];
-            m_messageCounter--;
-
-            Monitor.Exit(_csLogMessage);
+            try
+            {
+                // メッセージ取り出し
+                message = m_messageBuffer[m_messageCounter];
+                color = m_messageColorBuffer[m_messageCounter];
+                m_messageCounter--;
+            }
+            finally
+            {
+                Monitor.Exit(_csLogMessage);
+            }
         }
 
         /// <summary>
