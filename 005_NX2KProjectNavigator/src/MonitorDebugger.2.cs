@@ -239,9 +239,9 @@ namespace NX2K_Project_Navigator
             m_stepJump_pcData[6] = (byte)(((ushort)m_stepJump_DstStepID & 0xff00) >> 8);   // 「Task - list - Task_Step List」　
             m_stepJump_pcData[7] = (byte)(((ushort)m_stepJump_DstStepID & 0x00ff));        // 「Task - list - Task_Step List」　
 
-            // d_data[0] holds the unit ID, so each PC byte shifts up by one. The loop stops at
-            // Length - 1, so the last PC byte is not copied and the last slot of d_data stays 0.
-            for (int index = 0; index < m_stepJump_pcData.Length - 1; index++)
+            // d_data[0] holds the unit ID, so each PC byte shifts up by one. Every PC byte is
+            // copied, so the last slot of d_data holds the last PC byte.
+            for (int index = 0; index < m_stepJump_pcData.Length; index++)
             {
                 d_data[index + 1] = m_stepJump_pcData[index];
             }
@@ -323,17 +323,16 @@ namespace NX2K_Project_Navigator
 
             lock (m_syncObj_MonitorData)
             {
-                // Returns DO_WAIT while the state differs. The timeout is only checked after the
-                // target state has been reached, so a task that never reaches that state keeps
-                // this step waiting with no timeout.
+                // Returns DO_WAIT while the state differs, and NG if the timer expires before the
+                // target state is reached.
                 if ((TASK_STATE)m_monitorData.Task.TaskState[taskNo] != taskState)
                 {
                     ret_func = (int)RESULT.DO_WAIT;
-                }
-                else if (CheckTimeout(m_ltimer_SendJump))
-                {
-                    DisconnectComm();
-                    ret_func = (int)RESULT.NG;
+                    if (CheckTimeout(m_ltimer_SendJump))
+                    {
+                        DisconnectComm();
+                        ret_func = (int)RESULT.NG;
+                    }
                 }
             }
 
