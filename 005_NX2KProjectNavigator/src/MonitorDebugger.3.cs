@@ -190,9 +190,9 @@ namespace NX2K_Project_Navigator
                     for (int unitCnt = 0; unitCnt < m_unitInfo_Real.Length; unitCnt++)
                     {
                         // Reply indices follow request order, which matches m_unitInfo_Real order,
-                        // so unitCnt + 1 is passed as the unit ID. This relies on the units being
-                        // ordered 1..N.
-                        recvPoint = PickOutBoardInfo(unitCnt + 1, reqRecvIndex[unitCnt], unitCnt);
+                        // so the unit ID recorded with each request is passed as the unit ID.
+                        recvPoint = PickOutBoardInfo(m_debugStart_GetBoardInfo_ReqID[unitCnt].UnitID,
+                            reqRecvIndex[unitCnt], unitCnt);
                         if (recvPoint != 1)
                         {
                             break;
