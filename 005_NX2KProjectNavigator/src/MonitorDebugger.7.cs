@@ -765,8 +765,8 @@ namespace NX2K_Project_Navigator
                     tb.UnitID = 0;
                     tb.BoardID = 0;
                     // StrLeaveCount tells the unit how many 8-byte chunks follow. For a length of
-                    // 10, the chunks at 0 and 8 give (10-0)/8 = 1 and (10-8)/8 = 0.
-                    tb.StrLeaveCount = (byte)((val.Length - startPos) / 8);
+                    // 10, the chunks at 0 and 8 give (10-0-1)/8 = 1 and (10-8-1)/8 = 0.
+                    tb.StrLeaveCount = (byte)((val.Length - startPos - 1) / 8);
                     byte[] addtb = byteList.ToArray();
                     // The 8 bytes are reversed and reinterpreted as a double, so the chunk travels
                     // unchanged in the numeric DataNo field.
