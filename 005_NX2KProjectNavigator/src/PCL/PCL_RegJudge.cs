@@ -55,9 +55,9 @@ namespace PCL
             // エラーコードをリセット
             m_errorCode = ERROR_CODE.OK;
 
-            // Casting to ushort drops the fraction, and negative, NaN or oversized values do not
-            // map to their magnitude. The range check applies only to the truncated value.
-            if( (ushort)reg.RMG < 1 || 4095 < (ushort)reg.RMG )
+            // The fraction is dropped before the range check, and NaN values are out of range.
+            // The range check applies only to the truncated value.
+            if( !(1 <= Math.Truncate(reg.RMG) && Math.Truncate(reg.RMG) <= 4095) )
             {
                 m_errorCode = ERROR_CODE.RMG;
             }
@@ -65,19 +65,19 @@ namespace PCL
             {
                 m_errorCode = ERROR_CODE.MinSp;
             }
-            else if( (ushort)reg.RFL < 1 || 16383 < (ushort)reg.RFL )
+            else if( !(1 <= Math.Truncate(reg.RFL) && Math.Truncate(reg.RFL) <= 16383) )
             {
                 m_errorCode = ERROR_CODE.FL;
             }
-            else if( (ushort)reg.RFH < 1 || 16383 < (ushort)reg.RFH )
+            else if( !(1 <= Math.Truncate(reg.RFH) && Math.Truncate(reg.RFH) <= 16383) )
             {
                 m_errorCode = ERROR_CODE.FH;
             }
-            else if( (ushort)reg.RUR < 1 || 16383 < (ushort)reg.RUR )
+            else if( !(1 <= Math.Truncate(reg.RUR) && Math.Truncate(reg.RUR) <= 16383) )
             {
                 m_errorCode = ERROR_CODE.UDR;
             }
-            else if( (ushort)reg.RDR < 1 || 16383 < (ushort)reg.RDR )
+            else if( !(1 <= Math.Truncate(reg.RDR) && Math.Truncate(reg.RDR) <= 16383) )
             {
                 m_errorCode = ERROR_CODE.UDR;
             }
