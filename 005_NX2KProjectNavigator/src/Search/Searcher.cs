@@ -68,7 +68,7 @@ namespace NX2K_Project_Navigator.Search {
         // FileShare.ReadWrite lets the file be read while another process still has it open for
         // writing.
         FileStream fin = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-        StreamReader sr = new StreamReader(fin);
+        using (StreamReader sr = new StreamReader(fin)) {
 
         // comment, partsNo, kind and step carry over from line to line within a file, so the key
         // lines that set them must come before the name lines they qualify.
@@ -415,6 +415,7 @@ namespace NX2K_Project_Navigator.Search {
               match.RemoveAt(0);
             }
           }
+        }
         }
       }
       return resultFileList;
