@@ -10,8 +10,8 @@ namespace NX2K_Project_Navigator.UI
     public class CC_CmbBox : ComboBox
     {
         /// <summary>
-        /// Index captured on Enter; SelectedIndexChangedEX fires only when the current index
-        /// differs from it.
+        /// Index captured on Enter and updated at each SelectedIndexChangedEX; the event fires
+        /// only when the current index differs from it.
         /// </summary>
         private int m_enterSelectedIndex;
         /// <summary>
@@ -118,11 +118,12 @@ namespace NX2K_Project_Navigator.UI
             // 選択しているComboBoxの値が変更されていたら通知する
             if (m_enterSelectedIndex != this.SelectedIndex)
             {
+                m_enterSelectedIndex = this.SelectedIndex;
                 // SelectedIndexChangedEx()を呼び出す
                 if (dl != null)
                 {
-                    // Compared against the index at Enter, not the previous one: with A selected
-                    // at Enter, picking B then A again fires for B and stays silent for A.
+                    // Compared against the last notified index: with A selected at Enter,
+                    // picking B then A again fires for B and again for A.
                     dl(this, e);
                 }
             }
