@@ -134,10 +134,12 @@ namespace NX2K_Project_Navigator.UI
 			// above MaxValue every non-empty value fails.
 			if (this.usedLimit)
 			{
-				// Text must parse as a decimal in the current culture, otherwise Convert.ToDecimal
-				// throws here instead of the method returning false.
-				if (Convert.ToDecimal(this.Text) > this.maxValue ||
-					Convert.ToDecimal(this.Text) < this.minValue)
+				// Text must parse as a decimal in the current culture, otherwise the method
+				// returns false.
+				decimal value;
+				if (!decimal.TryParse(this.Text, out value) ||
+					value > this.maxValue ||
+					value < this.minValue)
 				{
                     errorMessage = Msg.入力範囲外 + "\r\n" + Msg.入力範囲 + ":0-255";
 					return ret;
