@@ -132,13 +132,9 @@ namespace NX2K_Project_Navigator.UI
           if (value)
             return;
           this.timer1.Enabled = false;
-          // The old icon is kept so its native handle can be released after the replacement is
-          // set; destroying it first would leave the form holding a dead handle.
-          Icon icon = this.Icon;
           this.Icon = Resources.settings;
           // Restoring the settings icon here means a blink stopped mid-cycle never leaves the
           // alternate icon showing.
-          DW_Board_Base.DestroyIcon(icon.Handle);
           this.uC_Brd_CntrlBtns1.btnSave.BackColor = SystemColors.Control;
           this.pictureBox1.Visible = false;
           this.m_msgScroll.ResetPos();
@@ -496,7 +492,6 @@ namespace NX2K_Project_Navigator.UI
       // so the new icon shows; the final text is unchanged.
       string text = this.Text;
       this.Text = this.Text + " ";
-      Icon icon = this.Icon;
       // m_iconFlag alternates each 500 ms tick between the two icon resources, giving a one-second
       // blink cycle.
       if (this.m_iconFlag)
@@ -509,9 +504,8 @@ namespace NX2K_Project_Navigator.UI
         this.m_iconFlag = true;
         this.Icon = Resources.settings2;
       }
-      // Each tick releases the icon it replaced, so icons do not pile up while the window stays
-      // modified.
-      DW_Board_Base.DestroyIcon(icon.Handle);
+      // The replaced icon is not destroyed here: its handle belongs to the Icon object, which
+      // releases it itself.
       this.Text = text;
     }
 
