@@ -53,7 +53,7 @@ namespace NX2K_Project_Navigator.UI
                     //カウンタ値ラベルを追加
                     prop += " " + Msg.カウンタ値;
                     (this.Controls.Find(string.Format("lblCh{0}Ctrl", i), true)[0] as Control).Text = prop;
-                    (this.Controls.Find(string.Format("lblCh{0}Mntr", i), true)[0] as Control).Text = prop;
+                    (this.Controls.Find(string.Format("lblCh{0}MntrC", i), true)[0] as Control).Text = prop;
                 }
             }
 
