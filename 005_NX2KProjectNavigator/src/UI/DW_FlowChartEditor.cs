@@ -411,7 +411,6 @@ namespace NX2K_Project_Navigator.UI
             // title is put back at the end.
             string strTitle = this.Text;
             this.Text = this.Text + " ";        // Write process may
-            System.Drawing.Icon oldIcon = this.Icon;
             if (m_iconFlag)
             {
                 m_iconFlag = false;
@@ -422,9 +421,8 @@ namespace NX2K_Project_Navigator.UI
                 m_iconFlag = true;
                 this.Icon = global::NX2K_Project_Navigator.Properties.Resources.flow_chart_edit2;
             }
-            // The replaced icon's handle is released after the swap so flashing every 500 ms does
-            // not pile up handles.
-            DestroyIcon(oldIcon.Handle);
+            // The replaced icon is not destroyed here: its handle belongs to the Icon object, which
+            // releases it itself.
             this.Text = strTitle;                // restore.
         }
 
@@ -451,9 +449,7 @@ namespace NX2K_Project_Navigator.UI
                 timer1.Enabled = false;
                 string strTitle = this.Text;
                 this.Text = this.Text + " ";        // Write process may
-                System.Drawing.Icon oldIcon = this.Icon;
                 this.Icon = global::NX2K_Project_Navigator.Properties.Resources.flow_chart_edit;
-                DestroyIcon(oldIcon.Handle);
                 this.Text = strTitle;                // restore.
             }
         }
