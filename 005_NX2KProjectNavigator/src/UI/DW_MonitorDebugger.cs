@@ -132,7 +132,9 @@ namespace NX2K_Project_Navigator.UI
                 int boardID = this.m_tvc.SelectBoardID;
 
                 //ハード定数として使用している場合
-                ExtensionBoard board = new NullBoard();
+                // In MONITOR mode the tree shows the connected units, which may be more than the project has.
+                Unit unit = this.m_um.GetHandleUnit(unitID);
+                ExtensionBoard board = (unit != null) ? unit.GetHandleBoard(boardID) : new NullBoard();
                 // In DEBUGGER mode only slots defined in the hardware constants can be opened. An
                 // empty slot returns a NullBoard and the click is ignored.
                 if (m_pm.MoniDebuggerState == MonitorDebugger.STATE.DEBUGGER)
@@ -150,7 +152,7 @@ namespace NX2K_Project_Navigator.UI
                     // Reopening an existing window reapplies the saved axis parameters and display
                     // units before showing it again.
                     DW_DBG_Base Dw = (DW_DBG_Base)m_wm.getBoardWindow(unitID, boardID);
-                    this.SetDWAxisParam(ref Dw, this.m_um.GetHandleUnit(unitID).GetHandleBoard(boardID));
+                    this.SetDWAxisParam(ref Dw, Dw.GetBoard());
                     this.m_wm.getBoardWindow(unitID, boardID).Show(this.DockPanel);
                     return;
                 }
