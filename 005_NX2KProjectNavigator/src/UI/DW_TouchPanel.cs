@@ -334,8 +334,8 @@ namespace NX2K_Project_Navigator.UI
                 // makeDiffInfo compares the old saved copy with the working copy.
                 editTouchPanel.ClearDiffInfo();
                 makeDiffInfo();
-                // The IP address is rebuilt from the four boxes only at save time. It is written
-                // after the diff is made, so it is not part of the recorded differences.
+                // The IP address is rebuilt from the four boxes again at save time. It is not
+                // part of the recorded differences.
                 editTouchPanel.IPAddress = saveIPAddress();
                 // The saved state is a clone, so later edits to the working copy do not reach it.
                 saveTouchPanel = editTouchPanel.Clone();
@@ -945,6 +945,7 @@ namespace NX2K_Project_Navigator.UI
         private void inputCheck(object sender, int tbNo)
         {
             string msg = string.Empty;
+            editTouchPanel.IPAddress = saveIPAddress();
             switch (tbNo)
             {
                 case 10:
@@ -1082,11 +1083,7 @@ namespace NX2K_Project_Navigator.UI
         {
             // アイコン点滅タイマ
             timer1.Enabled = false;
-            // The current icon is taken before it is replaced, and its handle is released only
-            // after the window uses the new one.
-            System.Drawing.Icon icon = this.Icon;
             this.Icon = NX2K_Project_Navigator.Properties.Resources.settings;
-            DestroyIcon(icon.Handle);
             // 登録ボタン
             btnSave.BackColor = System.Drawing.SystemColors.Control;
             // 編集中メッセージ停止
@@ -1102,7 +1099,6 @@ namespace NX2K_Project_Navigator.UI
             // which the icon swap alone does not do.
             this.Text = this.Text + " ";//MITS-853 ウィンドウ点滅しなくなった対応
 
-            System.Drawing.Icon icon = this.Icon;
             if (m_iconFlag)
             {
                 m_iconFlag = false;
@@ -1113,7 +1109,6 @@ namespace NX2K_Project_Navigator.UI
                 m_iconFlag = true;
                 this.Icon = NX2K_Project_Navigator.Properties.Resources.settings2;
             }
-            DestroyIcon(icon.Handle);
 
             this.Text = SaveText;
         }
@@ -1295,7 +1290,7 @@ namespace NX2K_Project_Navigator.UI
         {
             foreach (DataGridViewCell cell in dgv.SelectedCells)
             {
-                if (cell.DataGridView == this.dgvMemory)
+                if (cell.DataGridView == this.dgvMemory && !cell.ReadOnly)
                 {
                     cell.Value = "";
                 }
@@ -1313,7 +1308,7 @@ namespace NX2K_Project_Navigator.UI
             }
 
             string str_value = System.Windows.Forms.Clipboard.GetText();
-            if (str_value == null || str_value.Length < 0)
+            if (str_value == null || str_value.Length <= 0)
             {
                 return Msg.貼り付けるデータがありません;
             }
@@ -1406,6 +1401,10 @@ namespace NX2K_Project_Navigator.UI
                 return;
             }
             if ((row >= dgv.Rows.Count || column >= dgv.Columns.Count))
+            {
+                return;
+            }
+            if (dgv[column, row].ReadOnly)
             {
                 return;
             }
