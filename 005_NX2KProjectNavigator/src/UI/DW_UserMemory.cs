@@ -222,11 +222,7 @@ namespace NX2K_Project_Navigator.UI
 				else if (!value)
 				{
 					this.timer1.Enabled = false;
-					// The replaced icon's handle is released after the new one is assigned, so the
-					// form never shows a destroyed icon.
-					Icon temp = this.Icon;
 					this.Icon = Resources.settings;
-					DestroyIcon(temp.Handle);
 					this.button1.BackColor = SystemColors.Control;
 					this.pictureBox1.Visible = false;
 					this.m_msgScroll.ResetPos();
@@ -509,6 +505,32 @@ namespace NX2K_Project_Navigator.UI
                         }
 						m_UserMemoryList[editum.FitAddress] = editum;
 					}
+				}
+				// Addresses no longer in the edit list are cleared in the saved list.
+				foreach (uint dictAdrs in this.m_UserMemoryList.Keys.ToList())
+				{
+					if (this.m_EditUserMemoryList.ContainsKey(dictAdrs))
+					{
+						continue;
+					}
+					um = m_UserMemoryList[dictAdrs];
+					if (string.IsNullOrEmpty(um.Name) && string.IsNullOrEmpty(um.Comment) && um.InitialValue == 0)
+					{
+						continue;
+					}
+					if (!string.IsNullOrEmpty(um.Name))
+					{
+						m_UserMemoryList.AddDiffInfo(dictAdrs, "Name", um.Name, string.Empty);
+					}
+					else
+					{
+						hasComment = true;
+					}
+					um = um.Clone();
+					um.Name = string.Empty;
+					um.Comment = string.Empty;
+					um.InitialValue = 0;
+					m_UserMemoryList[dictAdrs] = um;
 				}
 				// When only comments or initial values changed, an empty entry keeps DiffInfo
 				// non-empty so the caller still treats the list as changed.
@@ -907,9 +929,9 @@ namespace NX2K_Project_Navigator.UI
 					MessageBox.Show(Msg.挿入できません + "\n" + result);
 					return;
 				}
-				// Insert and delete always use the volatile maximum as the end of the shift range,
-				// on either tab.
-				insertUM(top, sel_data, m_UserMemoryList.VolatileMemoryMaxAdrs);
+				// Insert and delete use the maximum address of the current tab as the end of the
+				// shift range.
+				insertUM(top, sel_data, (dgv == dgvNonVol) ? m_UserMemoryList.NonVolatileMemoryMaxAdrs : m_UserMemoryList.VolatileMemoryMaxAdrs);
 			}
 			else if (e.ClickedItem == tsmiDelete)
 			{
@@ -918,7 +940,7 @@ namespace NX2K_Project_Navigator.UI
 					MessageBox.Show(Msg.削除できません + "\n" + result);
 					return;
 				}
-				deleteUM(top, sel_data, m_UserMemoryList.VolatileMemoryMaxAdrs);
+				deleteUM(top, sel_data, (dgv == dgvNonVol) ? m_UserMemoryList.NonVolatileMemoryMaxAdrs : m_UserMemoryList.VolatileMemoryMaxAdrs);
 			}
 			else if (e.ClickedItem == tsmiCopy)
 			{
@@ -1543,6 +1565,11 @@ namespace NX2K_Project_Navigator.UI
 					top = dgv.SelectedCells[0].RowIndex;
 				}
 			}
+			if (top < 0)
+			{
+				MessageBox.Show(Msg.移動できません + "\n" + result);
+				return;
+			}
 			uint c = (uint)sel.GetLength(1);
 			if (c <= 0)
 			{
@@ -1800,7 +1827,6 @@ namespace NX2K_Project_Navigator.UI
 			// The title is changed and then restored around the icon swap.
 			string temp = this.Text;
 			base.Text += " ";
-			Icon tempIcon = this.Icon;
 			if (m_iconFlag)
 			{
 				m_iconFlag = false;
@@ -1811,8 +1837,6 @@ namespace NX2K_Project_Navigator.UI
 				m_iconFlag = true;
 				this.Icon = Resources.settings2;
 			}
-			// The previous icon's handle is released every tick, once the replacement is assigned.
-			DestroyIcon(tempIcon.Handle);
 			this.Text = temp;
 		}
 
@@ -1859,7 +1883,7 @@ namespace NX2K_Project_Navigator.UI
 
 		private void SaveExportFile(string filePath)
 		{
-			// Any I/O error is swallowed, so a failed export shows nothing to the user.
+			// An I/O error is shown to the user.
 			try
 			{
 				// One line per saved entry: unit, address, address, name, initial value, comment,
@@ -1886,8 +1910,9 @@ namespace NX2K_Project_Navigator.UI
 
 				sw.Close();
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, Msg.エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -1910,20 +1935,23 @@ namespace NX2K_Project_Navigator.UI
 
 				// The window is marked modified after import because loaded entries are only in
 				// the edit list until saved.
-				LoadImportFile(filePath);
-				ViewUpdate();
-				IsModified = true;
+				if (LoadImportFile(filePath))
+				{
+					ViewUpdate();
+					IsModified = true;
+				}
 			}
 		}
 
-		private void LoadImportFile(string filePath)
+		private bool LoadImportFile(string filePath)
 		{
+			UserMemoryList before = this.m_EditUserMemoryList;
 			try
 			{
 				System.IO.StreamReader sr = new System.IO.StreamReader(filePath, System.Text.Encoding.UTF8);
 
-				// The edit list is emptied before reading, so import replaces rather than merges.
-				this.m_EditUserMemoryList.Clear();
+				// A new edit list is started before reading, so import replaces rather than merges.
+				this.m_EditUserMemoryList = new UserMemoryList();
 
 				string line;
 				string[] values;
@@ -1948,17 +1976,20 @@ namespace NX2K_Project_Navigator.UI
 						double.TryParse(values[4], out converter);
 						um.InitialValue = converter;
 						um.Comment = values[5];
-						// A repeated address in the file hits Add on an existing key; the
-						// resulting exception is swallowed, ending the import with the lines read
-						// so far.
+						// A repeated address in the file hits Add on an existing key; the import
+						// is then abandoned and the previous edit list kept.
 						this.m_EditUserMemoryList.Add(um.FitAddress, um);
 					}
 					lineCount++;
 				}
 				sr.Close();
+				return true;
 			}
-			catch
+			catch (Exception ex)
 			{
+				this.m_EditUserMemoryList = before;
+				MessageBox.Show(ex.Message, Msg.エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
 			}
 		}
 
