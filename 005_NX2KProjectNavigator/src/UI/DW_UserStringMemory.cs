@@ -78,11 +78,7 @@ namespace NX2K_Project_Navigator.UI
                 else if (!value)
                 {
                     this.timer1.Enabled = false;
-                    // The previous icon's handle is destroyed only after the new icon is assigned.
-                    // Destroying it first would free a handle the window is still using.
-                    Icon beforeIcon = this.Icon;
                     this.Icon = Resources.settings;
-                    DestroyIcon(beforeIcon.Handle);
                     button1.BackColor = SystemColors.Control;
                     this.pictureBox1.Visible = false;
                     m_msgScroll.ResetPos();
@@ -384,6 +380,28 @@ namespace NX2K_Project_Navigator.UI
                 //比較情報の生成
                 this.makeMoveDiff();
 
+                // Addresses no longer in the edit list are reset to blank entries in the project list.
+                foreach (UInt32 um_key in this.m_USMList.Keys.ToList())
+                {
+                    if (!this.m_EditUSMList.ContainsKey(um_key))
+                    {
+                        UserStringMemory old_um = this.m_USMList[um_key];
+                        UserStringMemory initUM = new UserStringMemory();
+                        initUM.Address = um_key;
+                        initUM.Name = String.Empty;
+                        initUM.Comment = String.Empty;
+                        if ((old_um.Name != null) && (old_um.Name != String.Empty))
+                        {
+                            this.m_USMList.AddDiffInfo(um_key, "Name", old_um.Name, initUM.Name);
+                        }
+                        if ((old_um.Comment != null) && (old_um.Comment != String.Empty))
+                        {
+                            this.m_USMList.DiffInfo.Add("");
+                        }
+                        this.m_USMList[um_key] = initUM;
+                    }
+                }
+
                 //変更情報を更新
                 foreach (UInt32 um_key in this.m_EditUSMList.Keys)
                 {
@@ -453,7 +471,8 @@ namespace NX2K_Project_Navigator.UI
                         if (!this.m_USMList.ContainsKey(key))
                         {
 
-                            if ((this.m_EditUSMList[key].Name != null) && (this.m_EditUSMList[key].Name != String.Empty))
+                            if (((this.m_EditUSMList[key].Name != null) && (this.m_EditUSMList[key].Name != String.Empty)) ||
+                                ((this.m_EditUSMList[key].Comment != null) && (this.m_EditUSMList[key].Comment != String.Empty)))
                             {
                                 isChange = true;
                                 break;
@@ -1337,7 +1356,7 @@ namespace NX2K_Project_Navigator.UI
             {
                 UInt32 fromLast = from + num - 1;
                 UInt32 toLast = to + num - 1;
-                while (from <= fromLast)
+                for (UInt32 i = 0; i < num; i++)
                 {
                     this.moveUM(fromLast, toLast);
                     fromLast--;
@@ -1487,7 +1506,6 @@ namespace NX2K_Project_Navigator.UI
         {
             string title = this.Text;
             this.Text = this.Text + " ";
-            Icon beforeIcon = this.Icon;
             if (m_iconFlag)
             {
                 m_iconFlag = false;
@@ -1498,7 +1516,6 @@ namespace NX2K_Project_Navigator.UI
                 m_iconFlag = true;
                 this.Icon = Resources.settings2;
             }
-            DestroyIcon(beforeIcon.Handle);
             this.Text = title;
         }
         #region Import / Export 関連
@@ -1557,8 +1574,9 @@ namespace NX2K_Project_Navigator.UI
                 }
                 sr.Close();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Msg.エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -1588,11 +1606,13 @@ namespace NX2K_Project_Navigator.UI
             if (result == DialogResult.OK)
             {
                 string filePath = openFileDialog.FileName;
-                this.LoadImportFile(filePath);
-                // The view is refreshed and the window marked as modified even if the file could
-                // not be read.
-                this.ViewUpdate();
-                this.IsModified = true;
+                // The view is refreshed and the window marked as modified only when the file
+                // was read.
+                if (this.LoadImportFile(filePath))
+                {
+                    this.ViewUpdate();
+                    this.IsModified = true;
+                }
             }
         }
 
@@ -1600,15 +1620,16 @@ namespace NX2K_Project_Navigator.UI
         /// インポートファイル読み込み
         /// </summary>
         /// <param name="filePath"></param>
-        private void LoadImportFile(string filePath)
+        private bool LoadImportFile(string filePath)
         {
+            UserStringMemoryList before = this.m_EditUSMList;
             try
             {
                 // ファイルから読み込むためのStreamReader
                 System.IO.StreamReader sr = new System.IO.StreamReader(filePath, System.Text.Encoding.UTF8);
-                // The edit list is cleared before the first line is read. A file that fails to
-                // parse still leaves the list empty.
-                this.m_EditUSMList.Clear();
+                // A new edit list is started before the first line is read. A file whose lines
+                // do not parse still leaves the list empty.
+                this.m_EditUSMList = new UserStringMemoryList();
                 // ストリームの末尾まで繰り返す
                 UInt32 num = 0;
                 while (!sr.EndOfStream)
@@ -1630,9 +1651,13 @@ namespace NX2K_Project_Navigator.UI
                     num++;
                 }
                 sr.Close();
+                return true;
             }
-            catch
+            catch (Exception ex)
             {
+                this.m_EditUSMList = before;
+                MessageBox.Show(ex.Message, Msg.エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 
