@@ -55,11 +55,7 @@ namespace NX2K_Project_Navigator.UI
                 else if (value == false)
                 {
                     timer1.Enabled = false;
-                    Icon icon = this.Icon;
                     this.Icon = NX2K_Project_Navigator.Properties.Resources.settings;
-                    // The previous icon handle is released after the icon is swapped, so the Icon
-                    // property never holds a handle that has already been destroyed.
-                    DestroyIcon(icon.Handle);
                     btnOK.BackColor = System.Drawing.SystemColors.Control;
                     pictureBox1.Visible = false;
                     m_msgScroll.ResetPos();
@@ -915,7 +911,6 @@ namespace NX2K_Project_Navigator.UI
             // while the window refreshes.
             String bkstr = this.Text;
             this.Text = this.Text + " ";
-            Icon icon = this.Icon;
             // m_iconFlag alternates between the two icons every 500 ms while there are unsaved
             // changes.
             if (m_iconFlag)
@@ -928,7 +923,6 @@ namespace NX2K_Project_Navigator.UI
                 m_iconFlag = true;
                 this.Icon = NX2K_Project_Navigator.Properties.Resources.settings2;
             }
-            DestroyIcon(icon.Handle);
             this.Text = bkstr;
         }
 
@@ -984,8 +978,9 @@ namespace NX2K_Project_Navigator.UI
                 }
                 writer.Close();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Msg.エラー, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -1048,9 +1043,9 @@ namespace NX2K_Project_Navigator.UI
                     uTBindingSource.Add(userTimer);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, Msg.エラー, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }
         }
 
