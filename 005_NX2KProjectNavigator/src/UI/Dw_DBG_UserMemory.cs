@@ -399,8 +399,8 @@ namespace NX2K_Project_Navigator.UI
 
                             // 文字列を変換(16進)
                             long valLong;
-                            // A failed hex parse leaves 0, so bad hex text writes zero.
-                            long.TryParse(umVal, System.Globalization.NumberStyles.HexNumber,
+                            // A failed hex parse leaves 0, and nothing is written.
+                            b = long.TryParse(umVal, System.Globalization.NumberStyles.HexNumber,
                                 System.Globalization.NumberFormatInfo.CurrentInfo, out valLong);
 
                             // doubleにキャスト
@@ -411,7 +411,7 @@ namespace NX2K_Project_Navigator.UI
 
 
                 //要素が空でない場合
-                if (umName != null && umName != "")
+                if (b && umName != null && umName != "")
                 {
                     //テキストボックス編集終了で、監視に登録
                     m_prjManager.ManuOpe_UM_WriteVal(umName, val);
