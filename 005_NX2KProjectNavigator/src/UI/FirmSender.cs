@@ -129,8 +129,8 @@ namespace NX2K_Project_Navigator.UI
 				// remainder are 0xFF. When the file size is a multiple of 256, this packet holds
 				// no image data at all.
 				packet=Enumerable.Repeat((byte)0xff,270).ToArray();
-				// Only the low byte of the final block index is set here; byte 12 still holds the
-				// high byte from the last loop pass, or zero if there were no full blocks.
+				// Both bytes of the final block index are set here, high byte first.
+				header[12]=(byte)(quotient>>8);
 				header[13]=(byte)quotient;
 				
 				Array.Copy(header,packet,14);
