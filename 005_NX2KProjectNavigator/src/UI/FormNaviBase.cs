@@ -186,8 +186,8 @@ namespace NX2K_Project_Navigator.UI
 				// Swallowing only SC_CLOSE blocks the title-bar close button and Alt+F4 while the
 				// status lies between COMPILE and DOWNLOAD inclusive; this range check relies on
 				// the enum's declared order, so inserting a status between them changes what is
-				// blocked. The WParam is compared without masking its low four bits.
-				if (m.WParam.ToInt32() == SC_CLOSE)
+				// blocked. The WParam is compared after masking its low four bits.
+				if ((m.WParam.ToInt32() & 0xFFF0) == SC_CLOSE)
 				{
 					// 処理なし
 					return;
