@@ -209,7 +209,7 @@ namespace NX2K_Project_Navigator.UI
         }
 
         /// <summary>
-        /// IOPNP and AD2 leave the wizard button in whatever state the previous selection set.
+        /// Only P1 and P4 enable the wizard button; every other kind disables it.
         /// </summary>
         private void cmbBoardKind_SelectedValueChanged(object sender, EventArgs e)
         {
@@ -224,6 +224,7 @@ namespace NX2K_Project_Navigator.UI
                     break;
                 case BOARD_KIND.IOPNP:
                 case BOARD_KIND.AD2:
+                    this.btnEditWizerd.Enabled = false;
                     break;
                 case BOARD_KIND.P1:
                 case BOARD_KIND.P4:
