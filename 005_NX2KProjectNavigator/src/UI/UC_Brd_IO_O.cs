@@ -100,8 +100,9 @@ namespace NX2K_Project_Navigator.UI
                 
                 // A new array for each box, so each keeps its own list position and choosing a
                 // value in one row does not change the others.
+                cmb.BindingContext = new BindingContext();
                 cmb.DataSource = new string[] { "ON", "OFF", Msg.保持 };
-                cmb.SelectedText = Msg.保持;
+                cmb.SelectedItem = Msg.保持;
             }
         }
 
