@@ -52,11 +52,9 @@ namespace NX2K_Project_Navigator.UI
 		}
 		public void Config(NX_Fit_Lib.Network.IPConfig[] value)
 		{
-			// The array is replaced with one of value.Length, and each entry is pushed to box i,
-			// so value may hold at most 25 entries; a shorter array limits later index reads to
-			// its length.
-			m_config = new NX_Fit_Lib.Network.IPConfig[value.Length];
-			for (int i = 0; i < m_config.Length; i++)
+			// Each entry is pushed to box i, so value may hold at most 25 entries; rows past its
+			// length keep their current contents.
+			for (int i = 0; i < value.Length; i++)
 			{
 				m_config[i] = new NX_Fit_Lib.Network.IPConfig(value[i]);
 				IPAddress(i, m_config[i].IPAdrsAsByteArray);
