@@ -100,33 +100,40 @@ namespace NX_Fit_Lib.Log
             }
 
             // ファイルサイズが　指定サイズを超えたら古いファイルから削除
-            GetAllFileFromFolder(out var fs2, Logger._ExePath + "LOG", "*.txt");
-            sumlen = 0;
-            maxSize = new ulong[fs2.Length];
-            i = 0;
-            foreach (var item in fs2) 
+            try
             {
-                FileInfo fi2 = new FileInfo(fs2[i]);
-                maxSize[i] = (ulong)(fi2.Length);
-                i++;
-            }
-            // The sizes are summed as doubles and then cast back, so precision is lost only above
-            // 2^53 bytes.
-            sumlen = (ulong)maxSize.Sum(data => (double)data);
-
-            // The last entry is never deleted, so at least one file always stays even if it alone
-            // passes the cap.
-            for (i = 0; i < fs2.Length - 1; i++)
-            {
-                if (sumlen <= Logger._LogSizeMax)
+                GetAllFileFromFolder(out var fs2, Logger._ExePath + "LOG", "*.txt");
+                sumlen = 0;
+                maxSize = new ulong[fs2.Length];
+                i = 0;
+                foreach (var item in fs2) 
                 {
-                    break;
+                    FileInfo fi2 = new FileInfo(fs2[i]);
+                    maxSize[i] = (ulong)(fi2.Length);
+                    i++;
                 }
+                // The sizes are summed as doubles and then cast back, so precision is lost only above
+                // 2^53 bytes.
+                sumlen = (ulong)maxSize.Sum(data => (double)data);
 
-                // Deletion follows GetFiles order, and with these date-based names that usually
-                // means the oldest first.
-                File.Delete(fs2[i]);
-                sumlen -= maxSize[i];
+                // The last entry is never deleted, so at least one file always stays even if it alone
+                // passes the cap.
+                for (i = 0; i < fs2.Length - 1; i++)
+                {
+                    if (sumlen <= Logger._LogSizeMax)
+                    {
+                        break;
+                    }
+
+                    // Deletion follows GetFiles order, and with these date-based names that usually
+                    // means the oldest first.
+                    File.Delete(fs2[i]);
+                    sumlen -= maxSize[i];
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message + ":" + ex.StackTrace);
             }
 
             // 時刻作成
@@ -158,8 +165,7 @@ namespace NX_Fit_Lib.Log
             }
             finally
             {
-                // The lock is released only here, so an exception thrown before this try, such as
-                // during pruning, leaves it held.
+                // The lock is released here once the write has been attempted.
                 Monitor.Exit(_csLogFileWrite);
             }
         }
