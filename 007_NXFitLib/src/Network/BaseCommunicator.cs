@@ -619,8 +619,8 @@ namespace NX_Fit_Lib.Network
                     case State.RECEIVE:
                         // While replies are pending, each pass checks for timeouts. Only an empty
                         // request table returns the machine to WAITING_TO_SEND.
-                        // baseRecvEventHandler also sets WAITING_TO_SEND directly when a frame
-                        // completes.
+                        // baseRecvEventHandler (a complete frame) and SetFirstSendData (a retry)
+                        // also set WAITING_TO_SEND directly.
                         CheckTimeOut();
 
                         if (s <= 0)
@@ -1082,6 +1082,8 @@ namespace NX_Fit_Lib.Network
             {
                 m_sendDataList.Insert(0, sendBuff);
             }
+
+            CommState = State.WAITING_TO_SEND;
         }
 
         /// <summary>
