@@ -436,9 +436,8 @@ namespace NX_Fit_Lib.Network
           data = GetSendData();
 
           s = "";
-          // This reads the first 12 bytes without checking length, so packets shorter than 12
-          // bytes throw here, outside the try.
-          for (int i = 0; i < 12; i++)
+          // This reads up to the first 12 bytes; shorter packets are read only to their length.
+          for (int i = 0; i < 12 && i < data.Length; i++)
           {
             s += data[i].ToString("X2");
             s += ",";
