@@ -131,9 +131,10 @@ namespace NX_Fit_Lib.Network
         /// </summary>
         public new NX2KIPConfig Clone()
         {
-            // The wrapping constructor clones the result again, and UnitID is not carried over, so
-            // the copy has UnitID 1.
+            // The wrapping constructor clones the result again, and UnitID is copied over
+            // afterwards.
             NX2KIPConfig ipClone = new NX2KIPConfig((IPConfig)base.Clone());
+            ipClone.m_unitID = m_unitID;
             return ipClone;
         }
 
