@@ -120,6 +120,7 @@ namespace Tests
         [InlineData("outPut=1", "outPut=5", CompileErrorInfo.COMPILE_ERROR.IO_PBITOUT_OUTPUT_STATE, 2, "ビット出力")]
         [InlineData("value=cnt*2+1", "value=cnt+zz", CompileErrorInfo.COMPILE_ERROR.CALC_EXP_VAL, 4, "\"zz\"")]
         [InlineData("value=cnt*2+1", "value=cnt+*2", CompileErrorInfo.COMPILE_ERROR.CALC_EXP_VAL, 4, "式の解析に失敗")]
+        [InlineData("taskKind=0", "taskKind=3", CompileErrorInfo.COMPILE_ERROR.TASK_KIND, 0, "main のタスク種別設定が異常です")]
         public void WrongParameterEndsInItsError(string from, string to, CompileErrorInfo.COMPILE_ERROR expected, int stepID, string text)
         {
             string prj;
@@ -149,6 +150,19 @@ namespace Tests
             ProjectManager pm = NewProject(out prj);
 
             Assert.Equal(expected, Compile(pm, prj, "main", OnePartFlow(partsNo, param)));
+        }
+
+        // An axis move with speed 0 ends in its error and writes no step data.
+        [Fact]
+        public void AxisMoveWithWrongSpeedEndsInItsError()
+        {
+            string prj;
+            ProjectManager pm = NewProject(out prj);
+
+            Assert.Equal(CompileErrorInfo.COMPILE_ERROR.AXIS_PAXISMOVE_SPEED, Compile(pm, prj, "main", OnePartFlow(10,
+                "kind=1\naxisName=ax1\nkind=0\ninitSpeed=100\nkind=0\nspeed=0\nkind=0\naccelMode=0\n" +
+                "kind=0\naccelSetMode=0\nkind=0\naccelRate=100\nkind=0\ndir=1\n")));
+            Assert.False(Directory.Exists(Path.Combine(prj, "FlowBinData")));
         }
 
         // A named string memory and UM operands read or stored by DA, string and emergency parts compile with
@@ -208,6 +222,27 @@ namespace Tests
             }
             Assert.Equal(2, bin.StepSt[0].unionCmd.typebaseIdx[1].unitID);
             Assert.Equal(ParamIDAllocateMap.DataIDAllocation["MAIN:ユーザタイマ"], bin.StepSt[0].unionCmd.typebaseIdx[1].data);
+        }
+
+        // A non-volatile user memory of unit 2 (1010001) is set on unit 2, at its address 40001.
+        [Fact]
+        public void NonVolatileMemoryOfUnit2IsSetOnUnit2()
+        {
+            string prj;
+            ProjectManager pm = NewProject(out prj);
+            pm.AddUnit();
+            pm.GetHandleUsearMemory().AddUserMemory(new UserMemory { FitAddress = 1010001, Name = "nv2" });
+            pm.SaveUnitData();
+            pm.OutputBoardInfoForCompiler();
+
+            Assert.Equal(CompileErrorInfo.COMPILE_ERROR.OK, Compile(pm, prj, "main", OnePartFlow(76, "kind=1\numName=nv2\nkind=0\nvalue=2\n")));
+            FlowBinData bin;
+            using (StreamReader r = new StreamReader(Path.Combine(prj, "FlowBinData", "main.bindata")))
+            {
+                bin = (FlowBinData)new XmlSerializer(typeof(FlowBinData)).Deserialize(r);
+            }
+            Assert.Equal(2, bin.StepSt[0].unitID);
+            Assert.Equal(2, bin.StepSt[0].unionCmd.typebaseIdx[0].unitID);
         }
 
         [Fact]

@@ -235,6 +235,10 @@ namespace Tests
             Assert.Equal(1, rows.Rows[0].Cells[3].Value);
             Assert.Contains("(0x00000001, 0x00000002, 0x00000003)", (string)rows.Rows[0].Cells[2].Value);
             Assert.Equal(2, rows.Rows[1].Cells[3].Value);
+            // a unit without alarms answers the bare header: the other unit's alarm is still listed
+            m_sys.Units[1].Alarms.Clear();
+            Field<Button>(history, "UpdateButton").PerformClick();
+            Assert.True(Step(() => rows.Rows.Count == 1, 15000));
 
             // Reset: the emergency stop is cleared and the unit in error is reset
             Field<Button>(state, "btn_AlmReset").PerformClick();

@@ -31,6 +31,7 @@ namespace Tests
         [InlineData("-x%3", " x MINUS 3 %")]
         [InlineData("log10($@5)/変数Ａ", " $@5 LOG10 変数Ａ /")]
         [InlineData("_a+COUNT_A*2", " _a COUNT_A 2 × +")]
+        [InlineData("2^-3", " 2 3 MINUS ^")]
         public void Precedence(string exp, string rpn)
         {
             Parser p = new Parser();

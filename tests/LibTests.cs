@@ -38,6 +38,13 @@ namespace Tests
                 return d.ReqID;
             }
 
+            public void SendWithOneRetry(DATA_SEL sel, double[] param)
+            {
+                REQ_RECV r = new REQ_RECV();
+                REQ_DATA d;
+                DataComm(sel, DIR_SEL.LTOSrv, param, ref r, false, 1, out d, 500);
+            }
+
             protected override void StepEnd() { }
             protected override void RecvEventHandler(REQ_RECV reqRecv, REQ_DATA reqData) { Replies.Add(reqRecv); }
             protected override void CallErrEvh(DATA_SEL dataSel, ushort reqID, STAT err) { }
@@ -88,6 +95,29 @@ namespace Tests
                 Assert.Equal(0x80, back.CommNo);
                 Assert.Equal(0, back.ErrCode);
                 Assert.Equal(reply, back.RecvData);
+            }
+            finally
+            {
+                probe.Stop();
+                unit.Stop();
+            }
+        }
+
+        // A request left unanswered past its time is sent once more, under the same request id.
+        [Fact]
+        public void UnansweredRequestIsSentAgain()
+        {
+            TcpListener unit = new TcpListener(IPAddress.Loopback, 0);
+            unit.Start();
+            Probe probe = new Probe(((IPEndPoint)unit.LocalEndpoint).Port);
+            try
+            {
+                Task<TcpClient> accept = unit.AcceptTcpClientAsync();
+                Assert.True(probe.Start());
+                NetworkStream s = accept.Result.GetStream();
+                probe.SendWithOneRetry(BaseCommunicator.DATA_SEL.NX2K_UnitInfoGet, new double[] { 1, 3, 0, 2, 5 });
+                byte[] first = ReadFrame(s), again = ReadFrame(s);
+                Assert.Equal(first.Skip(6).Take(2), again.Skip(6).Take(2));
             }
             finally
             {
