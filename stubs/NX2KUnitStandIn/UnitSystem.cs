@@ -1,7 +1,7 @@
 // Stand-in for the NX2000 controller unit (hardware): the units' state and the answer to each command.
 // Command numbers and body layouts are those NX_Fit_Lib builds (BaseCommunicator.cs COMMAND_NO and
 // CreateSendData_*); reply layouts are those the program reads (Loader.cs, MonitorDebugger*.cs,
-// 67.MonitorDebugger_Script.cs, NX_Fit_Comm UMCommunicator.cs). Values are big-endian; variables are 8-byte
+// NX_Fit_Comm UMCommunicator.cs). Values are big-endian; variables are 8-byte
 // doubles addressed by (board, data number), board 0 = MAIN with the data numbers of ParamIDAllocateMap.
 using System;
 using System.Collections.Generic;
