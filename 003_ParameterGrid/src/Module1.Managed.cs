@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using fe;
 
 /// <summary>
-/// Module1 の関数のうち普通のマネージドコードのもの（Module1.2/4/12/13.cs はネイティブの残骸のためビルドから外し、ここへ移した）
+/// Module1 の関数のうち普通のマネージドコードのもの（Module1.VectorStorage/UndoCommands/DriveRanges/TreeNodes.cs はネイティブの残骸のためビルドから外し、ここへ移した）
 /// </summary>
 internal unsafe partial class Module1
 {
