@@ -1097,7 +1097,7 @@ namespace NX2K_Project_Navigator.UI
             string SaveText = this.Text;
             // The title is changed briefly and then restored. This forces the title bar to redraw,
             // which the icon swap alone does not do.
-            this.Text = this.Text + " ";//MITS-853 ウィンドウ点滅しなくなった対応
+            this.Text = this.Text + " ";
 
             if (m_iconFlag)
             {
