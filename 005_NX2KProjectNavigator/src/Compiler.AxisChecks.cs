@@ -708,14 +708,14 @@ namespace NX2K_Project_Navigator
            (NX2K_Project_Navigator.BoardInformation.ADBoardData)this.m_cmplInitData.UnitData[(baseDev.UnitID - 1)].ExtBoard[(baseDev.BoardID - 1)];
                 // DataNo selects the channel, so each channel is checked against its own Min and
                 // Max from the installed board.
-                double num2 = boardData.Max[(int)baseDev.DataNo];
-                double num3 = boardData.Min[(int)baseDev.DataNo];
+                double max = boardData.Max[(int)baseDev.DataNo];
+                double min = boardData.Min[(int)baseDev.DataNo];
                 // Only a constant preset value can be range-checked. A device reference passes
                 // through unchecked.
                 if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                 {
                     parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataVal,out param);
-                    result = CheckRange(param, num3, num2);
+                    result = CheckRange(param, min, max);
                     if (result == RES_NG || !parse)
                     {
                         m_compileErr.SetErrInfo(
@@ -735,12 +735,12 @@ namespace NX2K_Project_Navigator
                 {
                     NX2K_Project_Navigator.BoardInformation.AD2BoardData boardData =
                (NX2K_Project_Navigator.BoardInformation.AD2BoardData)this.m_cmplInitData.UnitData[(baseDev.UnitID - 1)].ExtBoard[(baseDev.BoardID - 1)];
-                    double num2 = boardData.Max[(int)baseDev.DataNo];
-                    double num3 = boardData.Min[(int)baseDev.DataNo];
+                    double max = boardData.Max[(int)baseDev.DataNo];
+                    double min = boardData.Min[(int)baseDev.DataNo];
                     if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                     {
                         parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataVal, out param);
-                        result = CheckRange(param, num3, num2);
+                        result = CheckRange(param, min, max);
                         if (result == RES_NG || !parse)
                         {
                             m_compileErr.SetErrInfo(
@@ -800,8 +800,8 @@ namespace NX2K_Project_Navigator
                 // AD2 boards.
                 NX2K_Project_Navigator.BoardInformation.BaseADBoardData boardData =
                     (NX2K_Project_Navigator.BoardInformation.BaseADBoardData)this.m_cmplInitData.UnitData[(baseDev.UnitID - 1)].ExtBoard[(baseDev.BoardID - 1)];
-                double num2 = boardData.Max[(int)baseDev.DataNo];
-                double num3 = boardData.Min[(int)baseDev.DataNo];
+                double max = boardData.Max[(int)baseDev.DataNo];
+                double min = boardData.Min[(int)baseDev.DataNo];
                 // The comparison kind is forced to a constant and checked for 0 to 5 only after a
                 // board has been found. With no board, only the unit error is reported.
                 m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind = (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM;
@@ -820,7 +820,7 @@ namespace NX2K_Project_Navigator
                 {
                     parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[2].DataVal, out param);
                     // The compared value must lie within the selected channel's Min to Max range.
-                    result = CheckRange(param, num3, num2);
+                    result = CheckRange(param, min, max);
                     if (result == RES_NG || !parse)
                     {
                         m_compileErr.SetErrInfo(
@@ -892,12 +892,12 @@ namespace NX2K_Project_Navigator
            (NX2K_Project_Navigator.BoardInformation.DABoardData)this.m_cmplInitData.UnitData[(baseDev.UnitID - 1)].ExtBoard[(baseDev.BoardID - 1)];
                 // The output value is limited by the selected channel's Min and Max on the
                 // installed DA board.
-                double num2 = boardData.Max[(int)baseDev.DataNo];
-                double num3 = boardData.Min[(int)baseDev.DataNo];
+                double max = boardData.Max[(int)baseDev.DataNo];
+                double min = boardData.Min[(int)baseDev.DataNo];
                 if (m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataKind == (byte)NX_Fit_Lib.Data.TypeBase.DATA_KIND.IMM)
                 {
                     parse = this.ConvertNumeric(m_flowTaskData[taskIndex].Step[stepIndex].Param[1].DataVal, out num);
-                    result = CheckRange(num, num3, num2);
+                    result = CheckRange(num, min, max);
                     if (result == RES_NG || !parse)
                     {
                         m_compileErr.SetErrInfo(

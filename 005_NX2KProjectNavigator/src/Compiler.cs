@@ -538,11 +538,11 @@ namespace NX2K_Project_Navigator
         {
             List<NX_Fit_Lib.Data.StepData> step = flowTaskData[index].Step;
             // Reads step[0] without a check, so every flow must hold at least one step.
-            int num2 = step[0].Next_t;
+            int nextStepID = step[0].Next_t;
             int item = -1;
             for (int i = 0; i < step.Count; i++)
             {
-                if (num2 == step[i].StepID)
+                if (nextStepID == step[i].StepID)
                 {
                     item = i;
                     break;

@@ -60,13 +60,13 @@ namespace NX2K_Project_Navigator.UI
       this.SuspendLayout();
       this.uC_Brd_BasicInfo1.AccessibleDescription = (string) null;
       this.uC_Brd_BasicInfo1.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this.uC_Brd_BasicInfo1, "uC_Brd_BasicInfo1");
+      componentResourceManager.ApplyResources(this.uC_Brd_BasicInfo1, "uC_Brd_BasicInfo1");
       this.uC_Brd_BasicInfo1.BackgroundImage = (Image) null;
       this.uC_Brd_BasicInfo1.Font = (Font) null;
       this.uC_Brd_BasicInfo1.Name = "uC_Brd_BasicInfo1";
       this.uC_Brd_CntrlBtns1.AccessibleDescription = (string) null;
       this.uC_Brd_CntrlBtns1.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this.uC_Brd_CntrlBtns1, "uC_Brd_CntrlBtns1");
+      componentResourceManager.ApplyResources(this.uC_Brd_CntrlBtns1, "uC_Brd_CntrlBtns1");
       this.uC_Brd_CntrlBtns1.BackgroundImage = (Image) null;
       this.uC_Brd_CntrlBtns1.Font = (Font) null;
       this.uC_Brd_CntrlBtns1.Name = "uC_Brd_CntrlBtns1";
@@ -74,7 +74,7 @@ namespace NX2K_Project_Navigator.UI
       this.timer1.Tick += new EventHandler(this.timer1_Tick);
       this.pictureBox1.AccessibleDescription = (string) null;
       this.pictureBox1.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this.pictureBox1, "pictureBox1");
+      componentResourceManager.ApplyResources(this.pictureBox1, "pictureBox1");
       this.pictureBox1.BackgroundImage = (Image) null;
       this.pictureBox1.Font = (Font) null;
       this.pictureBox1.ImageLocation = (string) null;
@@ -84,7 +84,7 @@ namespace NX2K_Project_Navigator.UI
       this.timer2.Tick += new EventHandler(this.timer2_Tick);
       this.AccessibleDescription = (string) null;
       this.AccessibleName = (string) null;
-      componentResourceManager.ApplyResources((object) this, "$this");
+      componentResourceManager.ApplyResources(this, "$this");
       this.BackgroundImage = (Image) null;
       this.Controls.Add((Control) this.pictureBox1);
       this.Controls.Add((Control) this.uC_Brd_CntrlBtns1);
@@ -320,32 +320,31 @@ namespace NX2K_Project_Navigator.UI
     /// </summary>
     public bool Save()
     {
-      bool flag1 = false;
       if (!this.saveBoardConf())
-        return flag1;
-      bool flag2;
+        return false;
+      bool saved;
       string str = this.CheckBoardInfo(this.m_board);
       if (str.Length > 0)
       {
         // Brings the window forward so the error refers to a visible board even when saving was
         // started from elsewhere.
         this.Show(this.DockPanel);
-        int num = (int) MessageBox.Show(str, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-        flag2 = false;
+        MessageBox.Show(str, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        saved = false;
       }
       else
       {
-        this.saveBoardData((object) this, new EventArgs());
+        this.saveBoardData(this, new EventArgs());
         // DataChange is raised only when there were unsaved edits, so a save with nothing pending
         // does not notify the rest of the program.
         if (this.IsModified)
         {
           this.IsModified = false;
-          this.dataChange((object) this, new EventArgs());
+          this.dataChange(this, new EventArgs());
         }
-        flag2 = true;
+        saved = true;
       }
-      return flag2;
+      return saved;
     }
 
     protected virtual void setBoardConf()
@@ -407,7 +406,7 @@ namespace NX2K_Project_Navigator.UI
     {
       if (this.dispHelp == null)
         return;
-      this.dispHelp((object) this, new EventArgs());
+      this.dispHelp(this, new EventArgs());
     }
 
     private void btnExport_Click(object sender, EventArgs e)
@@ -422,17 +421,17 @@ namespace NX2K_Project_Navigator.UI
         if (dialogResult == DialogResult.Yes)
           this.Save();
       }
-      this.exportBoardData((object) this, e);
+      this.exportBoardData(this, e);
     }
 
     private void btnInport_Click(object sender, EventArgs e)
     {
-      this.importBoardData((object) this, e);
+      this.importBoardData(this, e);
     }
 
     protected void btnImportSample_Click(object sender, EventArgs e)
     {
-      this.importBoardDataSample((object) this, e);
+      this.importBoardDataSample(this, e);
     }
 
     /// <summary>
@@ -483,7 +482,7 @@ namespace NX2K_Project_Navigator.UI
     /// </summary>
     public void ChangedByWizerdNewBoard()
     {
-      this.modifyEventHandler((object) this, new EventArgs());
+      this.modifyEventHandler(this, new EventArgs());
     }
 
     protected virtual void timer1_Tick(object sender, EventArgs e)

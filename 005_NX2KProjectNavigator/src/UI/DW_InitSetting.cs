@@ -305,9 +305,9 @@ namespace NX2K_Project_Navigator.UI
                 {
                     // Each selected axis is imported into the same clone in turn. str keeps only
                     // the message returned by the last call.
-                    foreach (int num3 in importAxises)
+                    foreach (int axisNo in importAxises)
                     {
-                        str = this.m_um.ImportP4(this.openFileDialog1.FileName, ref c, num3);
+                        str = this.m_um.ImportP4(this.openFileDialog1.FileName, ref c, axisNo);
                     }
                 }
                 else
@@ -365,9 +365,9 @@ namespace NX2K_Project_Navigator.UI
                 {
                     if ((c is P4Board))
                     {
-                        foreach (int num3 in importAxises)
+                        foreach (int axisNo in importAxises)
                         {
-                            str = this.m_um.ImportSample(stream, ref c, num3);
+                            str = this.m_um.ImportSample(stream, ref c, axisNo);
                             // Each ImportSample call reads the stream, so it is rewound before the
                             // next axis reads the same resource.
                             stream.Seek(0L, SeekOrigin.Begin);
