@@ -68,6 +68,24 @@ namespace Tests
             Assert.Contains("ch1Name=NSCI", text);
         }
 
+        // FlowChart\output_compiler.txt as UnitManager writes it and InitBinaryReader reads it back for the compiler.
+        [Fact]
+        public void SerialStartAndEndCodesAreReadBackIntoTheirOwnFields()
+        {
+            UnitManager um = new UnitManager { FolderPath = Path.Combine(m_dir, "FlowChart") };
+            Directory.CreateDirectory(um.FolderPath);
+            um.GetHandleUnit(1).AddBoard("SCI", 1);
+            ((SCIBoard)um.GetHandleUnit(1).GetHandleBoard(1)).SetStartCode(new List<string> { "\\s" }, 1);
+            ((SCIBoard)um.GetHandleUnit(1).GetHandleBoard(1)).SetEndCode(new List<string> { "\\r" }, 1);
+            Assert.True(um.OutputBoardInfoForCompiler());
+
+            CompileInitData init = new CompileInitData();
+            Assert.Equal(NX2K_Project_Navigator.FileIO.InitBinaryReader.SUCCESS, new NX2K_Project_Navigator.FileIO.InitBinaryReader(ref init).ReadInitDataFile(m_dir));
+            SCIChData ch1 = ((SCIBoardData)init.UnitData[0].ExtBoard[0]).ChData[0];
+            Assert.Equal(new[] { "\\s" }, ch1.StartCode);
+            Assert.Equal(new[] { "\\r" }, ch1.EndCode);
+        }
+
         // The board window's エクスポート/インポート buttons.
         [Fact]
         public void ExportedBoardImportsIntoAnotherSlot()

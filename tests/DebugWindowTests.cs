@@ -194,6 +194,39 @@ namespace Tests
             um.Close();
         }
 
+        // The string memory, memory and timer windows' Export then Import: a comment with a comma comes back whole.
+        [Fact]
+        public void SettingWindows_ExportThenImport_KeepACommaInTheComment()
+        {
+            string file = Path.Combine(m_dir, "export.txt");
+            Action<object> export = w => w.GetType().GetMethod("SaveExportFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, new object[] { file });
+            Action<object> import = w => w.GetType().GetMethod("LoadImportFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w, new object[] { file });
+
+            var usmList = new UserStringMemoryList();
+            usmList.AddUserStringMemory(new UserStringMemory { UnitID = 1, Address = 5, Name = "MSG", Comment = "a, b" });
+            var usm = new DW_UserStringMemory();
+            usm.Init(usmList, m_pm.PrjPath);
+            export(usm);
+            import(usm);
+            Assert.Equal("a, b", Field<UserStringMemoryList>(usm, "m_EditUSMList")[5].Comment);
+
+            var umList = new UserMemoryList();
+            umList.AddUserMemory(new UserMemory { UnitID = 1, FitAddress = 3, Name = "cnt", Comment = "a, b" });
+            var um = new DW_UserMemory();
+            um.Init(umList, 1, m_pm.PrjPath);
+            export(um);
+            import(um);
+            Assert.Equal("a, b", Field<UserMemoryList>(um, "m_EditUserMemoryList")[3].Comment);
+
+            var utList = new UserTimerList();
+            utList.AddUserTimer("timer003", new UserTimer { ID = "timer003", Name = "T1", Comment = "a, b" });
+            var ut = new DW_UserTimer();
+            ut.Init(utList, m_pm.PrjPath);
+            export(ut);
+            import(ut);
+            Assert.Equal("a, b", ((UserTimer)Assert.Single(Field<BindingSource>(ut, "uTBindingSource"))).Comment);
+        }
+
         [DllImport("__Internal")]
         private static extern int mono_runtime_set_main_args(int argc, string[] argv);
 

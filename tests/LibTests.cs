@@ -184,5 +184,16 @@ namespace Tests
             Assert.Equal(expected, wait.Result);
         }
 
+        // Board scale settings are looked up by "<board>:<ch>:ユーザスケール設定_最小値/_最大値".
+        [Theory]
+        [InlineData("AD")]
+        [InlineData("DA")]
+        public void UserScaleKeysExistForBothChannels(string board)
+        {
+            foreach (string key in new[] { ":1:", ":2:" }.SelectMany(ch => new[] { "最小値", "最大値" }.Select(m => board + ch + "ユーザスケール設定_" + m)))
+            {
+                Assert.True(ParamIDAllocateMap.DataIDAllocation.ContainsKey(key), key);
+            }
+        }
     }
 }

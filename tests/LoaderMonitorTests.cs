@@ -119,10 +119,11 @@ namespace Tests
         }
 
         /// <summary>A new project (ProjectManager.NewProject) with one flow (start → dwell → end), compiled.</summary>
-        private void CompileProject(string code)
+        private void CompileProject(string code, int units = 1)
         {
             var pm = new ProjectManager();
             pm.NewProject("prj", m_dir, false, "");
+            for (int i = 1; i < units; i++) { pm.m_unitManager.AddUnit(); pm.SaveUnitData(); }
             File.WriteAllText(Path.Combine(m_dir, "prj", "FlowChart", "main.output"),
                 "taskID=00000001-0000-0000-0000-000000000001\ntaskKind=0\nstartState=1\nemgState=0\n" +
                 "partsNo=0\nstepID=1\ncomment=\nnext_t=2\nnext_f=0\n" +
@@ -273,19 +274,78 @@ namespace Tests
             md.StartFinDebug();
         }
 
-        [Fact]
-        public void Download_ToAUnitThatIsNotThere_EndsWithErrorReply()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void Download_ToAUnitThatIsNotThere_EndsWithErrorReply(bool unit1HoldsProject)
         {
             StartUnits(1, null);
             WriteValidationCode(CODE);
-            // unit 1 already holds this project, so the loader goes on to ask unit 2
-            m_sys.Units[0].PrjID = MakeProject(CODE.ToString());
+            // unit 1 already holds this project, so the loader goes on to ask unit 2; with another project on
+            // unit 1 the download goes on and unit 2's error comes with the data sent to it
+            uint[] prjID = MakeProject(CODE.ToString());
+            if (unit1HoldsProject) { m_sys.Units[0].PrjID = prjID; }
 
             // two units in the project, one behind the address: unit 2's reply carries an error code
             m_loader.StartDownLoad(2, false, 0, false);
 
             Assert.True(StepLoader(() => m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.STANDBY, 60000));
             Assert.Equal(Loader.DOWNLOAD_ENDSTATUS.ERROR, m_loader.DownLoad_EndStatus);
+        }
+
+        [Fact]
+        public void Download_SecondUnitWithoutTheFlows_IsSentThem()
+        {
+            StartUnits(2, null);
+            WriteValidationCode(CODE);
+            CompileProject(CODE.ToString(), 2);
+            byte[] taskInfo = null;
+            TaskBinaryReader.ReadTaskFileBinData(m_loader.PrjPath);
+            TaskBinaryReader.GetFileTaskInfo(ref taskInfo);
+            // both units hold this project, unit 1 its flows too, unit 2 none
+            foreach (UnitSystem.Unit u in m_sys.Units) { u.PrjID = (uint[])m_loader.PrjID.Clone(); }
+            m_sys.Units[0].Areas[0x19] = taskInfo;
+
+            m_loader.StartDownLoad(2, false, 0, false);
+
+            // up to the flash (the run question after it is a dialog)
+            Assert.True(StepLoader(() => m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.WRITE_FLASH ||
+                m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.STANDBY, 60000));
+            m_loader.StopDownLoad();
+            byte[] sent;
+            Assert.True(m_sys.Units[1].Areas.TryGetValue(0x19, out sent));
+            Assert.Equal(taskInfo, sent);
+        }
+
+        [Fact]
+        public void Download_UnitNotReadyAfterReset_EndsWithTimeout()
+        {
+            StartUnits(1, null);
+            WriteValidationCode(CODE);
+            MakeProject(CODE.ToString());
+
+            m_loader.StartDownLoad(1, false, 0, false);
+
+            // the unit answers at once but stays running (ユニットマネージャ状態 3) after the reset: 20 s, then time-out
+            Assert.True(StepLoader(() =>
+            {
+                m_sys.Units[0].RunState = 3;
+                return m_loader.DownLoadStep == Loader.STEP_DOWN_LOAD.STANDBY;
+            }, 45000));
+            Assert.Equal(Loader.DOWNLOAD_ENDSTATUS.TIME_OUT, m_loader.DownLoad_EndStatus);
+        }
+
+        [Fact]
+        public void Upload_OpenProjectNotClosed_EndsStopped()
+        {
+            m_loader.evh_SaveOpendPrj = () => true;
+            m_loader.evh_CloseOpendPrj = flag => false;
+
+            m_loader.StartUpload(1);
+            m_loader.Step();
+
+            Assert.Equal(Loader.STEP_UP_LOAD.STANDBY, m_loader.UpLoadStep);
+            Assert.Equal(Loader.UPLOAD_ENDSTATUS.STOP, m_loader.UpLoad_EndStatus);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using NX2K_Project_Navigator;
 using NX2K_Project_Navigator.UI;
@@ -178,6 +179,69 @@ namespace Tests
             Assert.Equal(3, next.m_unitManager.CurrentUnitSize);
             Close(next);
             Assert.Empty(Directory.GetDirectories(m_dir, "P1_*"));
+        }
+
+        // DW_InitSetting writes the change records after a touch panel save and again after any later save
+        [Fact]
+        public void TouchPanelChangeIsWrittenToInputDiffOnce()
+        {
+            ProjectManager pm = NewProject("P1", false, "");
+            pm.m_unitManager.GetHandleUnit(1).GetHandleTouchPanel(1).AddDiffInfo("Name", "", "GOT1");
+            Assert.True(pm.m_unitManager.WriteDiffInfo());
+            Assert.True(pm.m_unitManager.WriteDiffInfo());
+            Assert.Single(File.ReadAllLines(Path.Combine(pm.PrjPath, "FlowChart", "input_diff.txt")), l => l.Contains("tpName"));
+            Close(pm);
+        }
+
+        [DllImport("__Internal")]
+        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        private static void Pump(Func<bool> done, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        // New/Open (saveOpendProject) and Exit (ClosingProc) with unsaved edits: "save?" Yes, the password not given
+        [Fact]
+        public void DeclinedSaveKeepsTheProjectOnNewOpenAndExit()
+        {
+            ProjectManager first = NewProject("P1", true, "pw");
+            first.SaveProject();
+            Close(first);
+            string exe = typeof(MainForm).Assembly.Location;
+            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(exe), "Param"));
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(exe), "Param", "Option.dat"), "Download_NotAsk=False\r\nNoInquireStartup=True\r\n");
+            string[] hostArgs = Environment.GetCommandLineArgs();
+            mono_runtime_set_main_args(2, new[] { exe, Path.Combine(m_dir, "P1.nx2k") });
+            MainForm f;
+            try { f = new MainForm(); } finally { mono_runtime_set_main_args(hostArgs.Length, hostArgs); }
+            f.Show();
+            ProjectManager pm = (ProjectManager)typeof(MainForm).GetField("m_projectManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            // an unsaved edit (DW_Board_IO's save); the project ID it changes counts seconds
+            System.Threading.Thread.Sleep(1000);
+            pm.GetHandleBoard(1, 1).SetProperty("out_bit00Name", "lamp");
+            pm.m_unitManager.WriteDiffInfo();
+            m_boxAnswer = DialogResult.Yes;
+
+            Assert.False((bool)typeof(MainForm).GetMethod("saveOpendProject", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null));
+            Assert.Equal(4, m_asked);
+
+            FieldInfo closing = typeof(MainForm).GetField("m_formClosingFlag", BindingFlags.NonPublic | BindingFlags.Instance);
+            f.Close();
+            Pump(() => f.IsDisposed || !(bool)closing.GetValue(f), 20);
+            Assert.Equal(8, m_asked);
+            Assert.False(f.IsDisposed);
+            Assert.Equal("lamp", pm.GetHandleBoard(1, 1).GetProperty("out_bit00Name"));
+
+            m_boxAnswer = DialogResult.No;
+            f.Close();
+            Pump(() => f.IsDisposed, 20);
+            Assert.True(f.IsDisposed);
         }
     }
 }

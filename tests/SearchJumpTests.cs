@@ -85,6 +85,24 @@ namespace Tests
             Assert.Equal(add.StepID, Assert.Single(new Searcher(pm).Search("", 3, flowDir, um)).StepID);
         }
 
+        // UMSearcher by number: the result names the memory found (not an earlier step's), and the file is let go after the search.
+        [Fact]
+        public void UMSearcher_ByNumber_ShowsThatMemorysName_AndClosesTheFile()
+        {
+            Directory.CreateDirectory(m_dir);
+            string file = Path.Combine(m_dir, "main.output");
+            File.WriteAllText(file, "taskID=00000001-0000-0000-0000-000000000001\n" +
+                "partsNo=94\nstepID=2\nkind=1\numName=[0000011]SPEED\ncomment=c2\nnext_t=3\nnext_f=0\n" +
+                "partsNo=94\nstepID=3\nkind=1\numName=[0000007]CNT\ncomment=c3\nnext_t=4\nnext_f=0\n");
+            var search = (Func<string, int, string, List<SearchItem>>)Delegate.CreateDelegate(typeof(Func<string, int, string, List<SearchItem>>),
+                typeof(Searcher).Assembly.GetType("NX2K_Project_Navigator.Search.UMSearcher").GetMethod("SearchUM"));
+
+            SearchItem found = Assert.Single(search("", 7, m_dir));
+            Assert.Equal(3, found.StepID);
+            Assert.Equal("CNT : main - c3", found.SearchContent[0]);
+            new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+        }
+
         [Fact]
         public void Compile_WhileTheEditorIsShown_StartsNoSecondEditorToMerge()
         {

@@ -3,10 +3,13 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using NX2K_Project_Navigator;
 using NX2K_Project_Navigator.Const;
+using NX2K_Project_Navigator.UI;
 using NX2KUnitStandIn;
 using NX_Fit_Lib.Data;
 using NX_Fit_Lib.Network;
@@ -42,16 +45,21 @@ namespace Tests
             m_pm.CorrespondFirmNo = 5;
             m_pm.Init((t, m) => { }, () => { }, () => { }, (s, e) => { }, (s, e) => { });
             m_pm.InitNetConfig();
+            UseLoopback(m_pm);
+            m_pm.NewProject("prj", m_dir, false, "");
+            m_pm.m_unitManager.AddUnit();
+            m_pm.SaveUnitData();
+        }
+
+        private void UseLoopback(ProjectManager pm)
+        {
             var ip = new NX2KIPConfig[25];
             for (int i = 0; i < ip.Length; i++)
             {
                 ip[i] = new NX2KIPConfig(new byte[] { 127, 0, 0, 1 }, new byte[] { 255, 0, 0, 0 }, (ushort)m_port) { UnitID = i + 1 };
             }
-            m_pm.NX2K_IP(ip);
-            m_pm.PC_IP = new PCIPConfig(new byte[] { 127, 0, 0, 1 }, new byte[] { 255, 0, 0, 0 }) { NetName = "lo" };
-            m_pm.NewProject("prj", m_dir, false, "");
-            m_pm.m_unitManager.AddUnit();
-            m_pm.SaveUnitData();
+            pm.NX2K_IP(ip);
+            pm.PC_IP = new PCIPConfig(new byte[] { 127, 0, 0, 1 }, new byte[] { 255, 0, 0, 0 }) { NetName = "lo" };
         }
 
         public void Dispose()
@@ -142,6 +150,43 @@ namespace Tests
             Assert.True(Step(() => m_pm.StepGetMAC == Loader.STEP_GET_VAR.STANDBY, 15000));
 
             Assert.Equal(0x000FC4123456L, BitConverter.ToInt64(BitConverter.GetBytes(m_pm.GetVer), 0));
+        }
+
+        [DllImport("__Internal")]
+        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        [Fact]
+        public void WriteValidationCode_ClosingTheDialogDisconnects()
+        {
+            // the navigator started with the project as its argument, connected (as ControllerTests does)
+            m_pm.SaveProject();
+            string exe = typeof(MainForm).Assembly.Location;
+            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(exe), "Param"));
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(exe), "Param", "Option.dat"), "Download_NotAsk=False\r\nNoInquireStartup=True\r\n");
+            string[] hostArgs = Environment.GetCommandLineArgs();
+            mono_runtime_set_main_args(2, new[] { exe, m_pm.ArchivePath });
+            MainForm f;
+            try { f = new MainForm(); } finally { mono_runtime_set_main_args(hostArgs.Length, hostArgs); }
+            f.Show();
+            ProjectManager pm = (ProjectManager)typeof(MainForm).GetField("m_projectManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            UseLoopback(pm);
+            pm.StartDebug();
+            var menu = (ToolStripMenuItem)typeof(MainForm).GetField("WriteValidationCodeToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            Assert.True(Step(() => pm.MoniDebuggerState == MonitorDebugger.STATE.MONITOR && menu.Enabled, 30000));
+            RichTextBox console = ((DW_Console)typeof(MainForm).GetField("m_Console", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).richTextBoxConsole;
+            Assert.DoesNotContain("NX2000と切断しました", console.Text);
+
+            // Tools > Write validation code, then the dialog closed without writing
+            var close = new System.Windows.Forms.Timer { Interval = 100 };
+            close.Tick += (o, e) => { foreach (Form d in Application.OpenForms.OfType<Frm_WriteValidationCode>().ToList()) { d.Close(); } };
+            close.Start();
+            menu.PerformClick();
+            close.Dispose();
+
+            // DisConnectWithNX2K reports the cut on the console (the monitor's next request connects again)
+            Assert.True(Step(() => console.Text.Contains("NX2000と切断しました"), 10000));
+            f.Close();
+            Assert.True(Step(() => f.IsDisposed, 20000));
         }
     }
 }

@@ -136,5 +136,63 @@ namespace Tests
             Assert.Equal("DA_OUT1", page.Controls.Find("textBox_name", true)[0].Text);
             wiz.Close();
         }
+
+        /// <summary>Saved progress with the given boards (every channel used) from slot 1 of unit 1, resuming at slot 2.</summary>
+        private void LoadAtBoard2(NaviProgressData.PROGRESS_STATUS status, params ExtensionBoard[] boards)
+        {
+            NaviProgressData data = new NaviProgressData { ProgressStatus = status, UnitID = 1, BoardID = 2 };
+            data.BoardKind = new[] { Enumerable.Repeat(NaviProgressData.BOARD_KIND.NON, 8).ToArray() };
+            data.IsChUse = new[] { new bool[8][] };
+            data.ExtBoard = new[] { new ExtensionBoard[8] };
+            for (int i = 0; i < boards.Length; i++)
+            {
+                boards[i].UnitID = 1;
+                boards[i].BoardID = i + 1;
+                data.BoardKind[0][i] = (NaviProgressData.BOARD_KIND)Enum.Parse(typeof(NaviProgressData.BOARD_KIND), boards[i].ToString());
+                data.IsChUse[0][i] = new[] { true, true, true, true, true, true, true, true };
+                data.ExtBoard[0][i] = boards[i];
+            }
+            m_loaded = data;
+            m_prjOpen = true;
+        }
+
+        [Fact]
+        public void BackFromTheNextBoardReturnsToTheEndCodeOfAUsedLastSerialChannel()
+        {
+            LoadAtBoard2(NaviProgressData.PROGRESS_STATUS.BOARD_WAIT, new SCIBoard());
+            FormNaviBase wiz = StartWizard();
+            Press<FormNaviStart>(wiz, "button_yes");
+            Press<FormNaviBoardUseSel>(wiz, "button_return");
+            Page<FormNaviSCIBoardInfo9>(wiz);
+            wiz.Close();
+        }
+
+        [Fact]
+        public void AnADChannelNameUsedOnChannel3OfAnAD2BoardIsRefused()
+        {
+            AD2Board ad2 = new AD2Board();
+            ad2.SetProperty("ch3Name", "AIN3");
+            LoadAtBoard2(NaviProgressData.PROGRESS_STATUS.BOARD_PARAM_WAIT, new ADBoard(), ad2);
+            m_loaded.BoardID = 1;
+            m_loaded.ProgressStatus_AD = NaviProgressData.PROGRESS_STATUS_BOARD_AD.CHn_NAME_WAIT;
+            List<string> boxes = new List<string>();
+            using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                answer.Tick += (o, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
+                    if (f == null) { return; }
+                    boxes.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(f));
+                    f.DialogResult = DialogResult.OK;
+                };
+                answer.Start();
+                FormNaviBase wiz = StartWizard();
+                Press<FormNaviStart>(wiz, "button_yes");
+                Press<FormNaviADBoardInfo3>(wiz, "button_ok", "textBox_name", "AIN3");
+                Page<FormNaviADBoardInfo3>(wiz);
+                wiz.Close();
+            }
+            Assert.Contains(boxes, b => b != null && b.Contains("名称が重複しています"));
+        }
     }
 }

@@ -830,6 +830,9 @@ namespace NX2K_Project_Navigator
 		private string m_validationCode;
 		private int m_validationUnitID;
 
+		/// <summary>
+		/// システムリセット後のユニットマネージャ状態確認（20秒）用ラップタイマ
+		/// </summary>
 		private NX_Fit_Lib.Timer.LTimer m_ltimerDownload;
 
 		/// <summary>
@@ -1282,6 +1285,7 @@ namespace NX2K_Project_Navigator
 					NX_Fit_Lib.Log.Logger.LogFileWrite(MSG_SYS_RESET_CMP);
 					m_step_DownLoad = STEP_DOWN_LOAD.CHECK_STATE;
 					m_download_UnitCnt = 0;
+					m_ltimerDownload.Start();
 				}
 				break;
 			#endregion
@@ -1967,6 +1971,7 @@ namespace NX2K_Project_Navigator
 						{
 							CommErrorRes();
 							ret = ERROR;
+							break;
 						}
 						else
 						{
@@ -2172,7 +2177,6 @@ namespace NX2K_Project_Navigator
 											diffNumOfTask != false)
 										{
 											NX_Fit_Lib.Log.Logger.LogFileWrite("DownLoad 初期設定のみ 初期化＋ダウンロード");
-											m_dataSel = DATA_SEL.INIT_DATA;
 											m_dlSel = DOWNLOAD_SEL.INIT_DATA_I_DL;
 											m_unitID_GetTaskID++;
 											if (m_unitID_GetTaskID <= m_unitNum)
@@ -2186,7 +2190,6 @@ namespace NX2K_Project_Navigator
 										else
 										{
 											NX_Fit_Lib.Log.Logger.LogFileWrite("DownLoad ダウンロードしない");
-											m_dataSel = DATA_SEL.NONE;
 											m_dlSel = DOWNLOAD_SEL.NONE;
 											m_unitID_GetTaskID++;
 											if (m_unitID_GetTaskID <= m_unitNum)
@@ -2219,7 +2222,6 @@ namespace NX2K_Project_Navigator
 										else
 										{
 											NX_Fit_Lib.Log.Logger.LogFileWrite("DownLoad ダウンロードしない");
-											m_dataSel = DATA_SEL.NONE;
 											m_dlSel = DOWNLOAD_SEL.NONE;
 											m_unitID_GetTaskID++;
 											if (m_unitID_GetTaskID <= m_unitNum)
@@ -2570,7 +2572,7 @@ namespace NX2K_Project_Navigator
 						else
 						{
 							// 20秒でタイムアウト（リトライしない）
-							sec = m_ltimer_DownLoad.GetLapsedTime();
+							sec = m_ltimerDownload.GetLapsedTime();
 							if (COMM_TIMEOUT_STATE < sec)
 							{
 								CommTimeOut(m_checkState_ReqID.UnitID, m_checkState_ReqID.ReqID);
@@ -2757,7 +2759,11 @@ namespace NX2K_Project_Navigator
 
 				DelReq(m_downLoad_ReqID.UnitID, m_downLoad_ReqID.ReqID);
 
-                if (m_download_DataCnt == 0)
+                if (ret == ERROR)
+                {
+                    CommErrorRes();
+                }
+                else if (m_download_DataCnt == 0)
                 {
                     m_download_UnitCnt++;
 
@@ -2848,7 +2854,11 @@ namespace NX2K_Project_Navigator
 
 				DelReq(m_downLoad_ReqID.UnitID, m_downLoad_ReqID.ReqID);
 
-                if (m_download_DataCnt == 0)
+                if (ret == ERROR)
+                {
+                    CommErrorRes();
+                }
+                else if (m_download_DataCnt == 0)
                 {
                     m_download_UnitCnt++;
 
@@ -2939,7 +2949,11 @@ namespace NX2K_Project_Navigator
 
 				DelReq(m_downLoad_ReqID.UnitID, m_downLoad_ReqID.ReqID);
 
-                if (m_download_DataCnt == 0)
+                if (ret == ERROR)
+                {
+                    CommErrorRes();
+                }
+                else if (m_download_DataCnt == 0)
                 {
                     m_download_UnitCnt++;
 
@@ -4270,7 +4284,10 @@ namespace NX2K_Project_Navigator
 		/// </summary>
 		private void UploadErrorEnd()
 		{
-			m_frmProgressBar.CloseReq();
+			if (m_frmProgressBar != null)
+			{
+				m_frmProgressBar.CloseReq();
+			}
 
 			m_upLoad_EndStatus = UPLOAD_ENDSTATUS.STOP;
 			m_step_UpLoad = STEP_UP_LOAD.STANDBY;

@@ -579,6 +579,7 @@ namespace NX2K_Project_Navigator.BoardInformation
                             sb.Append(m_diffCnt.ToString("000") + " " + touchpanel.DiffInfo[i] + "\r\n");
                         }
                     }
+                    touchpanel.ClearDiffInfo();
                 }
             }
 

@@ -646,7 +646,7 @@ namespace NX2K_Project_Navigator.FileIO
                 }
                 else if (tmpStrNext[0] == "ch" + (index + 1).ToString("0") + Msg.スタートコード)
                 {
-                    scibd.ChData[index].EndCode = tmpStrNext[1].Split('-').ToList();
+                    scibd.ChData[index].StartCode = tmpStrNext[1].Split('-').ToList();
                     return;
                 }
                 else if (tmpStrNext[0] == "ch" + (index + 1).ToString("0") + Msg.エンドコード)

@@ -57,8 +57,10 @@ namespace NX2K_Project_Navigator.Search {
               temp1 = temp3;
             }
             //検索文字が数値(ﾕｰｻﾞﾒﾓﾘ番号)の場合、部分一致でも表示
-            if (searchNo > 0 && slotNo == searchNo)
+            if (searchNo > 0 && slotNo == searchNo) {
               matchNo = true;
+              temp1 = temp3;
+            }
           }
           else if (line.StartsWith("stepID=")) {
             getValue(line, out step);
@@ -82,6 +84,7 @@ namespace NX2K_Project_Navigator.Search {
             }
           }
         }
+        sr.Close();
       }//foreach
       return resultFileList;
     }

@@ -1961,9 +1961,9 @@ namespace NX2K_Project_Navigator.UI
 				{
 					UserMemory um = new UserMemory();
 					line = sr.ReadLine();
-					values = line.Split(',');
-					// Lines without exactly six fields are skipped, so a comma inside a name or
-					// comment drops that line. Unparseable numbers become 0.
+					values = line.Split(new char[] { ',' }, 6);
+					// Lines with fewer than six fields are skipped; the comment, the last field,
+					// keeps its commas. Unparseable numbers become 0.
 					if (values.Length == 6)
 					{
 						double.TryParse(values[0], out converter);

@@ -1636,7 +1636,7 @@ namespace NX2K_Project_Navigator.UI
                 {
                     UserStringMemory usm = new UserStringMemory();
                     string line = sr.ReadLine();
-                    string[] values = line.Split(',');
+                    string[] values = line.Split(new char[] { ',' }, 4);
                     if (values.Length == 4)
                     {
                         double result;

@@ -1019,9 +1019,9 @@ namespace NX2K_Project_Navigator.UI
                 {
                     userTimer = new UserTimer();
                     line = reader.ReadLine();
-                    data = line.Split(',');
-                    // Only lines that split into exactly 3 fields are read, so a name or comment
-                    // containing a comma drops the whole line.
+                    data = line.Split(new char[] { ',' }, 3);
+                    // Lines with fewer than 3 fields are skipped; the comment, the last field,
+                    // keeps its commas.
                     if (data.Length == 3)
                     {
                         userTimer.ID = data[0];

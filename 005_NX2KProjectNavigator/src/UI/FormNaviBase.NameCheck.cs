@@ -168,11 +168,11 @@ namespace NX2K_Project_Navigator.UI
                     // end-code step.
                     if (m_naviPrgData.IsChUse[m_naviPrgData.UnitID - 1][m_naviPrgData.BoardID - 1][m_naviPrgData.Ch] == true)
                     {
-                        m_naviPrgData.ProgressStatus_SCI = NaviProgressData.PROGRESS_STATUS_BOARD_SCI.CHn_USE;
+                        m_naviPrgData.ProgressStatus_SCI = NaviProgressData.PROGRESS_STATUS_BOARD_SCI.END_CODE;
                     }
                     else
                     {
-                        m_naviPrgData.ProgressStatus_SCI = NaviProgressData.PROGRESS_STATUS_BOARD_SCI.END_CODE;
+                        m_naviPrgData.ProgressStatus_SCI = NaviProgressData.PROGRESS_STATUS_BOARD_SCI.CHn_USE;
                     }
                     break;
                 // With no board fitted there are no parameters to step back into, so the main
@@ -277,7 +277,7 @@ namespace NX2K_Project_Navigator.UI
                                 continue;
                             }
                             // ch*名称
-                            for (int idx = 0; idx < 2; idx++)
+                            for (int idx = 0; idx < (m_naviPrgData.BoardKind[unitIdx][boardIdx] == NaviProgressData.BOARD_KIND.AD ? 2 : 8); idx++)
                             {
                                 if (m_naviPrgData.UnitID - 1 != unitIdx || m_naviPrgData.BoardID - 1 != boardIdx || m_naviPrgData.Ch != idx)
                                 {
@@ -300,7 +300,7 @@ namespace NX2K_Project_Navigator.UI
                                 continue;
                             }
                             // ch*名称
-                            for (int idx = 0; idx < 8; idx++)
+                            for (int idx = 0; idx < (m_naviPrgData.BoardKind[unitIdx][boardIdx] == NaviProgressData.BOARD_KIND.AD ? 2 : 8); idx++)
                             {
                                 if (m_naviPrgData.UnitID - 1 != unitIdx || m_naviPrgData.BoardID - 1 != boardIdx || m_naviPrgData.Ch != idx)
                                 {

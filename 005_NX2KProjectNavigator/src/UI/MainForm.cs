@@ -1709,7 +1709,14 @@ namespace NX2K_Project_Navigator.UI
                     else if (dr == System.Windows.Forms.DialogResult.Yes)
                     {
                         NX_Fit_Lib.Log.Logger.LogFileWrite("プロジェクトを保存して閉じる");
-                        finalSave();
+                        // 保存できなかった場合はキャンセルと同じく終了しない
+                        if (false == finalSave())
+                        {
+                            retFlag = true;
+                            m_formClosingFlag = false;
+                            m_projectManager.FinEditorLive = false;
+                            return retFlag;
+                        }
                     }
                     else
                     {
@@ -2210,8 +2217,8 @@ namespace NX2K_Project_Navigator.UI
         #endregion
         #region プロジェクトを開く、新規作成、別名保存の準備
         /// <summary>
-        /// Returns false only when the user cancels the save prompt. With no project open, or after
-        /// a save or a discard, it returns true.
+        /// Returns false when the user cancels the save prompt or the save is declined. With no
+        /// project open, or after a save or a discard, it returns true.
         /// </summary>
         private bool saveOpendProject()
         {
@@ -2229,8 +2236,7 @@ namespace NX2K_Project_Navigator.UI
                     DialogResult dr = askCloseProjectDialog();
                     if (dr == System.Windows.Forms.DialogResult.Yes)
                     {
-                        finalSave();
-                        retFlag = true;
+                        retFlag = finalSave();
                     }
                     else if (dr == System.Windows.Forms.DialogResult.No)
                     {
@@ -4923,11 +4929,11 @@ namespace NX2K_Project_Navigator.UI
         private void ShowWriteValidationCodeForm()
         {
             Frm_WriteValidationCode frm = new Frm_WriteValidationCode(ref m_projectManager);
-            frm.ShowDialog();
             frm.FormClosed += ((object sender, FormClosedEventArgs e) =>
             {
                 m_projectManager.DisConnectWithNX2K();
             });
+            frm.ShowDialog();
         }
         #endregion
         #region オプション

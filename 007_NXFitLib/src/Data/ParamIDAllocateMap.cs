@@ -709,7 +709,7 @@ namespace NX_Fit_Lib.Data
 
             // DA layout: scales 0 to 3, output values 4 and 5, shared output 6, then slope target,
             // time and final output per channel at 7 to 9 and 10 to 12.
-            m_DataIDAllocation.Add("DA:1:ユーザスーケル設定_最小値", (UInt32)DA_BOARD_DATA.CH1_USRMIN);
+            m_DataIDAllocation.Add("DA:1:ユーザスケール設定_最小値", (UInt32)DA_BOARD_DATA.CH1_USRMIN);
             m_DataIDAllocation.Add("DA:1:ユーザスケール設定_最大値", (UInt32)DA_BOARD_DATA.CH1_USRMAX);
             m_DataIDAllocation.Add("DA:2:ユーザスケール設定_最小値", (UInt32)DA_BOARD_DATA.CH2_USRMIN);
             m_DataIDAllocation.Add("DA:2:ユーザスケール設定_最大値", (UInt32)DA_BOARD_DATA.CH2_USRMAX);
