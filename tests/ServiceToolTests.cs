@@ -185,6 +185,8 @@ namespace Tests
 
             // DisConnectWithNX2K reports the cut on the console (the monitor's next request connects again)
             Assert.True(Step(() => console.Text.Contains("NX2000と切断しました"), 10000));
+            pm.EndDebug();
+            Assert.True(Step(() => pm.MoniDebuggerState == MonitorDebugger.STATE.STANDBY, 30000));
             f.Close();
             Assert.True(Step(() => f.IsDisposed, 20000));
         }
